@@ -1,0 +1,30 @@
+#nullable disable
+namespace ConnectionView;
+
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+public class LabeledDaldevanTreeNode : DaldevanTreeNode
+{
+	private bool _showSubTitle;
+
+	public virtual string SubTitle => "";
+
+	public virtual string ResultTitle => "";
+
+	public virtual Brush ResultBrush => new SolidBrush(Color.Blue);
+
+	public bool ShowSubTitle
+	{
+		get
+		{
+			return _showSubTitle;
+		}
+		[param: MarshalAs(UnmanagedType.U1)]
+		set
+		{
+			_showSubTitle = value;
+		}
+	}
+}

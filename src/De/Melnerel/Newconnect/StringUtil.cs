@@ -1,0 +1,118 @@
+using System;
+using System.Text;
+using System.Collections.Specialized;
+
+namespace MelneRel.Common
+{
+    public class StringUtil
+    {
+        public static string ColToStr(StringCollection source)
+        {
+            if (source.Count == 0) {
+                return "";
+            }
+            else if (source.Count == 1) {
+                return source[0];
+            }
+
+            else
+            {
+                string R = "";
+
+                for (int I = 0; I < source.Count; I++) {
+                    R = R + '\n' + source[I];
+                }
+                return R;
+            }
+        }
+
+        public static StringCollection CliToCol(string source)
+        {
+            StringCollection Collection = new StringCollection();
+
+            if (source.Contains("\n")) {
+                Collection.AddRange(source.Split(new char[2] { '\n', '\t' }));
+            }
+            else {
+                Collection.Add(source);
+            }
+
+            return Collection;
+        }
+
+        public static StringCollection ArrToCol(string[] source)
+        {
+            StringCollection Collection = new StringCollection();
+            Collection.AddRange(source);
+
+            return Collection;
+        }
+
+        public static string GetPrefix(string VarName)
+        {
+            return VarName.Trim().Split(new char[1] { ':' })[0] + ":";
+        }
+
+        public static string[] GetList(string VarList)
+        {
+            return VarList.Trim().Split(new char[] { '|' });
+        }
+
+        public static string Fraction(double Number)
+        {
+            StringBuilder Buffer = new StringBuilder();
+            int Inch, Foot, D = 16;
+
+            if (Number < 0)
+            {
+                Buffer.Append("-");
+                Number = -Number;
+            }
+
+            int Total = (int)(Number * 16 + 0.5);
+
+            if ((Total % 16) == 0)
+            {
+                Buffer.Append((Total / 16).ToString());
+                return Buffer.ToString();
+            }
+
+            Foot = Total / 16;
+            Inch = Total % 16;
+
+            if (Foot != 0)
+            {
+                Buffer.Append((Foot).ToString());
+            }
+
+            if (Inch % 2 == 0)
+            {
+                do
+                {
+                    Inch = Inch / 2;
+                    D = D / 2;
+                } while (Inch % 2 == 0);
+
+            }
+            Buffer.Append(" ");
+            Buffer.Append((Inch).ToString());
+            Buffer.Append("/");
+            Buffer.Append((D).ToString());
+
+            return Buffer.ToString().Trim();
+        }
+
+        public static string CutExtention(string FilePath, string FileExtension)
+        {
+            string R = FilePath;
+
+            if (FilePath.EndsWith(FileExtension, StringComparison.InvariantCultureIgnoreCase))
+            {
+                R = FilePath.Substring(0, FilePath.Length - FileExtension.Length);
+            }
+
+            return R;
+        }
+
+    }
+}

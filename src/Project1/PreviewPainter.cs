@@ -1,0 +1,200 @@
+using System.Drawing;
+using System.Runtime.InteropServices;
+
+namespace ConnectionView
+{
+    partial class PreviewPainter
+    {
+        static unsafe GLib_Device* Dev3D;
+        static unsafe AppControllerView3D* _connView3d;
+        
+        static unsafe GL2D_Device* Dev2D;
+        static unsafe AppControllerView2D* _connView2d;
+
+        public static unsafe void Init3D()
+        {
+            Dev3D = Module1.GLib_CreateDevice();
+        }
+        public static unsafe void Init2D()
+        {
+            Dev2D = Module1.GL2D_CreateDevice();
+        }
+
+        public static unsafe Image FindConnDraw(string ConnInfoName)
+        {
+            Image img;
+            img = MelneRel.Common.DrawUtil.ExtractImage(0, ConnInfoName + "_DRAW");
+            return img;
+        }
+        public static unsafe void SavePreview()
+        {
+            if (Module1.bwp((AppControllerViewBase*)MelneRel.Data.WorkSpace.ViewController) == T_TypeSelectedInExplorer.typeProject)
+            {
+                AppConnController* cc = Module1.bwq((AppControllerViewBase*)MelneRel.Data.WorkSpace.ViewController);
+
+                if (cc != null)
+                    DrawConnPreview(cc, true).Save(MelneRel.Data.WorkSpace.AppProperties.PreviewPath, System.Drawing.Imaging.ImageFormat.Png);
+            }
+        }
+    }
+
+    class ConnectionDraw
+    {
+        string _name;
+        string _pstr;
+        bool _selected;
+
+        Pen _npen;
+        Pen _apen;
+        Brush _brush;
+        Font _font;
+
+        SizeF _size;
+        Rectangle _txtRect;
+        Rectangle _imgRect;
+
+        Image _logo;
+
+        System.Drawing.Drawing2D.GraphicsPath _path;
+
+        unsafe AppConnControllerGroupBase *_group;
+        unsafe AppConnController *_conn;
+        ConnectionDrawType _drawType;
+        #region Internal methods
+
+        void Init(Rectangle DrRect, string Name, Image Logo)
+        {
+            _npen = new Pen(new SolidBrush(Color.LightBlue), 1);
+            _apen = new Pen(new SolidBrush(Color.DarkBlue), 1);
+            _brush = new SolidBrush(Color.White);
+            _path = new System.Drawing.Drawing2D.GraphicsPath();
+            _path.AddRectangle(DrRect);
+            _selected = false;
+            _name = Name;
+            _font = new Font("Arial", 10);
+
+            int yy = DrRect.Y - 20;
+            _txtRect = new Rectangle(DrRect.X, DrRect.Height + yy, DrRect.Width, 20);
+            _imgRect = new Rectangle(DrRect.X + 2, DrRect.Y + 2, DrRect.Width - 3, DrRect.Height - 22);
+
+            _logo = Logo;
+
+        }
+        #endregion
+
+        #region Properties
+        public unsafe AppConnControllerGroupBase* DrawGroup { get { return _group; } }
+        public unsafe AppConnController* DrawConn { get { return _conn; } }
+        public ConnectionDrawType DrawType { get { return _drawType; } }
+        #endregion
+
+        #region Methods
+        public void Resize(Rectangle DrRect)
+        {
+            _path = new System.Drawing.Drawing2D.GraphicsPath();
+            _path.AddRectangle(DrRect);
+
+            int yy = DrRect.Y - 20;
+            _txtRect = new Rectangle(DrRect.X, DrRect.Height + yy, DrRect.Width, 20);
+            _imgRect = new Rectangle(DrRect.X + 2, DrRect.Y + 2, DrRect.Width - 3, DrRect.Height - 22);
+        }
+        public unsafe void AddMark(Graphics Graphic)
+        {
+            if (MelneRel.Data.WorkSpace.AppProperties.MarkPreview)
+            {
+                Image img = null;
+                CalcConnResult* cres = null;
+                switch (_drawType)
+                {
+                    case ConnectionDrawType.drawConnection:
+                        AppConnController* cc = _conn;
+                        if (cc == null)
+                            return;
+                        else
+                            cres = Module1.bxn(cc);
+                        break;
+                    case ConnectionDrawType.drawGroup:
+                        AppConnControllerGroupBase* c = _group;
+                        if (c == null)
+                            return;
+                        else
+                            cres = (CalcConnResult*)((byte*)c + 120); 
+                        break;
+                }
+                if (cres != null)
+                {
+                    if (cres->IsCalculated == 0)
+                        img = MelneRel.Common.DrawUtil.NoneMark;
+                    else
+                        if (cres->PassStatus == 2)
+                            if (Module1.bnx(cres))
+                                img = MelneRel.Common.DrawUtil.GoodMark;
+                            else
+                                img = MelneRel.Common.DrawUtil.BadMark;
+                        else
+                            img = MelneRel.Common.DrawUtil.NoneMark;
+
+                    if (img != null)
+                        Graphic.DrawImage(img, _imgRect.Left, _imgRect.Top);
+                }
+            }
+        }
+        public void Look(int X, int Y)
+        {
+            _selected = _path.IsVisible(X, Y);
+        }
+        #endregion
+
+        #region Properties
+        public int Top
+        {
+            get
+            {
+                return _imgRect.Y;
+            }
+        }
+        public int Height
+        {
+            get
+            {
+                return _txtRect.Height + _imgRect.Height;
+            }
+        }
+        public bool Selected { [return: MarshalAs(UnmanagedType.U1)] get { return _selected; } }
+        public string Name { get { return _name; } }
+        #endregion
+
+        #region Internal methods
+        string CuttedName(string Name, Graphics Graphic)
+        {
+            string str = Name;
+
+            SizeF _size = Graphic.MeasureString(Name, _font);
+            double _max = _txtRect.Width;
+
+            if (_max < _size.Width)
+            {
+                int hgh = Name.Length - 2;
+                if (hgh > 0)
+                {
+                    while (hgh > 0)
+                    {
+                        str = Name.Substring(0, hgh) + "...";
+                        _size = Graphic.MeasureString(str, _font);
+                        _max = _txtRect.Width;
+                        if (_max > _size.Width)
+                            return str;
+                        hgh = hgh - 1;
+                    }
+                    return str;
+                }
+            }
+            return str;
+        }
+        #endregion
+
+        #region Methods
+        #endregion
+
+    }
+}
