@@ -7,12 +7,7 @@ using System.Diagnostics;
 using System.Threading;
 using MelneRel.Common;
 using MelneRel.Data;
-using MelneRel.B;
-using MelneRel.GridView;
-using MelneRel.BaseForms;
-using MelneRel.WorkControl;
 using ConnectionView;
-using DALDEVANControls;
 using System.Collections.Generic;
 
 namespace MelneRel
@@ -1140,6 +1135,7 @@ namespace MelneRel
         private void mnuFileSaveAs_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
+            File_SaveAs();
             Cursor = Cursors.Default;
         }
         #endregion
@@ -1147,6 +1143,7 @@ namespace MelneRel
         private void mnuFileSave_Click(object sender, EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
+            File_Save();
             Cursor = Cursors.Default;
         }
         #endregion
@@ -1259,7 +1256,7 @@ namespace MelneRel
         private unsafe void SetViewButtons()
         {
             SetActionButtons();
-            if (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn)
+            if (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn)
             {
                 tbtn3D.Visible = true;
                 tbtn2D.Visible = true;
@@ -1272,7 +1269,7 @@ namespace MelneRel
                 tbtn3D.Enabled = true;
                 tbtn2D.Enabled = true;
                 tbtnReport.Enabled = true;
-                switch (WorkSpace.ShellController.GetActiveConnectionView())
+                switch (WorkSpace.ShellController->GetActiveConnectionView())
                 {
                     case (int)ActiveConnection.FuncAppConnViewCode.FuncViewCode2D:
                         {
@@ -1357,13 +1354,13 @@ namespace MelneRel
             mnuCalcProject.Visible = !Disable;
             if (!Disable)
             {
-                tbtnCalcConn.Enabled = (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ? true: false;
-                mnuCalcConn.Enabled = (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ? true : false;
+                tbtnCalcConn.Enabled = (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ? true: false;
+                mnuCalcConn.Enabled = (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ? true : false;
                 
-                tbtnCalcGroup.Enabled = ((WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
-                                     (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)) ? true : false;
-                mnuCalcGroup.Enabled = ((WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
-                                     (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)) ? true : false;
+                tbtnCalcGroup.Enabled = ((WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
+                                     (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)) ? true : false;
+                mnuCalcGroup.Enabled = ((WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
+                                     (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)) ? true : false;
                 
                 tbtnCalcProject.Enabled = true;
                 mnuCalcProject.Enabled = true;              
@@ -1371,10 +1368,10 @@ namespace MelneRel
         }
         private unsafe void SetUndoRedoPanel()
         {
-            tbtnUndo.Enabled = WorkSpace.ShellController.get_CanUndo();
-            mnuUndo.Enabled = WorkSpace.ShellController.get_CanUndo();
-            tbtnRedo.Enabled = WorkSpace.ShellController.get_CanRedo();
-            mnuRedo.Enabled = WorkSpace.ShellController.get_CanRedo();
+            tbtnUndo.Enabled = WorkSpace.ShellController->get_CanUndo();
+            mnuUndo.Enabled = WorkSpace.ShellController->get_CanUndo();
+            tbtnRedo.Enabled = WorkSpace.ShellController->get_CanRedo();
+            mnuRedo.Enabled = WorkSpace.ShellController->get_CanRedo();
 
             SetUndoToolTip();
             SetRedoToolTip();
@@ -1440,9 +1437,9 @@ namespace MelneRel
         }
         private unsafe int CurrentConnId()
         {
-            if (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn)
+            if (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn)
             {
-                AppConnController* conn = WorkSpace.ExplorerController.get_SeConn();
+                AppConnController* conn = WorkSpace.ExplorerController->get_SeConn();
                 if (conn != null)
                 {
                     return conn->connId;
@@ -1567,7 +1564,7 @@ namespace MelneRel
         private unsafe void SetUndoToolTip()
         {
             string lToolTip = "Undo";
-            StruUndoRedoInfo* pInfo = WorkSpace.ShellController.get_UndoInfo();
+            StruUndoRedoInfo* pInfo = WorkSpace.ShellController->get_UndoInfo();
             if (pInfo != null)
             {
                 lToolTip = "Undo " + StringUtil.StdToCli(&pInfo->Type);
@@ -1581,7 +1578,7 @@ namespace MelneRel
         private unsafe void SetRedoToolTip()
         {
             string lToolTip = "Redo";
-            StruUndoRedoInfo* pInfo = WorkSpace.ShellController.get_RedoInfo();
+            StruUndoRedoInfo* pInfo = WorkSpace.ShellController->get_RedoInfo();
             if (pInfo != null)
             {
                 lToolTip = "Redo " + StringUtil.StdToCli(&pInfo->Type);
@@ -1632,6 +1629,7 @@ namespace MelneRel
         private void frmGlobal_FormClosed(object sender, FormClosedEventArgs e)
         {
             SaveFormState();
+            InterProcess.InterProcessMessaging.Close();
         }
         #endregion
 
@@ -1902,7 +1900,7 @@ namespace MelneRel
         private unsafe CanOpenFileResults CanOpenFile(bool SendMessageToDaldevan)
         {
 
-            if (WorkSpace.ShellController.get_IsModified())
+            if (WorkSpace.ShellController->get_IsModified())
             {
 
                 if (SendMessageToDaldevan)
@@ -1954,17 +1952,19 @@ namespace MelneRel
         private bool File_Save()
         {
             Cursor = Cursors.WaitCursor;
-            
+            string lPath = ProjectPath();
+            bool lResult = lPath.Length > 0 ? SaveProject(lPath) : File_SaveAs();
             Cursor = Cursors.Default;
             SetControlsState();
-            return true;
+            return lResult;
         }
         private bool File_SaveAs()
         {
             Cursor = Cursors.WaitCursor;
+            bool lResult = SaveProject(GetFilePath());
             SetControlsState();
             Cursor = Cursors.Default;
-            return true;
+            return lResult;
         }
 
 
@@ -2023,10 +2023,10 @@ namespace MelneRel
         #region Connection Calculator and Defaults Handling
         private unsafe void mnuSaveAsDef_Click(object sender, EventArgs e)
         {
-            if (WorkSpace.ShellController.get_IsConnectionExist())
+            if (WorkSpace.ShellController->get_IsConnectionExist())
             {
                 Cursor = Cursors.WaitCursor;
-                if (!WorkSpace.ShellController.SaveConnectionDefaults())
+                if (!WorkSpace.ShellController->SaveConnectionDefaults())
                 {
                     MessageBox.Show("Can't Save Connection As Default", "MelneRel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
@@ -2037,24 +2037,24 @@ namespace MelneRel
 
         private unsafe void tbtnCalcConn_Click(object sender, EventArgs e)
         {
-            if (WorkSpace.ExplorerController.get_SeConn() != null)
+            if (WorkSpace.ExplorerController->get_SeConn() != null)
             {
-                CalculateConn(WorkSpace.ExplorerController.get_SeConn());
+                CalculateConn(WorkSpace.ExplorerController->get_SeConn());
                 WorkSpace.EventsManager.RaiseCalcEvent(this);
             }
         }
 
         private unsafe void tbtnCalcGroup_Click(object sender, EventArgs e)
         {
-            if (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn)
+            if (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn)
             {
-                AppConnController* pConnController = WorkSpace.ExplorerController.get_SeConn();
+                AppConnController* pConnController = WorkSpace.ExplorerController->get_SeConn();
                 CalculateGroup(pConnController->Parent);
                 WorkSpace.EventsManager.RaiseCalcEvent(this);
             }
-            else if (WorkSpace.ExplorerController.SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)
+            else if (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)
             {
-                AppSelectedConn* pSeConn = WorkSpace.ExplorerController.get_SeSubGroup();
+                AppSelectedConn* pSeConn = WorkSpace.ExplorerController->get_SeSubGroup();
                 CalculateGroup(pSeConn->pConnGroup);
                 WorkSpace.EventsManager.RaiseCalcEvent(this);
             }

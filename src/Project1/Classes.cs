@@ -12,13 +12,21 @@ namespace ConnectionView
         unsafe AppConnController* _connection;
         
         #region Constructors
+        public unsafe ConnectionTreeNode(AppConnController* connection)
+        {
+            _connection = connection;
+            std.cx name;
+            Module1.GetConnName(connection, &name);
+            Text = MelneRel.Common.StringUtil.StdToCli(&name);
+            std.cx.Free(&name);
+        }
         #endregion
 
         #region Properties
 
-        unsafe CalcConnResult* CurrentState { get { return Module1.bxn(Connection); } }
+        unsafe CalcConnResult* CurrentState { get { return Module1.GetCalcResult(Connection); } }
 
-        public unsafe bool Editable { [return: MarshalAs(UnmanagedType.U1)] get { return !Module1.bxm(Connection); } }
+        public unsafe bool Editable { [return: MarshalAs(UnmanagedType.U1)] get { return !Module1.IsCalculated(Connection); } }
         public  override  unsafe string SubTitle
         {
             get
@@ -30,7 +38,7 @@ namespace ConnectionView
                         return "(N/A)";
                     if (CurrentState->IsCalculated == 0)
                         return "(N/A)";
-                    if (Module1.bxm(Connection))
+                    if (Module1.IsCalculated(Connection))
                     {
                         double UC = CurrentState->maxResUC;
                         int LC = CurrentState->maxResLC;
@@ -55,7 +63,7 @@ namespace ConnectionView
               if (CurrentState->IsCalculated == 0)
                 return "";
               if (CurrentState->PassStatus == 2)
-                return Module1.bnx(CurrentState) ? "(Pass)" : "(Fail)";
+                return Module1.IsCalcSuccessful(CurrentState) ? "(Pass)" : "(Fail)";
             }
             return "";
           }
@@ -104,6 +112,11 @@ namespace ConnectionView
     {
         unsafe AppConnControllerGroupBase* _group;
         #region Constructors
+        public unsafe GroupTreeNode(AppConnControllerGroupBase* group, string title)
+        {
+            _group = group;
+            Text = title;
+        }
         #endregion
 
         #region Properties
@@ -125,7 +138,7 @@ namespace ConnectionView
                     if (CurrentState->IsCalculated == 0)
                         return "";
                     if (CurrentState->PassStatus == 2)
-                        return Module1.bnx(CurrentState) ? "(Pass)" : "(Fail)";
+                        return Module1.IsCalcSuccessful(CurrentState) ? "(Pass)" : "(Fail)";
                 }
                 return "";
             }
@@ -174,6 +187,11 @@ namespace ConnectionView
     {
         unsafe AppControllerViewExplorer* _project;
         #region Constructors
+        public unsafe ProjectTreeNode(AppControllerViewExplorer* project, string title)
+        {
+            _project = project;
+            Text = title;
+        }
         #endregion
 
         #region Properties
@@ -398,7 +416,7 @@ namespace ConnectionView
                 {
                     ((LabeledDaldevanTreeNode)Node).ShowSubTitle = ShowSubTitles;
                     AppConnController* cc = ((ConnectionTreeNode)Node).Connection;
-                    if (Module1.can(MelneRel.Data.WorkSpace.ExplorerController, cc))
+                    if (Module1.IsConnSelected(MelneRel.Data.WorkSpace.ExplorerController, cc))
                         return Node;
                 }
             }
@@ -505,8 +523,8 @@ namespace ConnectionView
         }
         private unsafe void RecalcProject()
         {
-            if (Module1.bwn((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController) != null && Module1.bvt(Module1.bwn((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController)) < 2)
-                Module1.bwx((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController, true);
+            if (Module1.GetCurrentProject((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController) != null && Module1.GetProjectGroupCount(Module1.GetCurrentProject((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController)) < 2)
+                Module1.ClearSelection((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController, true);
         }
         private void RefreshAfterEvent (object sender, MelneRel.Common.RcEventArgs re)
         {

@@ -23,14 +23,14 @@ namespace ConnectionView
         public static unsafe Image FindConnDraw(string ConnInfoName)
         {
             Image img;
-            img = MelneRel.Common.DrawUtil.ExtractImage(0, ConnInfoName + "_DRAW");
+            img = MelneRel.Common.DrawUtil.ExtractImage(null, ConnInfoName + "_DRAW");
             return img;
         }
         public static unsafe void SavePreview()
         {
-            if (Module1.bwp((AppControllerViewBase*)MelneRel.Data.WorkSpace.ViewController) == T_TypeSelectedInExplorer.typeProject)
+            if (Module1.GetSelectedType((AppControllerViewBase*)MelneRel.Data.WorkSpace.ViewController) == T_TypeSelectedInExplorer.typeProject)
             {
-                AppConnController* cc = Module1.bwq((AppControllerViewBase*)MelneRel.Data.WorkSpace.ViewController);
+                AppConnController* cc = Module1.GetCurrentConn((AppControllerViewBase*)MelneRel.Data.WorkSpace.ViewController);
 
                 if (cc != null)
                     DrawConnPreview(cc, true).Save(MelneRel.Data.WorkSpace.AppProperties.PreviewPath, System.Drawing.Imaging.ImageFormat.Png);
@@ -60,6 +60,22 @@ namespace ConnectionView
         unsafe AppConnControllerGroupBase *_group;
         unsafe AppConnController *_conn;
         ConnectionDrawType _drawType;
+        #region Constructors
+        public unsafe ConnectionDraw(AppConnController* Conn, Rectangle DrRect, string Name, Image Logo)
+        {
+            _conn = Conn;
+            _drawType = ConnectionDrawType.drawConn;
+            Init(DrRect, Name, Logo);
+        }
+
+        public unsafe ConnectionDraw(AppConnControllerGroupBase* Group, Rectangle DrRect, string Name, Image Logo)
+        {
+            _group = Group;
+            _drawType = ConnectionDrawType.drawGroup;
+            Init(DrRect, Name, Logo);
+        }
+        #endregion
+
         #region Internal methods
 
         void Init(Rectangle DrRect, string Name, Image Logo)
@@ -106,12 +122,12 @@ namespace ConnectionView
                 CalcConnResult* cres = null;
                 switch (_drawType)
                 {
-                    case ConnectionDrawType.drawConnection:
+                    case ConnectionDrawType.drawConn:
                         AppConnController* cc = _conn;
                         if (cc == null)
                             return;
                         else
-                            cres = Module1.bxn(cc);
+                            cres = Module1.GetCalcResult(cc);
                         break;
                     case ConnectionDrawType.drawGroup:
                         AppConnControllerGroupBase* c = _group;
@@ -127,7 +143,7 @@ namespace ConnectionView
                         img = MelneRel.Common.DrawUtil.NoneMark;
                     else
                         if (cres->PassStatus == 2)
-                            if (Module1.bnx(cres))
+                            if (Module1.IsCalcSuccessful(cres))
                                 img = MelneRel.Common.DrawUtil.GoodMark;
                             else
                                 img = MelneRel.Common.DrawUtil.BadMark;
@@ -138,6 +154,18 @@ namespace ConnectionView
                         Graphic.DrawImage(img, _imgRect.Left, _imgRect.Top);
                 }
             }
+        }
+        public void Draw(Graphics Graphic, bool Mark, int OffsetY, int LimitY)
+        {
+            if (_imgRect.Bottom + OffsetY < 0 || (LimitY > 0 && _imgRect.Top + OffsetY > LimitY))
+                return;
+            Graphic.FillPath(_brush, _path);
+            if (_logo != null)
+                Graphic.DrawImage(_logo, _imgRect);
+            Graphic.DrawPath(_selected ? _apen : _npen, _path);
+            Graphic.DrawString(CuttedName(_name, Graphic), _font, Brushes.Black, _txtRect);
+            if (Mark)
+                AddMark(Graphic);
         }
         public void Look(int X, int Y)
         {

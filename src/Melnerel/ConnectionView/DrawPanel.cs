@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using MelneRel.Data.WorkSpace;
+using static MelneRel.Data.WorkSpace;
 using MelneRel.Common;
 
 namespace ConnectionView

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using MelneRel.Data.WorkSpace;
+using static MelneRel.Data.WorkSpace;
 
 namespace ConnectionView
 {

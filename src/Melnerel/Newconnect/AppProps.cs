@@ -19,6 +19,18 @@ namespace MelneRel.Data
 
         private bool _markPreview = false;
 
+        public ApplicationProperties()
+        {
+            _appPath = System.Windows.Forms.Application.ExecutablePath;
+            _appDir = System.IO.Path.GetDirectoryName(_appPath) + System.IO.Path.DirectorySeparatorChar;
+            _defDir = _appDir;
+            _tempDir = System.IO.Path.GetTempPath();
+            _logoPath = _tempDir + "logo.tmp";
+            _previewPath = _tempDir + "preview.tmp";
+            _helpPath = _appDir + "MelneRel.CHM";
+            _dataDir = MelneRel.Common.Config.GetValue("Preferences", "DataBaseDir", _appDir + "Data");
+        }
+
         public string ApplicationPath
         {
             get { return _appPath; }

@@ -8,7 +8,7 @@ namespace MelneRel.Reporter
     using MelneRel.Data;
     using MelneRel.Common;
 
-    public class XmlReporterConn : XmlReporter
+    public unsafe class XmlReporterConn : XmlReporter
     {
         #region public method
         
@@ -21,7 +21,7 @@ namespace MelneRel.Reporter
             xDoc.LoadXml(docInner);
             if (WorkSpace.ExplorerController == null)
                 return xDoc;
-            var controller = WorkSpace.ExplorerController.GetConnController();
+            var controller = WorkSpace.ExplorerController->GetConnController();
             if (controller == null)
                 return xDoc;
             AddConnection(xDoc.DocumentElement, controller);

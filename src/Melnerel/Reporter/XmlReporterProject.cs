@@ -7,7 +7,7 @@ namespace MelneRel.Reporter
     using MelneRel.Common;
     using ConnectionView;
 
-    public class XmlReporterProject : XmlReporter
+    public unsafe class XmlReporterProject : XmlReporter
     {
         protected void AddGlobalSolutionOptions(XmlNode ParentNode)
         {
@@ -20,11 +20,11 @@ namespace MelneRel.Reporter
                     AddContent(xCell1, "<Paragraph>Design Method</Paragraph>");
                     XmlNode xCell2 = AddCell(xRow1);
                     string sCode;
-                    if (WorkSpace.ExplorerController.runOptions.designCodeVersion == 2 && WorkSpace.ExplorerController.runOptions.designMethod == 1)
+                    if (WorkSpace.ExplorerController->runOptions.designCodeVersion == 2 && WorkSpace.ExplorerController->runOptions.designMethod == 1)
                         sCode = "AISC 14th (360-10): LRFD";
-                    else if (WorkSpace.ExplorerController.runOptions.designCodeVersion == 1 && WorkSpace.ExplorerController.runOptions.designMethod == 2)
+                    else if (WorkSpace.ExplorerController->runOptions.designCodeVersion == 1 && WorkSpace.ExplorerController->runOptions.designMethod == 2)
                         sCode = "AISC 13th (360-05): ASD";
-                    else if (WorkSpace.ExplorerController.runOptions.designCodeVersion == 1 && WorkSpace.ExplorerController.runOptions.designMethod == 1)
+                    else if (WorkSpace.ExplorerController->runOptions.designCodeVersion == 1 && WorkSpace.ExplorerController->runOptions.designMethod == 1)
                         sCode = "AISC 13th (360-05): LRFD";
                     else sCode = "AISC 14th (360-10): ASD";
                     AddParagraph(xCell2, sCode);
@@ -36,7 +36,7 @@ namespace MelneRel.Reporter
                     AddContent(xCell1, "<Paragraph>Bolt Group Analysis Method</Paragraph>");
                     XmlNode xCell2 = AddCell(xRow2);
                     string sMethod;
-                    if (WorkSpace.ExplorerController.runOptions.boltAnalysisSelect == (int)BoltAnalysisMethods.Elastic)
+                    if (WorkSpace.ExplorerController->runOptions.boltAnalysisSelect == (int)BoltAnalysisMethods.Elastic)
                         sMethod = "Elastic";
                     else sMethod = "Center of Rotation";
                     AddParagraph(xCell2, sMethod);
@@ -48,7 +48,7 @@ namespace MelneRel.Reporter
                     AddContent(xCell1, "<Paragraph>Weld Analysis Method</Paragraph>");
                     XmlNode xCell2 = AddCell(xRow3);
                     string sMethod;
-                    if (WorkSpace.ExplorerController.runOptions.weldAnalysisSelect == (int)WeldAnalysisMethods.Elastic)
+                    if (WorkSpace.ExplorerController->runOptions.weldAnalysisSelect == (int)WeldAnalysisMethods.Elastic)
                         sMethod = "Elastic";
                     else sMethod = "Center of Rotation";
                     AddParagraph(xCell2, sMethod);
@@ -59,7 +59,7 @@ namespace MelneRel.Reporter
                     XmlNode xCell1 = AddCell(xRow4);
                     AddContent(xCell1, "<Paragraph>Consider Bolt Hole Deformation?</Paragraph>");
                     XmlNode xCell2 = AddCell(xRow4);
-                    string answer = WorkSpace.ExplorerController.runOptions.boltHoleDeform ? "Yes" : "No";
+                    string answer = WorkSpace.ExplorerController->runOptions.boltHoleDeform ? "Yes" : "No";
                     AddParagraph(xCell2, answer);
                 }
                 // FillerMaterial
@@ -68,7 +68,7 @@ namespace MelneRel.Reporter
                     XmlNode xCell1 = AddCell(xRow5);
                     AddContent(xCell1, "<Paragraph>Check Weld Filler Material Matching?</Paragraph>");
                     XmlNode xCell2 = AddCell(xRow5);
-                    string answer = WorkSpace.ExplorerController.runOptions.checkFillerMatching ? "Yes" : "No";
+                    string answer = WorkSpace.ExplorerController->runOptions.checkFillerMatching ? "Yes" : "No";
                     AddParagraph(xCell2, answer);
                 }
                 // RotationalDuctility
@@ -77,7 +77,7 @@ namespace MelneRel.Reporter
                     XmlNode xCell1 = AddCell(xRow6);
                     AddContent(xCell1, "<Paragraph>Check Rotational Ductility?</Paragraph>");
                     XmlNode xCell2 = AddCell(xRow6);
-                    string answer = WorkSpace.ExplorerController.runOptions.checkRotationalDuct ? "Yes" : "No";
+                    string answer = WorkSpace.ExplorerController->runOptions.checkRotationalDuct ? "Yes" : "No";
                     AddParagraph(xCell2, answer);
                 }
                 // with no border

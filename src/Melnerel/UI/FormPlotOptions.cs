@@ -302,7 +302,7 @@ namespace MelneRel
 
 		private unsafe void SaveSettings()
 		{
-			StruAppPreferences* ptr = Module1.bxa((AppControllerViewBase*)this.Controller);
+			StruAppPreferences* ptr = Module1.GetPreferences((AppControllerViewBase*)this.Controller);
 			Config.SetValue("View3D", "pProjection", this.cbProjection.Checked);
 			Config.SetValue("View3D", "Highlight3D", this.cb3DSelection.Checked);
 			Config.SetValue("View3D", "viewMode", this._3dViewMode);

@@ -1,4 +1,3 @@
-using Micros.DotNet;
 
 namespace MelneRel.Data
 {

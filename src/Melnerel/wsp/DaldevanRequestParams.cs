@@ -39,6 +39,35 @@ namespace MelneRel.Data
             fullNameFileWithCalcParams = s;
         }
         //--------------------------------------------------
+        /// Command line of a request: exe, project name, member GUID, member end, then the switches
+        /// -b (run in background), -c (solve), -d (from DALDEVAN) and -t rcn output params (test mode).
+        public DaldevanRequestParams(string[] arguments)
+            : this()
+        {
+            ProjectName = arguments.Length > 1 ? arguments[1] : "";
+            memberGUID = arguments.Length > 2 ? arguments[2] : memberGUID;
+            if (arguments.Length > 3 && !int.TryParse(arguments[3], out memberEnd))
+                memberEnd = -1;
+            for (int i = 4; i < arguments.Length; i++)
+            {
+                switch (arguments[i])
+                {
+                    case "-b": runInBackground = true; break;
+                    case "-c": solve = true; break;
+                    case "-d": bRequestFromDALDEVAN = true; break;
+                    case "-t":
+                        if (i + 3 < arguments.Length)
+                        {
+                            testMode = true;
+                            fullRcnFileName = arguments[++i];
+                            fullNameOutputTestFile = arguments[++i];
+                            fullNameFileWithCalcParams = arguments[++i];
+                        }
+                        break;
+                }
+            }
+        }
+        //--------------------------------------------------
         public DaldevanRequestParams()
         {
             bIsFirstInstance = true;

@@ -1,27 +1,7 @@
 using System;
 using System.IO;
 using System.Text;
-using ConnectionLicensing;
-using Utilities.Geometry;
-using Utilities.Trace;
-using MelneRel.Definition;
-using MelneRel.Geometry;
-using MelneRel.Event;
-using MelneRel.Model;
-using MelneRel.Graphics;
 using MelneRel.Data;
-using MelneRel.Loading;
-using MelneRel.Material;
-using MelneRel.Section;
-using MelneRel.Results;
-using MelneRel.Results.Single;
-using MelneRel.Results.Grid;
-using MelneRel.Results.Strain;
-using MelneRel.Results.Strip;
-using MelneRel.Results.Connections;
-using MelneRel.Results.Footings;
-using MelneRel.Diagram;
-using MelneRel.Functions;
 
 
 namespace MelneRel.Common
@@ -30,7 +10,7 @@ namespace MelneRel.Common
     /// <summary>
     /// Manager for application level events.
     /// </summary>
-    public class EventManager
+    public unsafe class EventManager
     {
     #region Contained Types
         public delegate void RcEventHandler(object sender, RcEventArgs re);
@@ -53,7 +33,7 @@ namespace MelneRel.Common
         public event RcEventHandler SelectionChanged;
         public void RaiseSelectionChanged( object e) { const int kEventID = 0x1; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = SelectionChanged; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs());
@@ -65,7 +45,7 @@ namespace MelneRel.Common
         public event RcEventHandler ProjectCreated;
         public void RaiseProjectCreated( object e) { const int kEventID = 0x14; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ProjectCreated; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs());
@@ -101,7 +81,7 @@ namespace MelneRel.Common
         public event RcEventHandler ProjectLoaded;
         public void RaiseProjectLoaded( object e) { const int kEventID = 0x6; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ProjectLoaded; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs());
@@ -113,7 +93,7 @@ namespace MelneRel.Common
         public event RcEventHandler ProjectStaffChanged;
         public void RaiseProjectStaffChanged( object e) { const int kEventID = 0x0; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ProjectStaffChanged; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs());
@@ -125,7 +105,7 @@ namespace MelneRel.Common
         public event RcEventHandler ProjectDataChanged;
         public void RaiseProjectDataChanged( object e, int userData ) { const int kEventID = 0x0; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ProjectDataChanged; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs(userData));
@@ -137,7 +117,7 @@ namespace MelneRel.Common
         public event RcEventHandler ProjectTitleChanged;
         public void RaiseProjectTitleChanged( object e, string userData ) { const int kEventID = 0x0; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ProjectTitleChanged; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs(userData));
@@ -162,7 +142,7 @@ namespace MelneRel.Common
         public void RaisePreferencesChanged( object e) {
             const int kEventID = 0x3;
 
-            Module1.bup(Module1.AppEventManager(), (T_Event_Kernel)kEventID, 0);
+            Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
             RcEventHandler ev = PreferencesChanged;
             if (ev != null)
             {
@@ -186,7 +166,7 @@ namespace MelneRel.Common
         public event RcEventHandler GridSourceChanged;
         public void RaiseGridSourceChanged( object e, int userData ) { const int kEventID = 0x1b; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = GridSourceChanged; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs(userData));
@@ -234,7 +214,7 @@ namespace MelneRel.Common
         public event RcEventHandler ValueChanged;
         public void RaiseValueChanged( object e, int userData ) { const int kEventID = 0x2; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ValueChanged; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs(userData));
@@ -282,7 +262,7 @@ namespace MelneRel.Common
         public event RcEventHandler ProjectUnitsChanged;
         public void RaiseProjectUnitsChanged( object e) { const int kEventID = 0x4; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ProjectUnitsChanged; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs());
@@ -294,7 +274,7 @@ namespace MelneRel.Common
         public event RcEventHandler ProjectSaveToFile;
         public void RaiseProjectSaveToFile( object e) { const int kEventID = 0x5; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = ProjectSaveToFile; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs());
@@ -306,7 +286,7 @@ namespace MelneRel.Common
         public event RcEventHandler CalcEvent;
         public void RaiseCalcEvent( object e) { const int kEventID = 0x7; 
 
-                Module1.bup(Module1.AppEventManager(), (T_Event_Kernel) kEventID, 0);
+                Module1.RaiseKernelEvent(Module1.AppEventManager(), (T_Event_Kernel)kEventID, null);
                 RcEventHandler ev = CalcEvent; 
                 if(ev!= null) { 
                     ev(e, new RcEventArgs());
@@ -316,6 +296,33 @@ namespace MelneRel.Common
 
 
         /* Cancel event that supports multiprocessing - will stop any in progress cals! */
+        public event RcEventHandler PrintCurrentView;
+        public void RaisePrintCurrentView(object e)
+        {
+            RcEventHandler ev = PrintCurrentView;
+            if (ev != null)
+            {
+                ev(e, new RcEventArgs());
+            }
+        }
+
+        /// Tells DALDEVAN how its request goes: an error, a refusal while busy, a final answer, or a status text.
+        public void SendResponseMessage(bool isError, bool isBusy, bool isFinal, string message, bool statusUpdate)
+        {
+            ExchangeResponseStruct response = new ExchangeResponseStruct();
+            response.isError = isError ? 1 : 0;
+            response.isBusy = isBusy ? 1 : 0;
+            response.isFinal = isFinal ? 1 : 0;
+            response.statusUpdate = statusUpdate ? 1 : 0;
+            byte[] text = Encoding.Default.GetBytes(message ?? "");
+            int length = Math.Min(text.Length, 259);
+            for (int i = 0; i < length; i++)
+            {
+                response.message[i] = (sbyte)text[i];
+            }
+            InterProcess.InterProcessMessaging.NotifyDALDEVANCore(&response);
+        }
+
         public event RcEventHandler CancelEvent;
         public void RaiseCancelEvent(object e)
         {
@@ -386,7 +393,7 @@ namespace MelneRel.Common
             InterProcess.InterProcessMessaging.ExchangeMessage -= new InterProcess.ExchangeMessageEventHandler(SendExchangeMessage);
             InterProcess.InterProcessMessaging.CancelMessage -= new InterProcess.CancelMessageEventHandler(SendCancelMessage);
 
-            MelneRel.ConnectionView.Progressor.StopProgressor();
+            global::ConnectionView.Progressor.StopProgressor();
             WorkSpace.StopRequestActions();
 
             RcEventHandler ev = CancelEvent;

@@ -23,7 +23,7 @@ namespace MelneRel.Common
 
             System.IntPtr ImageNameA;
             ImageNameA = System.Runtime.InteropServices.Marshal.StringToHGlobalAnsi(ImageName);
-            Handle = Module1.FindResourceA(DllHandler, ((sbyte*)(ImageNameA.ToPointer())), 10);
+            Handle = Module1.FindResourceA(DllHandler, ((sbyte*)(ImageNameA.ToPointer())), (sbyte*)10);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(ImageNameA);
 
             if (Handle != null)

@@ -99,6 +99,7 @@ namespace MelneRel.Common
                 if (_fileList[I].Equals(FilePath, StringComparison.InvariantCultureIgnoreCase))
                 {
                     _fileList.RemoveAt(I);
+                    Config.SetValues("RecentFile", "file", _fileList.ToArray());
                     break;
                 }
 

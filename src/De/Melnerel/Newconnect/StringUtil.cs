@@ -6,6 +6,15 @@ namespace MelneRel.Common
 {
     public class StringUtil
     {
+        /// Native std::string to a managed string: the text stands in the 16-byte buffer, or behind the pointer at +0 once the capacity (+20) reaches 16.
+        public static unsafe string StdToCli(std.cx* source)
+        {
+            if (source == null || source->_size == 0)
+                return "";
+            sbyte* lText = source->_capacity >= 16 ? source->_ptr : source->_buf;
+            return new string(lText, 0, source->_size);
+        }
+
         public static string ColToStr(StringCollection source)
         {
             if (source.Count == 0) {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MelneRel.Common;
-using MelneRel.Core;
 
 namespace MelneRel {
 	public partial class DialogSelectShape : BaseForm {

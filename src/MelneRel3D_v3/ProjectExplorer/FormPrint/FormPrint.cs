@@ -6,8 +6,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using MelneRel.Common;
-using MelneRel.ConnectionView;
-using MelneRel.Data.WorkSpace;
+using static MelneRel.Data.WorkSpace;
 using MelneRel.Reporter;
 
 namespace MelneRel
@@ -544,6 +543,16 @@ namespace MelneRel
             }
         }        
 
+
+        /// Asks for the printer and prints the report; false when the user cancels.
+        private bool PrintReport()
+        {
+            System.Windows.Controls.PrintDialog dialog = new System.Windows.Controls.PrintDialog();
+            if (dialog.ShowDialog() != true)
+                return false;
+            PrintManager.PrintReport(dialog);
+            return true;
+        }
 
         private void btnPreview_Click(object sender, EventArgs e)
         {

@@ -1,5 +1,4 @@
 using System;
-using Micros.DotNet;
 using System.Windows.Controls;
 using System.Windows.Xps.Packaging;
 using MelneRel.Reporter;

@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using System.Windows.Xps.Packaging;
+
+namespace MelneRel.Reporter
+{
+    public partial class ReportManager
+    {
+        /// Deletes the images the last report wrote and no longer needs.
+        public void CleareReporter()
+        {
+            foreach (string lPath in _unusedImages)
+            {
+                try
+                {
+                    if (File.Exists(lPath))
+                        File.Delete(lPath);
+                }
+                catch (IOException)
+                {
+                }
+            }
+            _unusedImages.Clear();
+        }
+
+        private XpsDocument CreateXpsDocument(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            if (File.Exists(path))
+                File.Delete(path);
+            return new XpsDocument(path, FileAccess.ReadWrite);
+        }
+    }
+}

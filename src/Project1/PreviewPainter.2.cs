@@ -1,0 +1,25 @@
+using System.Drawing;
+using MelneRel.Common;
+
+namespace ConnectionView
+{
+    partial class PreviewPainter
+    {
+        /// Preview of a connection: the picture of its type with its name.
+        public static unsafe Image DrawConnPreview(AppConnController* conn, bool forSave)
+        {
+            Bitmap preview = new Bitmap(200, 160);
+            using (Graphics graphic = Graphics.FromImage(preview))
+            {
+                graphic.Clear(Color.White);
+                std.cx name;
+                Module1.GetConnName(conn, &name);
+                Image typeImage = FindConnDraw(StringUtil.StdToCli(&name));
+                std.cx.Free(&name);
+                if (typeImage != null)
+                    graphic.DrawImage(typeImage, 0, 0, preview.Width, preview.Height);
+            }
+            return preview;
+        }
+    }
+}

@@ -1,0 +1,102 @@
+// Stand-in for the native project reader and writer of MelneRel: a project (*.rcn) as XML of the
+// stand-in's own: description, load combinations, groups, and each connection's type, name and inputs.
+using System;
+using System.Xml;
+
+internal static unsafe class ProjectFile
+{
+    static readonly string[] DescFields = { "Title", "Number", "Designer", "Company", "Notes" };
+
+    static std.cx* DescField(ProjectData project, int index)
+    {
+        return (std.cx*)project.Desc + index;
+    }
+
+    public static bool Write(ProjectData project, string path)
+    {
+        XmlDocument doc = new XmlDocument();
+        XmlElement root = doc.CreateElement("MelneRelProject");
+        doc.AppendChild(root);
+        XmlElement desc = doc.CreateElement("Description");
+        for (int i = 0; i < DescFields.Length; i++)
+            desc.SetAttribute(DescFields[i], MelneRel.Common.StringUtil.StdToCli(DescField(project, i)));
+        root.AppendChild(desc);
+        XmlElement combs = doc.CreateElement("LoadCombinations");
+        combs.SetAttribute("Active", project.ActiveCombination.ToString());
+        foreach (string comb in project.LoadCombinations)
+            combs.AppendChild(doc.CreateElement("Combination")).InnerText = comb;
+        root.AppendChild(combs);
+        foreach (GroupData group in project.Groups)
+        {
+            XmlElement g = doc.CreateElement("Group");
+            foreach (ConnData conn in group.Conns)
+            {
+                XmlElement c = doc.CreateElement("Connection");
+                c.SetAttribute("Type", conn.TypeName);
+                c.SetAttribute("Name", conn.Name);
+                foreach (var input in conn.Inputs)
+                {
+                    XmlElement item = doc.CreateElement("Input");
+                    item.SetAttribute("Name", input.Key);
+                    item.SetAttribute("Value", input.Value);
+                    c.AppendChild(item);
+                }
+                g.AppendChild(c);
+            }
+            root.AppendChild(g);
+        }
+        try
+        {
+            doc.Save(path);
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+        project.Path = path;
+        project.Modified = false;
+        return true;
+    }
+
+    /// Reads a project; null when the file is not a project.
+    public static ProjectData Read(string path)
+    {
+        XmlDocument doc = new XmlDocument();
+        try
+        {
+            doc.Load(path);
+        }
+        catch (Exception)
+        {
+            return null;
+        }
+        XmlElement root = doc.DocumentElement;
+        if (root == null || root.Name != "MelneRelProject")
+            return null;
+        ProjectData project = Engine.Register(new ProjectData { Path = path });
+        XmlElement desc = root["Description"];
+        for (int i = 0; i < DescFields.Length; i++)
+            std.cx.Assign(DescField(project, i), desc == null ? "" : desc.GetAttribute(DescFields[i]));
+        XmlElement combs = root["LoadCombinations"];
+        if (combs != null)
+        {
+            foreach (XmlElement comb in combs.GetElementsByTagName("Combination"))
+                project.LoadCombinations.Add(comb.InnerText);
+            int active;
+            int.TryParse(combs.GetAttribute("Active"), out active);
+            project.ActiveCombination = active;
+        }
+        foreach (XmlElement g in root.GetElementsByTagName("Group"))
+        {
+            GroupData group = Engine.AddGroup(project);
+            foreach (XmlElement c in g.GetElementsByTagName("Connection"))
+            {
+                ConnData conn = new ConnData { TypeName = c.GetAttribute("Type"), Name = c.GetAttribute("Name") };
+                foreach (XmlElement item in c.GetElementsByTagName("Input"))
+                    conn.Inputs[item.GetAttribute("Name")] = item.GetAttribute("Value");
+                Engine.AddConn(group, conn);
+            }
+        }
+        return project;
+    }
+}

@@ -1,0 +1,43 @@
+using System.Linq;
+using System.Windows.Forms;
+using ConnectionView;
+using MelneRel;
+using MelneRel.Data;
+using Xunit;
+
+namespace MelneRel.Tests
+{
+    public class StartTests
+    {
+        internal static T Find<T>(Control parent) where T : Control
+        {
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                    return (T)child;
+                T found = Find<T>(child);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void MainWindowOpensWithANewProjectInTheTree()
+        {
+            WorkSpace.AppProperties.IgnoreStartDialog = true;
+            using (FormMain form = new FormMain(new[] { "MelneRel.exe" }))
+            {
+                form.Show();
+                Application.DoEvents();
+
+                TreeView tree = Find<TreeView>(Find<ConnectionTree>(form));
+                Assert.Single(tree.Nodes);
+                Assert.Equal("New Project", tree.Nodes[0].Text);
+                Assert.Equal(new[] { "Group 1" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.StartsWith("MelneRel - ", form.Text);
+                form.Close();
+            }
+        }
+    }
+}
