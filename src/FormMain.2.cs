@@ -93,6 +93,7 @@ namespace MelneRel
                 _showGlobal = false;
                 WorkSpace.CreateNewProject();
             }
+            DaldevanTree.RefreshTree();
             SetControlsState();
             SetSubForms();
         }

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace MelneRel.Tests
 {
-    public class StartTests
+    public unsafe class StartTests
     {
         internal static T Find<T>(Control parent) where T : Control
         {
@@ -32,9 +32,11 @@ namespace MelneRel.Tests
                 Application.DoEvents();
 
                 TreeView tree = Find<TreeView>(Find<ConnectionTree>(form));
+                ProjectData project = Engine.CurrentProject;
+                Assert.NotNull(project);
                 Assert.Single(tree.Nodes);
-                Assert.Equal("New Project", tree.Nodes[0].Text);
-                Assert.Equal(new[] { "Group 1" }, tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(MelneRel.Common.StringUtil.StdToCli(&project.Desc->Title), tree.Nodes[0].Text);
+                Assert.Equal(project.Groups.Select((g, i) => "Group " + (i + 1)), tree.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.StartsWith("MelneRel - ", form.Text);
                 form.Close();
             }
