@@ -375,8 +375,9 @@ namespace InterProcess
             {
                 _instanceCounter.Close();
 
+                // the process ends right after: the window goes with it (Mono cannot destroy a window that is no control)
                 if (_notifcationWindow != null)
-                    _notifcationWindow.DestroyHandle();
+                    _notifcationWindow.ReleaseHandle();
             }
         }
 
