@@ -82,6 +82,26 @@ namespace MelneRel.Tests
         }
 
         [Fact]
+        public void AProjectNamedOnTheCommandLineOpensAtStart()
+        {
+            string path = Path.ChangeExtension(TempFile(null), ".RCN");
+            NewProjectWithConnection("Command line", "Splice");
+            Assert.True(WorkSpace.SaveProject(path));
+            WorkSpace.CreateNewProject();
+
+            WorkSpace.AppProperties.IgnoreStartDialog = true;
+            using (FormMain form = new FormMain(new[] { "MelneRel.exe", path }))
+            {
+                form.Show();
+                Application.DoEvents();
+                TreeView tree = StartTests.Find<TreeView>(StartTests.Find<ConnectionTree>(form));
+                Assert.Equal("Command line", tree.Nodes[0].Text);
+                Assert.Equal("MelneRel - " + Path.GetFileName(path), form.Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void AFileThatIsNotAProjectLeavesTheCurrentProject()
         {
             WorkSpace.CreateNewProject();
