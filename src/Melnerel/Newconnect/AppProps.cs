@@ -64,7 +64,7 @@ namespace MelneRel.Data
         public string DataBaseDir
         {
             get { return _dataDir; }
-            set { }
+            set { _dataDir = value; }
         }
 
         public string ExchangeFileDir

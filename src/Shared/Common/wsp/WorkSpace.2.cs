@@ -17,7 +17,7 @@ namespace MelneRel.Data
 
             StruAppPreferences* p = Module1.GetPreferences((AppControllerViewBase*)PreferencesController);
             p->ExpertMode = (byte)(Config.GetValue("Preferences", "ExpertMode", false) ? 1 : 0);
-            p->OpenGlobal = (byte)(Config.GetValue("Preferences", "OpenGlobal", true) ? 1 : 0);
+            p->OpenGlobal = (byte)(Config.GetValue("Preferences", "OpenGlobal", false) ? 1 : 0);
             p->SelectConn = (byte)(Config.GetValue("Preferences", "SelectConn", true) ? 1 : 0);
             p->UseFractions = (byte)(Config.GetValue("Preferences", "UseFractions", false) ? 1 : 0);
             p->DecimalsInGrid = Config.GetValue("Preferences", "DecimalsInGrid", 3);
@@ -84,8 +84,18 @@ namespace MelneRel.Data
         {
         }
 
+        /// Removes the selected connection; its group becomes the selection.
         public static unsafe void DeleteCurrentConnection()
         {
+            AppConnController* lConn = ExplorerController->get_SeConn();
+            if (lConn == null)
+                return;
+            AppConnControllerGroupBase* lGroup = lConn->Parent;
+            if (!Module1.RemoveConn(lGroup, lConn))
+                return;
+            Module1.SelectGroup(ExplorerController, lGroup);
+            EventsManager.RaiseProjectDataChanged("DeleteCurrentConnection", -1);
+            EventsManager.RaiseSelectionChanged("DeleteCurrentConnection");
         }
 
         public static void ShowLayer(int layerCode)
