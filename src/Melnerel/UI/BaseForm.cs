@@ -26,6 +26,36 @@ namespace MelneRel
                 Help.ShowHelp(this, WorkSpace.AppProperties.HelpFilePath, HelpNavigator.TopicId, topicId);
         }
 
+        /// Lays the form out as a fixed dialog with an OK button that closes it.
+        protected void InitializeDialog(string name, string text)
+        {
+            Button btnOK = new Button();
+            this.SuspendLayout();
+            // 
+            // btnOK
+            // 
+            btnOK.DialogResult = DialogResult.OK;
+            btnOK.Location = new Point(232, 132);
+            btnOK.Name = "btnOK";
+            btnOK.Size = new Size(75, 23);
+            btnOK.Text = "OK";
+            // 
+            // form
+            // 
+            this.AcceptButton = btnOK;
+            this.CancelButton = btnOK;
+            this.ClientSize = new Size(320, 168);
+            this.Controls.Add(btnOK);
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.MaximizeBox = false;
+            this.MinimizeBox = false;
+            this.Name = name;
+            this.ShowInTaskbar = false;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Text = text;
+            this.ResumeLayout(false);
+        }
+
         protected void SaveFormState()
         {
             Rectangle lBounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
