@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Xml;
 using MelneRel.Common;
@@ -10,9 +11,14 @@ namespace MelneRel.Reporter
         /// Deletes the images this report wrote and no longer needs.
         public void CleareReporter()
         {
-            if (_unusedImages == null)
-                return;
-            foreach (string lPath in _unusedImages)
+            if (_unusedImages != null)
+                DeleteImages(_unusedImages);
+        }
+
+        /// Deletes the image files of the list and empties it.
+        internal static void DeleteImages(List<string> paths)
+        {
+            foreach (string lPath in paths)
             {
                 try
                 {
@@ -23,7 +29,7 @@ namespace MelneRel.Reporter
                 {
                 }
             }
-            _unusedImages.Clear();
+            paths.Clear();
         }
 
         protected unsafe void AddConnection(XmlNode parentNode, AppConnController* conn)

@@ -9,18 +9,7 @@ namespace MelneRel.Reporter
         /// Deletes the images the last report wrote and no longer needs.
         public void CleareReporter()
         {
-            foreach (string lPath in _unusedImages)
-            {
-                try
-                {
-                    if (File.Exists(lPath))
-                        File.Delete(lPath);
-                }
-                catch (IOException)
-                {
-                }
-            }
-            _unusedImages.Clear();
+            XmlReporter.DeleteImages(_unusedImages);
         }
 
         private XpsDocument CreateXpsDocument(string path)
