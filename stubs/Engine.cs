@@ -106,7 +106,7 @@ internal static unsafe class Engine
 
     public static AppControllerViewBase* AddController(T_RSAppTypeView viewType)
     {
-        AppControllerViewBase* ctrl = (AppControllerViewBase*)NativeHeap.Alloc(Math.Max(sizeof(AppControllerViewExplorer), sizeof(AppControllerViewMultiView)));
+        AppControllerViewBase* ctrl = (AppControllerViewBase*)NativeHeap.Alloc(Math.Max(sizeof(AppControllerViewNewConn), Math.Max(sizeof(AppControllerViewExplorer), sizeof(AppControllerViewMultiView))));
         ctrl->viewType = viewType;
         if (viewType == T_RSAppTypeView.RS_AS_PROJ_MGR && _explorer == null)
             _explorer = (AppControllerViewExplorer*)ctrl;
@@ -153,6 +153,7 @@ internal static unsafe class Engine
     {
         GroupData group = new GroupData { Project = project };
         group.Handle = NativeHeap.Alloc<AppConnControllerGroupBase>();
+        std.cx.Assign(&group.Handle->Name, "Group " + (project.Groups.Count + 1));
         _objects[(IntPtr)group.Handle] = group;
         project.Groups.Add(group);
         return group;
@@ -164,6 +165,8 @@ internal static unsafe class Engine
         conn.Handle = NativeHeap.Alloc<AppConnController>();
         conn.Handle->connId = _nextConnId++;
         conn.Handle->Parent = group.Handle;
+        ConnType type = ConnType.Named(conn.TypeName);
+        conn.Handle->Info = type == null ? null : type.Info;
         _objects[(IntPtr)conn.Handle] = conn;
         group.Conns.Add(conn);
         SyncCounts(group);
@@ -207,9 +210,14 @@ internal static unsafe class Engine
             data.ActiveView = view;
     }
 
+    /// Keeps the selected connection's inputs as the starting inputs of its type.
     public static bool SaveConnectionDefaults()
     {
-        return false;
+        ConnType type = Selection.Conn == null ? null : ConnType.Named(Selection.Conn.TypeName);
+        if (type == null)
+            return false;
+        type.SaveDefaults(Selection.Conn.Inputs);
+        return true;
     }
 
     public static void Calculate(ConnData conn, bool force)

@@ -158,6 +158,7 @@ public struct AppConnControllerGroupBase
     [FieldOffset(0)] public AppConnList mActions;
     [FieldOffset(16)] public std.IntVector _imgPhotoArray;
     [FieldOffset(32)] public AppGroupHeader header;
+    [FieldOffset(48)] public std.cx Name;
     [FieldOffset(120)] public CalcConnResult result;
 }
 
@@ -165,6 +166,7 @@ public unsafe struct AppConnController
 {
     public int connId;
     public AppConnControllerGroupBase* Parent;
+    public AppConnInfo* Info;
     public CalcConnResult result;
 
     public bool IsModified() { fixed (AppConnController* self = &this) return Engine.Conn(self).Modified; }
@@ -217,7 +219,11 @@ public unsafe struct AppMain
 }
 
 public struct AppControllerViewBase { public T_RSAppTypeView viewType; }
-public struct AppControllerViewNewConn { public T_RSAppTypeView viewType; }
+/// The new-connection controller; SelectedInfo is the type chosen for the next connection.
+public unsafe struct AppControllerViewNewConn { public T_RSAppTypeView viewType; public AppConnInfo* SelectedInfo; }
+
+/// A connection type of the library (stubs/ConnectionTypes.cs).
+public struct AppConnInfo { public int index; }
 public struct AppControllerViewForm { public T_RSAppTypeView viewType; }
 public struct AppControllerViewInfo { public T_RSAppTypeView viewType; }
 public struct AppControllerViewPreferences { public T_RSAppTypeView viewType; }

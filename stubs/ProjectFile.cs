@@ -1,5 +1,5 @@
 // Stand-in for the native project reader and writer of MelneRel: a project (*.rcn) as XML of the
-// stand-in's own: description, load combinations, groups, and each connection's type, name and inputs.
+// stand-in's own: description, load combinations, groups with their names, and each connection's type, name and inputs.
 using System;
 using System.Xml;
 
@@ -29,6 +29,7 @@ internal static unsafe class ProjectFile
         foreach (GroupData group in project.Groups)
         {
             XmlElement g = doc.CreateElement("Group");
+            g.SetAttribute("Name", MelneRel.Common.StringUtil.StdToCli(&group.Handle->Name));
             foreach (ConnData conn in group.Conns)
             {
                 XmlElement c = doc.CreateElement("Connection");
@@ -89,6 +90,8 @@ internal static unsafe class ProjectFile
         foreach (XmlElement g in root.GetElementsByTagName("Group"))
         {
             GroupData group = Engine.AddGroup(project);
+            if (g.HasAttribute("Name"))
+                std.cx.Assign(&group.Handle->Name, g.GetAttribute("Name"));
             foreach (XmlElement c in g.GetElementsByTagName("Connection"))
             {
                 ConnData conn = new ConnData { TypeName = c.GetAttribute("Type"), Name = c.GetAttribute("Name") };

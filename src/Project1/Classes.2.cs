@@ -24,7 +24,8 @@ namespace ConnectionView
                 int groupCount = Module1.GetProjectGroupCount(project);
                 for (int i = 0; i < groupCount; i++)
                 {
-                    GroupTreeNode groupNode = new GroupTreeNode(Module1.GetProjectGroup(project, i), "Group " + (i + 1).ToString());
+                    AppConnControllerGroupBase* group = Module1.GetProjectGroup(project, i);
+                    GroupTreeNode groupNode = new GroupTreeNode(group, StringUtil.StdToCli(&group->Name));
                     _projectNode.Nodes.Add(groupNode);
                     AppConnController* conn;
                     for (int j = 0; (conn = Module1.FindConn(groupNode.Group, j, null)) != null; j++)
@@ -113,9 +114,19 @@ namespace ConnectionView
             _newLabel = e.Label;
             if (e.Node is ConnectionTreeNode)
                 ((LabeledDaldevanTreeNode)e.Node).ShowSubTitle = ShowSubTitles;
-            if (_newLabel == null || _newLabel.Equals(_oldLabel) || !(e.Node is ConnectionTreeNode))
+            if (_newLabel == null || _newLabel.Trim().Length == 0 || _newLabel.Equals(_oldLabel))
             {
                 e.CancelEdit = true;
+                return;
+            }
+            if (e.Node is ProjectTreeNode)
+            {
+                RenameProject();
+                return;
+            }
+            if (e.Node is GroupTreeNode)
+            {
+                RenameGroup();
                 return;
             }
             std.cx name;

@@ -437,12 +437,23 @@ namespace ConnectionView
         {
             _oldLabel = e.Node.Text;
         }
-        void RenameProject()
+        unsafe void RenameProject()
         {
+            std.cx title;
+            std.cx.Assign(&title, _newLabel.Trim());
+            Module1.SetProjectTitle(Module1.GetCurrentProjectDesc((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController), &title);
+            std.cx.Free(&title);
+            MelneRel.Data.WorkSpace.EventsManager.RaiseProjectTitleChanged(this, _newLabel.Trim());
+            MelneRel.Data.WorkSpace.EventsManager.RaiseProjectDataChanged(this, -1);
         }
 
-        void RenameGroup()
+        unsafe void RenameGroup()
         {
+            std.cx name;
+            std.cx.Assign(&name, _newLabel.Trim());
+            Module1.RenameGroup(((GroupTreeNode)tvExplorer.SelectedNode).Group, &name);
+            std.cx.Free(&name);
+            MelneRel.Data.WorkSpace.EventsManager.RaiseProjectDataChanged(this, -1);
         }
 
         private void mnuCreateCopy_Click(object sender, System.EventArgs e)

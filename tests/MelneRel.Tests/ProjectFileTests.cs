@@ -26,7 +26,7 @@ namespace MelneRel.Tests
             WorkSpace.CreateNewProject();
             ProjectData project = Engine.CurrentProject;
             std.cx.Assign(&project.Desc->Title, title);
-            ConnData conn = new ConnData { TypeName = "Shear Tab", Name = connName };
+            ConnData conn = new ConnData { TypeName = "Single Plate", Name = connName };
             conn.Inputs["Bolt Diameter"] = "0.75";
             conn.Inputs["Plate Thickness"] = "0.375";
             Engine.AddConn(project.Groups[0], conn);
@@ -55,6 +55,9 @@ namespace MelneRel.Tests
         {
             string path = TempFile(null);
             NewProjectWithConnection("Bridge", "Beam to column");
+            std.cx groupName;
+            std.cx.Assign(&groupName, "Ground floor");
+            Module1.RenameGroup(Engine.CurrentProject.Groups[0].Handle, &groupName);
             WorkSpace.EventsManager.RaiseProjectDataChanged(this, 0);
             Assert.True(WorkSpace.ShellController->get_IsModified());
 
@@ -75,7 +78,8 @@ namespace MelneRel.Tests
             Assert.Single(loaded.Groups);
             ConnData conn = loaded.Groups[0].Conns.Single();
             Assert.Equal("Beam to column", conn.Name);
-            Assert.Equal("Shear Tab", conn.TypeName);
+            Assert.Equal("Single Plate", conn.TypeName);
+            Assert.Equal("Ground floor", StringUtil.StdToCli(&loaded.Groups[0].Handle->Name));
             Assert.Equal("0.75", conn.Inputs["Bolt Diameter"]);
             Assert.Equal("0.375", conn.Inputs["Plate Thickness"]);
             Assert.Equal(path, WorkSpace.RecentFilesManager.RecentFiles[0]);

@@ -76,12 +76,53 @@ namespace MelneRel.Data
             return lResult;
         }
 
+        /// Asks for a connection type and adds a connection of it to the current group.
         public static unsafe void CreateNewConnection(Form owner)
         {
+            AppControllerViewNewConn* lCtrl = NewConnController;
+            AppProject* lProject = Module1.GetCurrentProject((AppControllerViewBase*)ExplorerController);
+            if (lProject == null)
+                return;
+            DialogNewConnection lDialog = new DialogNewConnection(lCtrl);
+            if (lDialog.ShowDialog(owner) != DialogResult.OK || lDialog.SelectedIndex < 0)
+                return;
+            lCtrl->SelectedInfo = Module1.GetNewConnInfo(lCtrl, lDialog.SelectedIndex);
+            AppConnControllerGroupBase* lGroup = Module1.GetCurrentGroup((AppControllerViewBase*)ExplorerController);
+            if (lGroup == null)
+                lGroup = Module1.GetProjectGroup(lProject, 0);
+            std.cx lName;
+            Module1.GetNewConnName(lCtrl, &lName);
+            if (Module1.CreateNewConn(lCtrl, &lName))
+            {
+                if (Module1.GetPreferences((AppControllerViewBase*)PreferencesController)->SelectConn != 0)
+                    Module1.SelectConn(ExplorerController, Module1.FindConn(lGroup, -1, &lName));
+                else
+                    Module1.ClearSelection((AppControllerViewBase*)ExplorerController, false);
+                EventsManager.RaiseProjectDataChanged("CreateNewConnection", -1);
+                EventsManager.RaiseSelectionChanged("CreateNewConnection");
+            }
+            std.cx.Free(&lName);
         }
 
+        /// Adds to its group a copy of the selected connection under a new name and selects it.
         public static unsafe void CopyCurrentConnection()
         {
+            AppConnController* lConn = ExplorerController->get_SeConn();
+            if (lConn == null)
+                return;
+            AppControllerViewNewConn* lCtrl = NewConnController;
+            lCtrl->SelectedInfo = lConn->Info;
+            std.cx lName;
+            std.cx lSource;
+            Module1.GetNewConnName(lCtrl, &lName);
+            Module1.GetConnName(lConn, &lSource);
+            AppConnController* lCopy = Module1.AddConn(lConn->Parent, lConn->Info, &lName, &lSource, true);
+            std.cx.Free(&lName);
+            std.cx.Free(&lSource);
+            if (lCopy == null)
+                return;
+            EventsManager.RaiseProjectDataChanged("CopyCurrentConnection", -1);
+            EventsManager.RaiseSelectionChanged("CopyCurrentConnection");
         }
 
         /// Removes the selected connection; its group becomes the selection.
