@@ -35,6 +35,8 @@ namespace MelneRel
             DaldevanGrid.Enter += new EventHandler(DaldevanGrid_Enter);
             DaldevanGrid.Leave += new EventHandler(DaldevanGrid_Leave);
             DaldevanGrid.HelpRequested += new HelpEventHandler(DaldevanGrid_HelpRequested);
+            DaldevanGrid.TryUndo += delegate { Undo(); };
+            DaldevanGrid.TryRedo += delegate { Redo(); };
             DaldevanView.Enter += new EventHandler(DaldevanView_Enter);
             DaldevanView.Leave += new EventHandler(DaldevanView_Leave);
             VerticalTabs.SelectedItemChanged += new EventHandler(SelectedTabChanged);
@@ -206,6 +208,7 @@ namespace MelneRel
         {
             if (cbLoadCombination.SelectedIndex < 0)
                 return;
+            DaldevanGrid.SelectTab(_loadIDs[cbLoadCombination.SelectedIndex]);
             Module1.SetActionState(WorkSpace.ShellController, _loadIDs[cbLoadCombination.SelectedIndex]);
             WorkSpace.EventsManager.RaiseLoadCombinationChanged(this);
         }
@@ -273,24 +276,22 @@ namespace MelneRel
             return lResult;
         }
 
+        /// The engine puts back a snapshot of the project: the views reload it as a loaded project.
         public unsafe void Undo()
         {
             StruUndoRedoResult lResult;
             StruState_UI lState;
             Module1.Undo(WorkSpace.ShellController, &lResult, &lState);
-            WorkSpace.EventsManager.RaiseProjectDataChanged(this, -1);
-            WorkSpace.EventsManager.RaiseSelectionChanged(this);
-            SetControlsState();
+            WorkSpace.EventsManager.RaiseProjectLoaded(this);
         }
 
+        /// As Undo, the other way.
         public unsafe void Redo()
         {
             StruUndoRedoResult lResult;
             StruState_UI lState;
             Module1.Redo(WorkSpace.ShellController, &lResult, &lState);
-            WorkSpace.EventsManager.RaiseProjectDataChanged(this, -1);
-            WorkSpace.EventsManager.RaiseSelectionChanged(this);
-            SetControlsState();
+            WorkSpace.EventsManager.RaiseProjectLoaded(this);
         }
 
         private void PrintReport()

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using MelneRel.Common;
 
-internal enum InputKind { Number, List, Section }
+public enum InputKind { Number, List, Section, Text }
 
 internal class InputDef
 {
@@ -51,8 +51,8 @@ internal unsafe class ConnType
     {
         new ConnType("Single Plate", "Shear Connections",
             "Bolted single-plate shear tab: a plate welded to the supporting member and bolted to the web of the supported beam.",
-            new InputDef("Members", "Supporting Member", InputKind.Section, "", "W14X90", "W"),
-            new InputDef("Members", "Supported Member", InputKind.Section, "", "W18X50", "W"),
+            new InputDef("Members", "Supporting Member", InputKind.Section, "", "W14X90", "1"),
+            new InputDef("Members", "Supported Member", InputKind.Section, "", "W18X50", "1"),
             new InputDef("Plate", "Plate Thickness", InputKind.Number, "in", "0.375"),
             new InputDef("Plate", "Plate Width", InputKind.Number, "in", "4.5"),
             new InputDef("Plate", "Plate Length", InputKind.Number, "in", "9"),
@@ -64,9 +64,9 @@ internal unsafe class ConnType
             new InputDef(Loads, "Axial", InputKind.Number, "kip", "0")),
         new ConnType("Double Angle", "Shear Connections",
             "Bolted double clip angle: two angles bolted to the web of the supported beam and to the supporting member.",
-            new InputDef("Members", "Supporting Member", InputKind.Section, "", "W14X90", "W"),
-            new InputDef("Members", "Supported Member", InputKind.Section, "", "W18X50", "W"),
-            new InputDef("Angles", "Angle Section", InputKind.Section, "", "L4X3-1/2X3/8", "L"),
+            new InputDef("Members", "Supporting Member", InputKind.Section, "", "W14X90", "1"),
+            new InputDef("Members", "Supported Member", InputKind.Section, "", "W18X50", "1"),
+            new InputDef("Angles", "Angle Section", InputKind.Section, "", "L4X3-1/2X3/8", "7"),
             new InputDef("Angles", "Angle Length", InputKind.Number, "in", "8.5"),
             new InputDef("Bolts", "Bolt Diameter", InputKind.Number, "in", "0.75"),
             new InputDef("Bolts", "Bolt Rows", InputKind.Number, "", "3"),
@@ -75,8 +75,8 @@ internal unsafe class ConnType
             new InputDef(Loads, "Axial", InputKind.Number, "kip", "0")),
         new ConnType("Extended End Plate", "Moment Connections",
             "Bolted extended end plate: a plate welded to the end of the beam, extended beyond its flanges and bolted to the column flange.",
-            new InputDef("Members", "Column", InputKind.Section, "", "W14X90", "W"),
-            new InputDef("Members", "Beam", InputKind.Section, "", "W18X50", "W"),
+            new InputDef("Members", "Column", InputKind.Section, "", "W14X90", "1"),
+            new InputDef("Members", "Beam", InputKind.Section, "", "W18X50", "1"),
             new InputDef("Plate", "Plate Thickness", InputKind.Number, "in", "0.75"),
             new InputDef("Plate", "Plate Width", InputKind.Number, "in", "8"),
             new InputDef("Plate", "Plate Length", InputKind.Number, "in", "24"),

@@ -210,6 +210,29 @@ internal static unsafe class Engine
             data.ActiveView = view;
     }
 
+    /// Snapshots of the project before each change, with the kind of change, for undo and redo.
+    public static readonly Stack<KeyValuePair<string, System.Xml.XmlDocument>> UndoStack = new Stack<KeyValuePair<string, System.Xml.XmlDocument>>();
+    public static readonly Stack<KeyValuePair<string, System.Xml.XmlDocument>> RedoStack = new Stack<KeyValuePair<string, System.Xml.XmlDocument>>();
+
+    public static void Record(ProjectData project, string change)
+    {
+        UndoStack.Push(new KeyValuePair<string, System.Xml.XmlDocument>(change, ProjectFile.ToXml(project)));
+        RedoStack.Clear();
+    }
+
+    /// Puts back the last snapshot of one stack, keeping the project as it is on the other.
+    public static void Restore(Stack<KeyValuePair<string, System.Xml.XmlDocument>> from, Stack<KeyValuePair<string, System.Xml.XmlDocument>> to)
+    {
+        ProjectData project = CurrentProject;
+        if (project == null || from.Count == 0)
+            return;
+        KeyValuePair<string, System.Xml.XmlDocument> snapshot = from.Pop();
+        to.Push(new KeyValuePair<string, System.Xml.XmlDocument>(snapshot.Key, ProjectFile.ToXml(project)));
+        ProjectData restored = ProjectFile.FromXml(snapshot.Value, project.Path);
+        restored.Modified = true;
+        AddProject(restored);
+    }
+
     /// Keeps the selected connection's inputs as the starting inputs of its type.
     public static bool SaveConnectionDefaults()
     {

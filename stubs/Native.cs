@@ -283,6 +283,53 @@ public unsafe struct AppControllerViewGrid
     public AppProject* GetHostingProject() { ProjectData p = Engine.CurrentProject; return p == null ? null : p.Handle; }
 }
 
+/// The unit of a kind of quantity in the current unit system: a value kept in the base unit times Factor.
+public struct StruUnitInfo
+{
+    public std.cx Name;
+    public double Factor;
+}
+
+/// The grid's items for the selection (stubs/GridItems.cs), with the write of an item's value.
+public unsafe struct RSGridItemList_Intf
+{
+    public int GetCount() { return GridItems.Rows.Count; }
+    public std.cx* GetCategory(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Category); }
+    public std.cx* GetName(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Name); }
+    public std.cx* GetValue(int index, std.cx* text) { return Module1.Text(text, GridItems.Value(GridItems.Rows[index])); }
+    /// The kind of quantity ("in", "kip", "kip-ft") of a number, or "" for a plain number.
+    public std.cx* GetUnit(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Unit); }
+    /// The choices of a list, separated by ';', or the shape type of a section.
+    public std.cx* GetValues(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Values); }
+    public InputKind GetKind(int index) { return GridItems.Rows[index].Kind; }
+    /// The load combination of a load, or -1.
+    public int GetTab(int index) { return GridItems.Rows[index].Tab; }
+    public bool SetValue(int index, RSGridItemValue* value) { return GridItems.Write(GridItems.Rows[index], MelneRel.Common.StringUtil.StdToCli(&value->Text)); }
+}
+
+/// A value for a grid item; a number in its base unit.
+public struct RSGridItemValue
+{
+    public std.cx Text;
+}
+
+public struct ValidateGridItemResult
+{
+    public bool IsValid;
+    public std.cx Message;
+}
+
+public struct BazaDbObject { byte _unused; }
+
+/// Main dimensions of a section, in inches.
+public struct RSWShapeData
+{
+    public double d;
+    public double bf;
+    public double tw;
+    public double tf;
+}
+
 /// One load combination of the project.
 public struct StruLoadComb
 {
@@ -308,6 +355,22 @@ namespace std
         public int _end;
 
         public void SetCount(int count) { _data = 0; _assign = count * 4; _end = _assign; }
+    }
+
+    /// std::vector<std::string>: the strings from _first to _last.
+    public unsafe struct oh
+    {
+        public cx* _first;
+        public cx* _last;
+        public cx* _end;
+
+        public static void Free(oh* v)
+        {
+            for (cx* s = v->_first; s < v->_last; s++)
+                cx.Free(s);
+            Marshal.FreeHGlobal((IntPtr)v->_first);
+            v->_first = v->_last = v->_end = null;
+        }
     }
 
     /// std::string (MSVC layout): 16-byte buffer or heap pointer at +0, size at +16, capacity at +20.

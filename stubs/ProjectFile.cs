@@ -14,6 +14,21 @@ internal static unsafe class ProjectFile
 
     public static bool Write(ProjectData project, string path)
     {
+        try
+        {
+            ToXml(project).Save(path);
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+        project.Path = path;
+        project.Modified = false;
+        return true;
+    }
+
+    public static XmlDocument ToXml(ProjectData project)
+    {
         XmlDocument doc = new XmlDocument();
         XmlElement root = doc.CreateElement("MelneRelProject");
         doc.AppendChild(root);
@@ -46,17 +61,7 @@ internal static unsafe class ProjectFile
             }
             root.AppendChild(g);
         }
-        try
-        {
-            doc.Save(path);
-        }
-        catch (Exception)
-        {
-            return false;
-        }
-        project.Path = path;
-        project.Modified = false;
-        return true;
+        return doc;
     }
 
     /// Reads a project; null when the file is not a project.
@@ -71,6 +76,11 @@ internal static unsafe class ProjectFile
         {
             return null;
         }
+        return FromXml(doc, path);
+    }
+
+    public static ProjectData FromXml(XmlDocument doc, string path)
+    {
         XmlElement root = doc.DocumentElement;
         if (root == null || root.Name != "MelneRelProject")
             return null;

@@ -35,7 +35,18 @@ public partial class ConnectionGrid
 
 	private void propertyGrid1_PropertyValueChanged(object s, PropertyValueChangedEventArgs e)
 	{
-		if (gList != null)
+		ExtendedPropertyDescriptor descriptor = e == null ? null : e.ChangedItem.PropertyDescriptor as ExtendedPropertyDescriptor;
+		ExtendedProperty changed = descriptor == null ? null : (ExtendedProperty)descriptor.CustomProperty;
+		if (gList != null && changed != null && changed.ValuesList.Length > 0)
+		{
+			EditListBoxProperty(changed);
+			if (!changed.ToString().Equals(gList.ReadGridItem(changed.Index)))
+			{
+				gList.WriteGridItem(changed.ToString(), changed.Index);
+				changed.Value = gList.ReadGridItem(changed.Index);
+			}
+		}
+		if (gList != null && gList.ChangedIndex >= 0)
 		{
 			propertyGrid1._currentIndex = gList.ChangedIndex;
 			WorkSpace.EventsManager.RaiseValueChanged(gList, 1);

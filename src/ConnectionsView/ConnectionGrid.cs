@@ -353,6 +353,20 @@ public partial class ConnectionGrid : UserControl
 
 	private void EditShapeProperty(ExtendedProperty ExProperty)
 	{
+		DialogSelectShape dialog = new DialogSelectShape();
+		dialog.ShapeType = ExProperty.ShapeType;
+		dialog.Filter = ExProperty.ShapeType.ToString();
+		dialog.ShapeDbName = "";
+		dialog.ShapeTitle = ExProperty.ToString();
+		dialog.FormTitle = "Select " + ExProperty.Name;
+		if (dialog.ShowDialog(FindForm()) != DialogResult.OK || dialog.ShapeTitle.Equals(ExProperty.ToString()))
+		{
+			return;
+		}
+		gList.WriteGridItem(dialog.ShapeTitle, ExProperty.Index);
+		ExProperty.Value = gList.ReadGridItem(ExProperty.Index);
+		((Control)propertyGrid1).Refresh();
+		propertyGrid1_PropertyValueChanged(this, null);
 	}
 
 	private void EditListBoxProperty(ExtendedProperty ExProperty)
@@ -387,9 +401,11 @@ public partial class ConnectionGrid : UserControl
 		if (_gridState != null && _controller->GetSelectedCombinationIndex() != tabIndex)
 		{
 			_gridState.ScrollPos = 0;
+			propertyGrid1._currentIndex = -1;
 		}
 		_controller->SetSelectedCombinationIndex(tabIndex);
 		ReloadGrid(Reload: false);
+		WorkSpace.EventsManager.RaiseLoadCombinationChanged(this);
 	}
 
 	private GridItem Root()
@@ -575,6 +591,7 @@ public partial class ConnectionGrid : UserControl
 				}
 			}
 			GridableList list = new GridableList(_controller, Reload);
+			list.EditShape += EditShapeProperty;
 			gList = list;
 			propertyGrid1.SelectedObject = list;
 			SetState();

@@ -13,18 +13,12 @@ namespace MelneRel.Tests
         /// Adds a connection of the type through Connection > Add..., answering the chooser.
         internal static ConnData AddThroughChooser(string typeName)
         {
-            EventHandler answer = null;
-            answer = delegate
+            StartTests.WhenShown(f => f is DialogNewConnection, chooser =>
             {
-                DialogNewConnection chooser = Application.OpenForms.OfType<DialogNewConnection>().FirstOrDefault();
-                if (chooser == null)
-                    return;
-                Application.Idle -= answer;
                 ListView list = StartTests.Find<ListView>(chooser);
                 list.Items.Cast<ListViewItem>().Single(i => i.Text == typeName).Selected = true;
                 chooser.DialogResult = DialogResult.OK;
-            };
-            Application.Idle += answer;
+            });
             int before = Engine.CurrentProject.ConnCount;
             WorkSpace.CreateNewConnection(null);
             Assert.Equal(before + 1, Engine.CurrentProject.ConnCount);

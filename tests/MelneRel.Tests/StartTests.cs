@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using ConnectionView;
@@ -20,6 +21,21 @@ namespace MelneRel.Tests
                     return found;
             }
             return null;
+        }
+
+        /// Answers the next form that opens and matches, once the program waits for it.
+        internal static void WhenShown(Func<Form, bool> match, Action<Form> answer)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(match);
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                answer(form);
+            };
+            Application.Idle += idle;
         }
 
         [Fact]

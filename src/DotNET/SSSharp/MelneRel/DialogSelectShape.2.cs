@@ -1,25 +1,63 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using MelneRel.Common;
+using MelneRel.Data;
 
 namespace MelneRel {
 	public partial class DialogSelectShape {
-		/// <summary>Fills the list of shape libraries</summary>
-		private void FillLibCombo() {
-			cmbLib.Items.Clear();
-			if (_libs != null) {
-				foreach (ShapeLib lib in _libs) cmbLib.Items.Add(lib.Title);
+		/// <summary>Fills the list of shape libraries: the shapes files of the data folder</summary>
+		private unsafe void FillLibCombo() {
+			std.cx unit;
+			std.cx.Assign(&unit, "in");
+			StruUnitInfo* info = Module1.GetUnitInfo(WorkSpace.UnitsController, &unit);
+			_unitCoef = info->Factor;
+			_unitTitle = StringUtil.StdToCli(&info->Name);
+			_libs = new List<ShapeLib>();
+			string folder = WorkSpace.AppProperties.DataBaseDir;
+			foreach (string file in Directory.Exists(folder) ? Directory.GetFiles(folder, "*.shp") : new string[0]) {
+				std.cx.Assign(&unit, Path.GetFileName(file));
+				RSBazaFileInfo* fi = Module1.FindDatabaseFile(Module1.BazaDb(), &unit);
+				if (fi != null) _libs.Add(new ShapeLib(_libs.Count, fi));
 			}
-			if (cmbLib.Items.Count > 0) cmbLib.SelectedIndex = 0;
+			std.cx.Free(&unit);
+			cmbLib.Items.Clear();
+			foreach (ShapeLib lib in _libs) cmbLib.Items.Add(lib.Title);
+			int selected = _libs.FindIndex(lib => lib.Name.Equals(_shapeDb, StringComparison.OrdinalIgnoreCase));
+			if (cmbLib.Items.Count > 0) cmbLib.SelectedIndex = Math.Max(0, selected);
 			else PrepareShapeList();
 		}
 
-		/// <summary>Fills the shapes of the selected type</summary>
-		private void PrepareShapeList() {
+		/// <summary>Fills the shapes of the selected type from the selected library</summary>
+		private unsafe void PrepareShapeList() {
+			_shapes = new List<string>();
+			if (cmbLib.SelectedIndex >= 0) {
+				_shLib = _libs[cmbLib.SelectedIndex];
+				std.cx text;
+				std.cx.Assign(&text, _shLib.Name);
+				Module1.LoadDatabase(Module1.BazaDb(), Module1.FindDatabaseFile(Module1.BazaDb(), &text));
+				std.cx.Assign(&text, _shapeType.ToString());
+				std.oh names;
+				Module1.GetShapeNames(Module1.BazaDb(), &text, &names);
+				for (std.cx* name = names._first; name < names._last; name++) _shapes.Add(StringUtil.StdToCli(name));
+				std.oh.Free(&names);
+				std.cx.Free(&text);
+			}
 			FillShapeList();
 		}
 
-		private void RefreshPicture() {
+		/// <summary>Shows the picture and the main dimensions of the selected shape</summary>
+		private unsafe void RefreshPicture() {
 			ShowShapeImage();
+			std.cx type, name;
+			std.cx.Assign(&type, _shapeType.ToString());
+			std.cx.Assign(&name, _shapes[lstShape.SelectedIndex]);
+			RSWShapeData data;
+			Module1.GetShapeData(Module1.BazaDb(), &type, &name, &data);
+			lblD.Text = LabelShape("d", data.d);
+			lblW.Text = LabelShape("b", data.bf);
+			std.cx.Free(&type);
+			std.cx.Free(&name);
 		}
 	}
 }

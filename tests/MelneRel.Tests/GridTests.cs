@@ -1,0 +1,158 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ConnectionView;
+using MelneRel.Data;
+using Xunit;
+
+namespace MelneRel.Tests
+{
+    public unsafe class GridTests
+    {
+        /// A project with two load combinations and a selected single plate connection.
+        static ConnData SelectedConnection()
+        {
+            WorkSpace.CreateNewProject();
+            Engine.CurrentProject.LoadCombinations.Add("LC 2");
+            ConnData conn = ConnectionTests.AddThroughChooser("Single Plate");
+            conn.Inputs["Shear/1"] = "35";
+            return conn;
+        }
+
+        static int IndexOf(GridableList list, string name)
+        {
+            PropertyDescriptor item = list.GetProperties().Cast<PropertyDescriptor>().Single(p => p.Name == name);
+            return ((ExtendedProperty)((ExtendedPropertyDescriptor)item).CustomProperty).Index;
+        }
+
+        [Fact]
+        public void AnEditThroughTheGridChangesTheConnectionsInput()
+        {
+            ConnData conn = SelectedConnection();
+            conn.Handle->result.IsCalculated = 1;
+            GridableList list = new GridableList(WorkSpace.GridController, true);
+
+            list.WriteGridItem("0.5", IndexOf(list, "Plate Thickness"));
+
+            Assert.Equal("0.5", conn.Inputs["Plate Thickness"]);
+            Assert.Equal("0.500", list.ReadGridItem(IndexOf(list, "Plate Thickness")));
+            Assert.Equal(0, conn.Handle->result.IsCalculated);
+            Assert.True(WorkSpace.ShellController->get_IsModified());
+        }
+
+        [Fact]
+        public void ARefusedValueLeavesTheInputAndSaysWhy()
+        {
+            ConnData conn = SelectedConnection();
+            GridableList list = new GridableList(WorkSpace.GridController, true);
+            var refusals = new[]
+            {
+                new[] { "Plate Thickness", "thick", "0.375" },
+                new[] { "Plate Thickness", "-1", "0.375" },
+                new[] { "Bolt Grade", "A999", "A325-N" },
+                new[] { "Supporting Member", "W99X1", "W14X90" },
+            };
+            foreach (string[] refusal in refusals)
+            {
+                string message = null;
+                StartTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box => { message = StartTests.Find<Label>(box)?.Text ?? box.Text; box.Close(); });
+
+                list.WriteGridItem(refusal[1], IndexOf(list, refusal[0]));
+
+                Assert.Equal(refusal[2], conn.Inputs[refusal[0]]);
+                Assert.NotNull(message);
+                Assert.Equal(-1, list.ChangedIndex);
+            }
+            Assert.Equal("New Connection", MelneRel.Common.StringUtil.StdToCli(&Module1.GetUndoInfo(WorkSpace.ShellController)->Type));
+        }
+
+        [Fact]
+        public void TheGridTabsAndTheToolbarComboSwitchTheLoadCombinationTogether()
+        {
+            WorkSpace.AppProperties.IgnoreStartDialog = true;
+            using (FormMain form = new FormMain(new[] { "MelneRel.exe" }))
+            {
+                form.Show();
+                Application.DoEvents();
+                SelectedConnection();
+                WorkSpace.EventsManager.RaiseSelectionChanged("test");
+                TabControl tabs = StartTests.Find<TabControl>(StartTests.Find<ConnectionGrid>(form));
+                FormatedGrid grid = StartTests.Find<FormatedGrid>(form);
+                ToolStripComboBox combo = (ToolStripComboBox)typeof(FormMain).GetField("cbLoadCombination", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                Assert.Equal(2, tabs.TabPages.Count);
+
+                tabs.SelectedIndex = 1;
+
+                GridableList list = (GridableList)grid.SelectedObject;
+                Assert.Equal("35.000", list.ReadGridItem(IndexOf(list, "Shear")));
+                Assert.Equal(1, Engine.CurrentProject.ActiveCombination);
+                Assert.Equal("LC 2", combo.Text);
+
+                combo.SelectedIndex = 0;
+
+                list = (GridableList)grid.SelectedObject;
+                Assert.Equal("20.000", list.ReadGridItem(IndexOf(list, "Shear")));
+                Assert.Equal(0, tabs.SelectedIndex);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void UndoAndRedoOfAnEditAndOfADelete()
+        {
+            WorkSpace.AppProperties.IgnoreStartDialog = true;
+            using (FormMain form = new FormMain(new[] { "MelneRel.exe" }))
+            {
+                form.Show();
+                Application.DoEvents();
+                SelectedConnection();
+                GridableList list = new GridableList(WorkSpace.GridController, true);
+                list.WriteGridItem("7", IndexOf(list, "Bolt Rows"));
+                Assert.Equal("Edit Bolt Rows", MelneRel.Common.StringUtil.StdToCli(&Module1.GetUndoInfo(WorkSpace.ShellController)->Type));
+
+                form.Undo();
+                Assert.Equal("3", Engine.CurrentProject.Groups[0].Conns[0].Inputs["Bolt Rows"]);
+                form.Redo();
+                Assert.Equal("7", Engine.CurrentProject.Groups[0].Conns[0].Inputs["Bolt Rows"]);
+
+                Module1.SelectConn(WorkSpace.ExplorerController, Engine.CurrentProject.Groups[0].Conns[0].Handle);
+                WorkSpace.DeleteCurrentConnection();
+                Assert.Empty(Engine.CurrentProject.Groups[0].Conns);
+                form.Undo();
+                Assert.Equal("Single Plate 1", Engine.CurrentProject.Groups[0].Conns.Single().Name);
+                Assert.True(Module1.CanRedo(WorkSpace.ShellController));
+                TreeView tree = StartTests.Find<TreeView>(form);
+                Assert.Equal("Single Plate 1", tree.Nodes[0].Nodes[0].Nodes[0].Text);
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void TheShapePickerListsTheSectionsOfATypeFromTheDataFile()
+        {
+            WorkSpace.AppProperties.DataBaseDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            string[] listed = null;
+            StartTests.WhenShown(f => f is DialogSelectShape, dialog =>
+            {
+                ListBox shapes = StartTests.Find<ListBox>(dialog);
+                listed = shapes.Items.Cast<string>().ToArray();
+                shapes.SelectedIndex = 2;
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+            });
+            using (DialogSelectShape picker = new DialogSelectShape())
+            {
+                picker.ShapeType = 7;
+                picker.Filter = "7";
+                picker.ShapeDbName = "";
+                picker.ShapeTitle = "L4X3-1/2X3/8";
+
+                Assert.Equal(DialogResult.OK, picker.ShowDialog());
+
+                Assert.Equal(new[] { "L3X3X1/4", "L4X3-1/2X3/8", "L4X4X1/2", "L5X3-1/2X3/8" }, listed);
+                Assert.Equal("L4X4X1/2", picker.ShapeTitle);
+            }
+        }
+    }
+}
