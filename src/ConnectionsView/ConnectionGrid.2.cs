@@ -50,6 +50,8 @@ public partial class ConnectionGrid
 		{
 			propertyGrid1._currentIndex = gList.ChangedIndex;
 			WorkSpace.EventsManager.RaiseValueChanged(gList, 1);
+			if (changed != null && changed.Kind == InputKind.Text)
+				WorkSpace.EventsManager.RaiseConnectionTitleChanged(this, changed.ToString());
 		}
 	}
 }
