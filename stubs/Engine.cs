@@ -46,6 +46,7 @@ internal unsafe class ProjectData
     public string Path = "";
     public bool Modified;
     public AppProjectDesc* Desc = NativeHeap.Alloc<AppProjectDesc>();
+    public AppProjectCalcParams* CalcParams = NativeHeap.Alloc<AppProjectCalcParams>();
     public int ActiveCombination;
     public List<string> LoadCombinations = new List<string>();
     public List<GroupData> Groups = new List<GroupData>();
@@ -214,9 +215,12 @@ internal static unsafe class Engine
     public static readonly Stack<KeyValuePair<string, System.Xml.XmlDocument>> UndoStack = new Stack<KeyValuePair<string, System.Xml.XmlDocument>>();
     public static readonly Stack<KeyValuePair<string, System.Xml.XmlDocument>> RedoStack = new Stack<KeyValuePair<string, System.Xml.XmlDocument>>();
 
+    /// Keeps the project as it is before a change; a snapshot equal to the last one belongs to the same change.
     public static void Record(ProjectData project, string change)
     {
-        UndoStack.Push(new KeyValuePair<string, System.Xml.XmlDocument>(change, ProjectFile.ToXml(project)));
+        System.Xml.XmlDocument snapshot = ProjectFile.ToXml(project);
+        if (UndoStack.Count == 0 || UndoStack.Peek().Value.OuterXml != snapshot.OuterXml)
+            UndoStack.Push(new KeyValuePair<string, System.Xml.XmlDocument>(change, snapshot));
         RedoStack.Clear();
     }
 

@@ -21,17 +21,29 @@ internal static unsafe class GridItems
 {
     public static List<GridRow> Rows = new List<GridRow>();
 
-    /// The units of each kind of quantity: imperial (the base units) and metric.
-    static readonly string[][] UnitNames = { new[] { "in", "kip", "kip-ft" }, new[] { "mm", "kN", "kN-m" } };
-    static readonly double[] MetricFactors = { 25.4, 4.4482216, 1.3558179 };
+    /// The unit systems, the quantities, and the unit of each quantity in each system: US customary
+    /// (the base units the engine keeps values in) and SI, with the factors from the base units.
+    public static readonly string[] UnitSystems = { "US Customary", "SI (Metric)" };
+    public static readonly string[] Quantities = { "Length", "Force", "Moment", "Stress" };
+    static readonly string[][] UnitNames = { new[] { "in", "kip", "kip-ft", "ksi" }, new[] { "mm", "kN", "kN-m", "MPa" } };
+    static readonly double[] MetricFactors = { 25.4, 4.4482216, 1.3558179, 6.8947573 };
     public static int UnitSystem;
+
+    /// The unit of a quantity in a unit system.
+    public static void Unit(int system, int quantity, StruUnitInfo* info)
+    {
+        *info = default(StruUnitInfo);
+        std.cx.Assign(&info->Quantity, Quantities[quantity]);
+        std.cx.Assign(&info->Name, UnitNames[system][quantity]);
+        info->Factor = system == 0 ? 1 : MetricFactors[quantity];
+    }
 
     public static void Unit(string kind, StruUnitInfo* info)
     {
         int index = System.Array.IndexOf(UnitNames[0], kind);
-        *info = default(StruUnitInfo);
-        std.cx.Assign(&info->Name, index < 0 ? kind : UnitNames[UnitSystem][index]);
-        info->Factor = index < 0 || UnitSystem == 0 ? 1 : MetricFactors[index];
+        Unit(index < 0 ? 0 : UnitSystem, System.Math.Max(index, 0), info);
+        if (index < 0)
+            std.cx.Assign(&info->Name, kind);
     }
 
     /// Lists the items of the selected group or connection.

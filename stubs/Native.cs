@@ -286,6 +286,7 @@ public unsafe struct AppControllerViewGrid
 /// The unit of a kind of quantity in the current unit system: a value kept in the base unit times Factor.
 public struct StruUnitInfo
 {
+    public std.cx Quantity;
     public std.cx Name;
     public double Factor;
 }
@@ -330,6 +331,26 @@ public struct RSWShapeData
     public double tf;
 }
 
+/// The solution options of a project (the enums of ConnectionViewEnums.cs).
+public struct StruProjectCalcParams
+{
+    public int DesignCode;
+    public int BoltMethod;
+    public int WeldMethod;
+    public bool HoleDeformation;
+    public bool FillerMatching;
+    public bool BoltDuctility;
+}
+
+public struct AppProjectCalcParams
+{
+    public StruProjectCalcParams Params;
+}
+
+public struct ManagerUndoRedo { byte _unused; }
+public struct UndoRedo_Item_ProjectDesc { byte _unused; }
+public struct UndoRedo_Item_ProjectCalcParams { byte _unused; }
+
 /// One load combination of the project.
 public struct StruLoadComb
 {
@@ -355,6 +376,14 @@ namespace std
         public int _end;
 
         public void SetCount(int count) { _data = 0; _assign = count * 4; _end = _assign; }
+    }
+
+    /// std::vector<std::string> as the unit controller hands it (freed as an oh).
+    public unsafe struct of
+    {
+        public cx* _first;
+        public cx* _last;
+        public cx* _end;
     }
 
     /// std::vector<std::string>: the strings from _first to _last.

@@ -1,5 +1,5 @@
 // Stand-in for the native project reader and writer of MelneRel: a project (*.rcn) as XML of the
-// stand-in's own: description, load combinations, groups with their names, and each connection's type, name and inputs.
+// stand-in's own: description, solution options, load combinations, groups with their names, and each connection's type, name and inputs.
 using System;
 using System.Xml;
 
@@ -36,6 +36,15 @@ internal static unsafe class ProjectFile
         for (int i = 0; i < DescFields.Length; i++)
             desc.SetAttribute(DescFields[i], MelneRel.Common.StringUtil.StdToCli(DescField(project, i)));
         root.AppendChild(desc);
+        StruProjectCalcParams* options = &project.CalcParams->Params;
+        XmlElement calc = doc.CreateElement("CalcParams");
+        calc.SetAttribute("DesignCode", options->DesignCode.ToString());
+        calc.SetAttribute("BoltMethod", options->BoltMethod.ToString());
+        calc.SetAttribute("WeldMethod", options->WeldMethod.ToString());
+        calc.SetAttribute("HoleDeformation", options->HoleDeformation.ToString());
+        calc.SetAttribute("FillerMatching", options->FillerMatching.ToString());
+        calc.SetAttribute("BoltDuctility", options->BoltDuctility.ToString());
+        root.AppendChild(calc);
         XmlElement combs = doc.CreateElement("LoadCombinations");
         combs.SetAttribute("Active", project.ActiveCombination.ToString());
         foreach (string comb in project.LoadCombinations)
@@ -88,6 +97,17 @@ internal static unsafe class ProjectFile
         XmlElement desc = root["Description"];
         for (int i = 0; i < DescFields.Length; i++)
             std.cx.Assign(DescField(project, i), desc == null ? "" : desc.GetAttribute(DescFields[i]));
+        XmlElement calc = root["CalcParams"];
+        if (calc != null)
+        {
+            StruProjectCalcParams* options = &project.CalcParams->Params;
+            int.TryParse(calc.GetAttribute("DesignCode"), out options->DesignCode);
+            int.TryParse(calc.GetAttribute("BoltMethod"), out options->BoltMethod);
+            int.TryParse(calc.GetAttribute("WeldMethod"), out options->WeldMethod);
+            bool.TryParse(calc.GetAttribute("HoleDeformation"), out options->HoleDeformation);
+            bool.TryParse(calc.GetAttribute("FillerMatching"), out options->FillerMatching);
+            bool.TryParse(calc.GetAttribute("BoltDuctility"), out options->BoltDuctility);
+        }
         XmlElement combs = root["LoadCombinations"];
         if (combs != null)
         {

@@ -1,3 +1,8 @@
+using System.Drawing;
+using System.Windows.Forms;
+using MelneRel.Common;
+using MelneRel.Data;
+
 namespace MelneRel
 {
     /// <summary>
@@ -5,9 +10,62 @@ namespace MelneRel
     /// </summary>
     public class FormUnits : BaseForm
     {
-        public FormUnits()
+        private ComboBox cbSystem = new ComboBox();
+        private ListView lvUnits = new ListView();
+
+        public unsafe FormUnits()
         {
             InitializeDialog("FormUnits", "Units");
+            Button btnCancel = new Button();
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Location = new Point(232, 200);
+            btnCancel.Size = new Size(75, 23);
+            btnCancel.Text = "Cancel";
+            this.CancelButton = btnCancel;
+            ((Button)this.AcceptButton).Location = new Point(151, 200);
+            ((Button)this.AcceptButton).Click += btnOK_Click;
+            cbSystem.DropDownStyle = ComboBoxStyle.DropDownList;
+            cbSystem.Location = new Point(12, 12);
+            cbSystem.Size = new Size(295, 21);
+            lvUnits.Location = new Point(12, 42);
+            lvUnits.Size = new Size(295, 148);
+            lvUnits.View = View.Details;
+            lvUnits.Columns.Add("Quantity", 140);
+            lvUnits.Columns.Add("Unit", 130);
+            this.ClientSize = new Size(320, 236);
+            this.Controls.AddRange(new Control[] { cbSystem, lvUnits, btnCancel });
+            std.of names;
+            Module1.GetUnitNames(WorkSpace.UnitsController, &names);
+            for (std.cx* name = names._first; name < names._last; name++)
+                cbSystem.Items.Add(StringUtil.StdToCli(name));
+            std.oh.Free((std.oh*)&names);
+            std.cx current;
+            cbSystem.SelectedIndexChanged += delegate { ShowUnits(); };
+            cbSystem.SelectedIndex = Module1.GetUnitSystem(WorkSpace.UnitsController, &current);
+            std.cx.Free(&current);
+        }
+
+        /// The unit of each quantity in the chosen system.
+        private unsafe void ShowUnits()
+        {
+            lvUnits.Items.Clear();
+            std.cx system;
+            std.cx.Assign(&system, cbSystem.Text);
+            for (int i = 0; i < Module1.GetUnitCount(WorkSpace.UnitsController); i++)
+            {
+                StruUnitInfo* unit = Module1.GetUnitInfoAt(WorkSpace.UnitsController, &system, i);
+                lvUnits.Items.Add(new ListViewItem(new string[] { StringUtil.StdToCli(&unit->Quantity), StringUtil.StdToCli(&unit->Name) }));
+            }
+            std.cx.Free(&system);
+        }
+
+        private unsafe void btnOK_Click(object sender, System.EventArgs e)
+        {
+            if (Module1.SetUnitSystem(WorkSpace.UnitsController, cbSystem.SelectedIndex) != cbSystem.SelectedIndex)
+            {
+                Config.SetValue("Units", "System", cbSystem.SelectedIndex);
+                WorkSpace.EventsManager.RaiseProjectUnitsChanged(this);
+            }
         }
     }
 }

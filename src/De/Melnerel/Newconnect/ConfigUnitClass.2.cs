@@ -16,8 +16,10 @@ namespace MelneRel.Common
                 _configDoc = new XmlDocument();
                 try
                 {
+                    // From a stream: a path given as a string is read as a URI, which changes its backslashes.
                     if (System.IO.File.Exists(_configPath))
-                        _configDoc.Load(_configPath);
+                        using (System.IO.Stream stream = System.IO.File.OpenRead(_configPath))
+                            _configDoc.Load(stream);
                 }
                 catch (Exception)
                 {

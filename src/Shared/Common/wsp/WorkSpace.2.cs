@@ -30,6 +30,7 @@ namespace MelneRel.Data
             p->Highlight2D = Config.GetValue("View2D", "Highlight2D", true);
             p->ShowGrid2D = Config.GetValue("View2D", "ShowGrid", true);
             p->Grid2D = Config.GetValue("View2D", "grid", 0);
+            Module1.SetUnitSystem(UnitsController, Config.GetValue("Units", "System", 0));
         }
 
         public static unsafe void CreateNewProject()
