@@ -31,6 +31,8 @@ internal unsafe class ConnData
     public bool Modified;
     public int ActiveView;
     public Dictionary<string, string> Inputs = new Dictionary<string, string>();
+    /// The limit states of the last solve.
+    public List<LimitState> Checks;
 }
 
 internal unsafe class GroupData
@@ -179,6 +181,7 @@ internal static unsafe class Engine
         conn.Group.Conns.Remove(conn);
         _objects.Remove((IntPtr)conn.Handle);
         SyncCounts(conn.Group);
+        Calculation.GroupResult(conn.Group);
     }
 
     static void SyncCounts(GroupData group)
@@ -247,7 +250,10 @@ internal static unsafe class Engine
         return true;
     }
 
+    /// Solves a connection; without force, only when it has no result.
     public static void Calculate(ConnData conn, bool force)
     {
+        if (force || conn.Handle->result.IsCalculated == 0)
+            Calculation.Solve(conn);
     }
 }

@@ -123,7 +123,7 @@ internal static unsafe class GridItems
         else
             selection.Conn.Inputs[row.Key] = text;
         if (selection.Conn != null)
-            selection.Conn.Handle->result = default(CalcConnResult);
+            Calculation.Clear(selection.Conn);
         selection.Group.Project.Modified = true;
         return true;
     }

@@ -16,6 +16,7 @@ namespace ConnectionView
             _progressBar = progressBar;
             _statusLabel = statusLabel;
             _publicAction = PublicAction;
+            _cancel = false;
         }
 
 
