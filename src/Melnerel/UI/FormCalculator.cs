@@ -91,6 +91,7 @@ namespace MelneRel
             }
             Progressor.EndProgressing();
             WorkSpace.EventsManager.RaiseCalcEvent(this);
+            WorkSpace.ActualiseCalc(_conn, this);
             if (!IsDisposed)
                 Close();
         }
