@@ -14,6 +14,7 @@ namespace MelneRel
         private void BuildForm()
         {
             InitializeComponent();
+            _boltsVisible = _sizesVisible = true;
 
             DaldevanTree = new ConnectionTree();
             DaldevanGrid = new ConnectionGrid();
@@ -120,6 +121,21 @@ namespace MelneRel
             mnuSaveAsDef.Enabled = lConn;
             mnuPrintCV.Enabled = lConn;
             SetCalcState(false);
+
+            AppControllerViewReport* lReport = Module1.GetReportView(WorkSpace.ViewController);
+            if (mnuViewReport.DropDownItems.Count != Module1.GetReportSceneCount(lReport))
+            {
+                mnuViewReport.DropDownItems.Clear();
+                for (int i = 0; i < Module1.GetReportSceneCount(lReport); i++)
+                {
+                    ViewSceneDesc lScene;
+                    Module1.GetReportScene(lReport, &lScene, i);
+                    ToolStripMenuItem lItem = new ToolStripMenuItem(StringUtil.StdToCli(&lScene.Title), null, mnuViewSubReport_Click);
+                    lItem.Tag = i;
+                    mnuViewReport.DropDownItems.Add(lItem);
+                    std.cx.Free(&lScene.Title);
+                }
+            }
         }
 
         private unsafe void SetActionButtons()

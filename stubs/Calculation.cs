@@ -46,8 +46,7 @@ internal static unsafe class Calculation
                 checks.Add(new LimitState
                 {
                     Combination = lc, Name = name, Demand = demand, Capacity = lrfd ? phi * rn : rn / omega,
-                    Equation = formula + " = " + rn.ToString("0.00", CultureInfo.InvariantCulture) + " kip, " +
-                        (lrfd ? "phi = " + phi.ToString(CultureInfo.InvariantCulture) : "Omega = " + omega.ToString(CultureInfo.InvariantCulture))
+                    Equation = formula + ", " + (lrfd ? "phi = " + phi.ToString(CultureInfo.InvariantCulture) : "Omega = " + omega.ToString(CultureInfo.InvariantCulture))
                 });
             if (conn.TypeName == "Single Plate")
             {
@@ -75,11 +74,13 @@ internal static unsafe class Calculation
             {
                 double tp = Number(conn, "Plate Thickness"), bp = Number(conn, "Plate Width"), l = Number(conn, "Plate Length");
                 double w = Number(conn, "Weld Size"), m = Number(conn, "Moment/" + lc) * 12;
-                double pf = db + 0.5;
+                double pf = db + 0.5, g = Math.Min(bp - 3, 5.5), s = Math.Sqrt(bp * g) / 2;
+                double h1 = beam.Depth - 1.5 * beam.FlangeThickness - pf, h0 = beam.Depth + pf - beam.FlangeThickness / 2;
+                double y = bp / 2 * (h1 * (1 / pf + 1 / s) + h0 / pf - 0.5) + 2 / g * h1 * (pf + s);
                 double flange = m / (beam.Depth - beam.FlangeThickness) + Math.Max(p, 0) / 2;
                 add("Bolt tension", flange, n * Fnt[grade] * ab, 0.75, 2.00, "Rn = nt Fnt Ab");
                 add("Bolt shear", v, 2 * n * Fnv[grade] * ab, 0.75, 2.00, "Rn = nb Fnv Ab");
-                add("End plate flexure", flange, PlateFy * bp * tp * tp / (2 * pf), 0.90, 1.67, "Rn = Fy bp t^2 / (2 pf)");
+                add("End plate flexure", flange, PlateFy * tp * tp * y / (beam.Depth - beam.FlangeThickness), 0.90, 1.67, "Rn = Fy t^2 Y / (d - tf), Y of the yield lines");
                 add("End plate shear yielding", v, 0.6 * PlateFy * l * tp, 1.00, 1.50, "Rn = 0.6 Fy L t");
                 add("Flange weld strength", flange, 1.5 * 0.6 * Fexx * 0.707 * w * 2 * beam.Width, 0.75, 2.00, "Rn = 1.5 (0.6 Fexx 0.707 w 2 bf)");
             }

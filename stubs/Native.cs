@@ -12,7 +12,7 @@ public enum T_RSTypeUserInteface { rs_uiStandard = 0, rs_uiIndependentDX = 1 }
 public enum T_RSAppTypeView
 {
     RS_AS_NEW_CONN, RS_AS_SHELL, RS_AS_FORM, RS_AS_INFO, RS_AS_PROJ_MGR,
-    RS_AS_MULT_VIEW, RS_AS_PREFER, RS_AS_GRID, RS_AS_UNITS, RS_AS_ACTION
+    RS_AS_MULT_VIEW, RS_AS_PREFER, RS_AS_GRID, RS_AS_UNITS, RS_AS_ACTION, RS_AS_2D, RS_AS_3D, RS_AS_REPORT
 }
 
 /// One enum of the native headers, written by the files under several names.
@@ -48,9 +48,29 @@ public struct KernelEventParam { byte _unused; }
 public struct HWND__ { byte _unused; }
 public struct HINSTANCE__ { byte _unused; }
 public struct HRSRC__ { byte _unused; }
-public struct GLib_Device { byte _unused; }
-public struct GL2D_Device { byte _unused; }
-public struct HTML_Device { byte _unused; }
+/// The renderers' devices (stubs/Drawing.cs): the panel gives them its graphics and asks what a click hits.
+public unsafe struct GLib_Device
+{
+    byte _unused;
+    public void SetTarget(System.Drawing.Graphics graphics, System.Drawing.Rectangle bounds, int selected) { fixed (GLib_Device* self = &this) Drawing.Target(self, graphics, bounds, selected); }
+    public int HitTest(int x, int y) { fixed (GLib_Device* self = &this) return ((GdiCanvas)Drawing.Device(self)).HitTest(x, y); }
+}
+
+public unsafe struct GL2D_Device
+{
+    byte _unused;
+    public void SetTarget(System.Drawing.Graphics graphics, System.Drawing.Rectangle bounds, int selected) { fixed (GL2D_Device* self = &this) Drawing.Target(self, graphics, bounds, selected); }
+    /// The part of the target the next scene goes to.
+    public void SetViewport(System.Drawing.Rectangle bounds) { fixed (GL2D_Device* self = &this) ((GdiCanvas)Drawing.Device(self)).Bounds = bounds; }
+    public int HitTest(int x, int y) { fixed (GL2D_Device* self = &this) return ((GdiCanvas)Drawing.Device(self)).HitTest(x, y); }
+}
+
+/// The report renderer: a report scene of a connection as HTML (stubs/Report.cs).
+public unsafe struct HTML_Device
+{
+    byte _unused;
+    public string GetHtml(AppControllerViewReport* view, int scene, AppConnController* conn) { return Report.Html(Engine.Conn(conn), scene); }
+}
 public struct CopyData { byte _unused; }
 public struct AppControllerAppendProject { byte _unused; }
 /// MelneRel's reply to DALDEVAN.
@@ -230,7 +250,12 @@ public struct AppControllerViewPreferences { public T_RSAppTypeView viewType; }
 public struct AppControllerViewUnits { public T_RSAppTypeView viewType; }
 public struct AppControllerViewAction { public T_RSAppTypeView viewType; }
 public struct AppControllerView3D { public T_RSAppTypeView viewType; }
-public struct AppControllerView2D { public T_RSAppTypeView viewType; }
+/// The 2D view; it keeps which layers (bolts, dimensions) are shown.
+public struct AppControllerView2D
+{
+    public T_RSAppTypeView viewType;
+    public void SetLayerVisible(int layerCode, bool visible) { if (visible) Drawing.HiddenLayers.Remove(layerCode); else Drawing.HiddenLayers.Add(layerCode); }
+}
 public struct AppControllerViewReport { public T_RSAppTypeView viewType; }
 
 public unsafe struct AppControllerViewAccessibleAction
@@ -350,6 +375,13 @@ public struct AppProjectCalcParams
 public struct ManagerUndoRedo { byte _unused; }
 public struct UndoRedo_Item_ProjectDesc { byte _unused; }
 public struct UndoRedo_Item_ProjectCalcParams { byte _unused; }
+
+/// A scene of a view: a 2D view, a 3D camera or a report section.
+public struct ViewSceneDesc
+{
+    public std.cx Title;
+    public T_TypeViewSceneDesc Type;
+}
 
 /// One load combination of the project.
 public struct StruLoadComb

@@ -19,13 +19,13 @@ namespace ConnectionView
         private VerticalTabs _tabs;
         private Panel _viewArea;
         private TabsViewModes _viewMode;
-        private int _camera;
-        private bool _transparent;
+        private DrawPanel _drawPanel;
 
         public ConnectionTabs()
         {
             InitializeComponent();
             ViewMode = TabsViewModes.ExplorerView;
+            WorkSpace.EventsManager.ValueChanged += delegate { _drawPanel.Show(true); };
         }
 
         private void InitializeComponent()
@@ -33,6 +33,7 @@ namespace ConnectionView
             this._projectView = new ProjectView();
             this._tabs = new VerticalTabs();
             this._viewArea = new Panel();
+            this._drawPanel = new DrawPanel();
             this.SuspendLayout();
             // 
             // _projectView
@@ -50,6 +51,12 @@ namespace ConnectionView
             this._viewArea.BackColor = System.Drawing.Color.White;
             this._viewArea.Dock = DockStyle.Fill;
             this._viewArea.Name = "_viewArea";
+            this._viewArea.Controls.Add(this._drawPanel);
+            // 
+            // _drawPanel
+            // 
+            this._drawPanel.Dock = DockStyle.Fill;
+            this._drawPanel.Name = "_drawPanel";
             // 
             // ConnectionTabs
             // 
@@ -88,18 +95,33 @@ namespace ConnectionView
             ViewMode = TabsViewModes.ConnectionView;
             Module1.SetConnActiveView(lConn, viewCode);
             _tabs.SelectedByTag(viewCode);
+            // The view codes, the tab tags (T_ActiveViewIndex) and the libraries (CurLibValue) number the views alike.
+            int lView = 0;
+            if (viewCode == (int)ActiveConnection.FuncAppConnViewCode.FuncViewCode3D)
+                lView = Module1.Get3DActiveScene(Module1.GetView3D(WorkSpace.ViewController));
+            else if (viewCode == (int)ActiveConnection.FuncAppConnViewCode.FuncViewCodeCalc)
+            {
+                AppControllerViewReport* lReport = Module1.GetReportView(WorkSpace.ViewController);
+                if (subReport >= 0)
+                    Module1.SetReportActiveScene(lReport, subReport);
+                lView = Module1.GetReportActiveScene(lReport);
+            }
+            _drawPanel.Show((AppControllerViewBase*)WorkSpace.ViewController, viewCode, lView);
             WorkSpace.EventsManager.RaiseActiveViewChanged(this, viewCode);
         }
 
-        public void Change3DView(int cameraCode)
+        /// Moves the 3D camera to a preset (Iso, Plan, Left, Front, Right).
+        public unsafe void Change3DView(int cameraCode)
         {
-            _camera = cameraCode;
-            WorkSpace.EventsManager.RaisePlotOptionsChanged(this);
+            Module1.Set3DActiveScene(Module1.GetView3D(WorkSpace.ViewController), cameraCode);
+            ShowConnection((int)ActiveConnection.FuncAppConnViewCode.FuncViewCode3D);
         }
 
-        public void Change3DViewMode()
+        /// Toggles the 3D view between normal and transparent, as Plot Options sets it.
+        public unsafe void Change3DViewMode()
         {
-            _transparent = !_transparent;
+            StruAppPreferences* lOptions = Module1.GetPreferences((AppControllerViewBase*)WorkSpace.PreferencesController);
+            lOptions->ViewMode3D = lOptions->ViewMode3D == 0 ? 1 : 0;
             WorkSpace.EventsManager.RaisePlotOptionsChanged(this);
         }
     }

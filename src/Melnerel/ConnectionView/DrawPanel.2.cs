@@ -1,10 +1,16 @@
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 using MelneRel.Common;
+using static MelneRel.Data.WorkSpace;
 
 namespace ConnectionView
 {
     public unsafe partial class DrawPanel
     {
+        private WebBrowser _browser;
+        private string _html = "";
+
         private void Load2DLib()
         {
             Dev2D = Module1.GL2D_CreateDevice();
@@ -20,18 +26,107 @@ namespace ConnectionView
             DevHTML = (HTML_Device*)NativeHeap.Alloc<HTML_Device>();
         }
 
+        /// The HTML last handed to the browser.
+        internal string Html
+        {
+            get { return _html; }
+        }
+
         public void Show(bool recalcLayout)
         {
             isNeedRepaint = true;
+            if (_curLib == (int)CurLibValue.HtmlLib)
+                ShowHtml();
+            DrawErrorLabel();
             Invalidate();
         }
 
+        /// Shows a view of the controller's connection: lib 3D, 2D or HTML, view the camera or the report scene.
         public void Show(AppControllerViewBase* controller, int lib, int view)
         {
             _controller = (AppControllerViewMultiView*)controller;
+            _connView3d = Module1.GetView3D(_controller);
+            _connView2d = Module1.GetView2D(_controller);
+            _connViewReport = Module1.GetReportView(_controller);
             _curLib = lib;
             _curView = view;
+            if (_browser != null)
+                _browser.Visible = lib == (int)CurLibValue.HtmlLib;
             Show(true);
+        }
+
+        private void ShowHtml()
+        {
+            AppConnController* conn = _controller == null ? null : _controller->GetActiveConnection();
+            if (conn == null)
+                return;
+            if (_browser == null)
+            {
+                _browser = new WebBrowser();
+                _browser.Dock = DockStyle.Fill;
+                this.Controls.Add(_browser);
+            }
+            _browser.Visible = true;
+            _html = DevHTML->GetHtml(_connViewReport, _curView, conn);
+            _browser.DocumentText = _html;
+        }
+
+        /// Draws the current view into the buffer: the 2D scenes one above the other, or the 3D camera.
+        private void Render()
+        {
+            isNeedRepaint = false;
+            Graphics graphics = grafx.Graphics;
+            graphics.Clear(Color.White);
+            AppConnController* conn = _controller == null ? null : _controller->GetActiveConnection();
+            if (conn == null)
+                return;
+            StruAppPreferences* options = Module1.GetPreferences((AppControllerViewBase*)_controller);
+            Rectangle bounds = ClientRectangle;
+            if (_curLib == (int)CurLibValue.OpenGL2DLib)
+            {
+                int count = Module1.Get2DSceneCount(_connView2d);
+                Dev2D->SetTarget(graphics, bounds, options->Highlight2D ? _selectedItem : -1);
+                for (int i = 0; i < count; i++)
+                {
+                    Dev2D->SetViewport(new Rectangle(bounds.X, bounds.Y + i * bounds.Height / count, bounds.Width, bounds.Height / count));
+                    Module1.Draw2D(_connView2d, Dev2D, i, conn);
+                }
+            }
+            else if (_curLib == (int)CurLibValue.OpenGL3DLib)
+            {
+                Dev3D->SetTarget(graphics, bounds, options->Highlight3D ? _selectedItem : -1);
+                Module1.Draw3D(_connView3d, Dev3D, _curView, conn);
+            }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            if (isNeedRepaint)
+                Render();
+            grafx.Render(e.Graphics);
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            base.OnResize(e);
+            if (grafx == null || Width <= 0 || Height <= 0)
+                return;
+            context.MaximumBuffer = new Size(Width + 1, Height + 1);
+            grafx.Dispose();
+            grafx = context.Allocate(CreateGraphics(), new Rectangle(0, 0, Width, Height));
+            Show(true);
+        }
+
+        /// A click on a part of the drawing selects its input in the grid.
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            base.OnMouseUp(e);
+            int item = _curLib == (int)CurLibValue.OpenGL2DLib ? Dev2D->HitTest(e.X, e.Y) : _curLib == (int)CurLibValue.OpenGL3DLib ? Dev3D->HitTest(e.X, e.Y) : -1;
+            if (item < 0)
+                return;
+            _selectedItem = item;
+            EventsManager.RaiseSelectedItemChanged(this, item);
+            Show(false);
         }
 
         public void SelectItem(int item)

@@ -59,9 +59,11 @@ namespace ConnectionView
             if (this.CanFocus) this.Focus();
         }
 
-        private void DrawErrorLabel()
+        private unsafe void DrawErrorLabel()
         {
-           
+            AppConnController* conn = _controller == null ? null : _controller->GetActiveConnection();
+            lblErrorLabel.Visible = _curLib == (int)CurLibValue.HtmlLib && conn != null && !Module1.IsCalculated(conn);
+            lblErrorLabel.BringToFront();
         }
 
         private unsafe void lblErrorLabel_LinkClicked(Object sender, LinkLabelLinkClickedEventArgs e)

@@ -140,12 +140,14 @@ namespace MelneRel.Data
             EventsManager.RaiseSelectionChanged("DeleteCurrentConnection");
         }
 
-        public static void ShowLayer(int layerCode)
+        public static unsafe void ShowLayer(int layerCode)
         {
+            Module1.GetView2D(ViewController)->SetLayerVisible(layerCode, true);
         }
 
-        public static void HideLayer(int layerCode)
+        public static unsafe void HideLayer(int layerCode)
         {
+            Module1.GetView2D(ViewController)->SetLayerVisible(layerCode, false);
         }
 
         /// Carries out what AnalyzeInputParams decided for a DALDEVAN request.
