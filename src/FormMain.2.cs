@@ -116,6 +116,7 @@ namespace MelneRel
             mnuFileAppend.Enabled = Module1.CanAppendProject(WorkSpace.ShellController);
             mnuFileExportDaldevan.Enabled = lDaldevan;
             mnuFileExportDxfConn.Enabled = lConn;
+            mnuFileExportDxfAll.Enabled = WorkSpace.ExplorerController->GetConnCount() > 0;
             mnuEditDelete.Enabled = lConn;
             mnuCrCopy.Enabled = lConn;
             mnuSaveAsDef.Enabled = lConn;

@@ -384,3 +384,69 @@ internal static unsafe class Drawing
             yield return Enumerable.Range(0, 8).Select(i => point(end, i * Math.PI / 4)).ToArray();
     }
 }
+
+/// The DXF device: the 2D scenes as ASCII DXF entities (LINE, CIRCLE, TEXT), one scene below the other.
+internal class DxfCanvas : Canvas
+{
+    readonly System.Text.StringBuilder _entities = new System.Text.StringBuilder();
+    RectangleF _extents = RectangleF.Empty;
+    float _offset;
+
+    static string N(float value) { return value.ToString("0.####", CultureInfo.InvariantCulture); }
+
+    void Entity(string type, string layer, params object[] codes)
+    {
+        _entities.Append("0\n" + type + "\n8\n" + layer + "\n");
+        for (int i = 0; i < codes.Length; i += 2)
+            _entities.Append(codes[i] + "\n" + (codes[i + 1] is float ? N((float)codes[i + 1]) : codes[i + 1]) + "\n");
+    }
+
+    public override void Begin(RectangleF extents)
+    {
+        _offset = _extents.IsEmpty ? 0 : _extents.Top - 10 - extents.Bottom;
+        extents.Offset(0, _offset);
+        _extents = _extents.IsEmpty ? extents : RectangleF.Union(_extents, extents);
+    }
+
+    public override void Polygon(PointF[] points, Color fill, int item, bool outline)
+    {
+        for (int i = 0; i < points.Length; i++)
+            Line(points[i], points[(i + 1) % points.Length], "PARTS");
+    }
+
+    public override void Circle(PointF center, float radius, Color fill, int item)
+    {
+        Entity("CIRCLE", "BOLTS", 10, center.X, 20, center.Y + _offset, 40, radius);
+    }
+
+    public override void Line(PointF from, PointF to)
+    {
+        Line(from, to, "DIMENSIONS");
+    }
+
+    void Line(PointF from, PointF to, string layer)
+    {
+        Entity("LINE", layer, 10, from.X, 20, from.Y + _offset, 11, to.X, 21, to.Y + _offset);
+    }
+
+    public override void Text(PointF at, string text)
+    {
+        Entity("TEXT", "DIMENSIONS", 10, at.X, 20, at.Y + _offset, 40, 0.5f, 1, text);
+    }
+
+    /// Writes the drawing; false when the file cannot be written.
+    public bool Save(string path)
+    {
+        string dxf = "0\nSECTION\n2\nHEADER\n9\n$ACADVER\n1\nAC1009\n9\n$EXTMIN\n10\n" + N(_extents.Left) + "\n20\n" + N(_extents.Top) +
+            "\n9\n$EXTMAX\n10\n" + N(_extents.Right) + "\n20\n" + N(_extents.Bottom) + "\n0\nENDSEC\n0\nSECTION\n2\nENTITIES\n" + _entities + "0\nENDSEC\n0\nEOF\n";
+        try
+        {
+            System.IO.File.WriteAllText(path, dxf);
+            return true;
+        }
+        catch (Exception)
+        {
+            return false;
+        }
+    }
+}

@@ -60,6 +60,8 @@ public unsafe struct GL2D_Device
 {
     byte _unused;
     public void SetTarget(System.Drawing.Graphics graphics, System.Drawing.Rectangle bounds, int selected) { fixed (GL2D_Device* self = &this) Drawing.Target(self, graphics, bounds, selected); }
+    /// Writes what a DXF device has drawn; false when the file cannot be written.
+    public bool SaveDxf(string path) { fixed (GL2D_Device* self = &this) return ((DxfCanvas)Drawing.Device(self)).Save(path); }
     /// The part of the target the next scene goes to.
     public void SetViewport(System.Drawing.Rectangle bounds) { fixed (GL2D_Device* self = &this) ((GdiCanvas)Drawing.Device(self)).Bounds = bounds; }
     public int HitTest(int x, int y) { fixed (GL2D_Device* self = &this) return ((GdiCanvas)Drawing.Device(self)).HitTest(x, y); }

@@ -5,15 +5,17 @@ namespace ConnectionView
 {
     partial class PreviewPainter
     {
-        /// Preview of a connection: the picture of its type with its name.
+        /// Preview of a connection: the picture of its type (looked up by the type's info name).
         public static unsafe Image DrawConnPreview(AppConnController* conn, bool forSave)
         {
             Bitmap preview = new Bitmap(200, 160);
             using (Graphics graphic = Graphics.FromImage(preview))
             {
                 graphic.Clear(Color.White);
+                if (conn->Info == null)
+                    return preview;
                 std.cx name;
-                Module1.GetConnName(conn, &name);
+                Module1.GetConnInfoName(conn->Info, &name);
                 Image typeImage = FindConnDraw(StringUtil.StdToCli(&name));
                 std.cx.Free(&name);
                 if (typeImage != null)
