@@ -311,9 +311,12 @@ namespace MelneRel
             WorkSpace.EventsManager.RaiseProjectLoaded(this);
         }
 
+        /// Prints the report the print manager is set for (Print Current View: the selected connection as it shows).
         private void PrintReport()
         {
-            WorkSpace.EventsManager.RaisePrintCurrentView(this);
+            System.Windows.Controls.PrintDialog lDialog = new System.Windows.Controls.PrintDialog();
+            if (lDialog.ShowDialog() == true)
+                WorkSpace.PrintManager.PrintReport(lDialog);
         }
 
         private void FormalizeRequest()

@@ -33,6 +33,7 @@ internal unsafe class ConnData
     public Dictionary<string, string> Inputs = new Dictionary<string, string>();
     /// The limit states of the last solve.
     public List<LimitState> Checks;
+    public AppConnReport* Report;
 }
 
 internal unsafe class GroupData

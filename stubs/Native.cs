@@ -96,15 +96,19 @@ public unsafe struct ExchangeRequestStruct
     [FieldOffset(308)] public int solve;
 }
 
-public struct AppRunOptions
+/// The solution options of the current project as the explorer hands them to the report: code version
+/// 2 for AISC 14th and 1 for 13th, method 1 for LRFD and 2 for ASD (after DesignCodes: ASD_14, LRFD_14, ASD_13, LRFD_13).
+public unsafe struct AppRunOptions
 {
-    public int designCodeVersion;
-    public int designMethod;
-    public int boltAnalysisSelect;
-    public int weldAnalysisSelect;
-    public bool boltHoleDeform;
-    public bool checkFillerMatching;
-    public bool checkRotationalDuct;
+    byte _unused;
+    static StruProjectCalcParams Params { get { ProjectData p = Engine.CurrentProject; return p == null ? default(StruProjectCalcParams) : p.CalcParams->Params; } }
+    public int designCodeVersion { get { return Params.DesignCode < 2 ? 2 : 1; } }
+    public int designMethod { get { return Params.DesignCode % 2 == 1 ? 1 : 2; } }
+    public int boltAnalysisSelect { get { return Params.BoltMethod; } }
+    public int weldAnalysisSelect { get { return Params.WeldMethod; } }
+    public bool boltHoleDeform { get { return Params.HoleDeformation; } }
+    public bool checkFillerMatching { get { return Params.FillerMatching; } }
+    public bool checkRotationalDuct { get { return Params.BoltDuctility; } }
 }
 
 public struct RSFormatString_HTML
@@ -377,6 +381,41 @@ public struct AppProjectCalcParams
 public struct ManagerUndoRedo { byte _unused; }
 public struct UndoRedo_Item_ProjectDesc { byte _unused; }
 public struct UndoRedo_Item_ProjectCalcParams { byte _unused; }
+
+/// A connection's report (Module1.GetReport): the source of its printed limit states.
+public unsafe struct AppConnReport { public AppConnController* Connection; }
+
+/// One limit state of the printed report; its text and unity check come from GetEquationText/GetEquationValue.
+public unsafe struct ConnEquation
+{
+    public std.cx Name;
+    public AppConnController* Connection;
+    public int Index;
+}
+
+/// The limit states of one load combination of a connection (FillCalcDataSource).
+public unsafe struct ReportCalcDataSource
+{
+    public int Combination;
+    public int Count;
+    public ConnEquation* Equations;
+}
+
+/// A line of the members and components reports: what, its value, and its details.
+public struct ListReportItem
+{
+    public std.cx Title;
+    public std.cx Value;
+    public std.cx Detail;
+}
+
+/// The members (sections) and components (bolts, welds, plates) of Connection, filled by ConstructMemberDataSource.
+public unsafe struct ReportMemberDataSource
+{
+    public AppConnController* Connection;
+    public int MemberCount, FastenerCount, WeldCount, PlateCount;
+    public ListReportItem* Members, Fasteners, Welds, Plates;
+}
 
 /// A scene of a view: a 2D view, a 3D camera or a report section.
 public struct ViewSceneDesc

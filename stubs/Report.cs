@@ -47,3 +47,94 @@ internal static unsafe class Report
         return html.Append("</table><p>" + WebUtility.HtmlEncode(combination) + ": " + (passed ? "Pass" : "Fail") + "</p></body></html>").ToString();
     }
 }
+
+/// The printed report's data: the limit states of a load combination and the members and components lists.
+internal static unsafe class ReportData
+{
+    static string Format(double value, string kind)
+    {
+        StruUnitInfo unit;
+        GridItems.Unit(kind, &unit);
+        return (value * unit.Factor).ToString("0.###", CultureInfo.InvariantCulture) + " " + MelneRel.Common.StringUtil.StdToCli(&unit.Name);
+    }
+
+    static string Input(ConnData conn, string key)
+    {
+        string value;
+        return conn.Inputs.TryGetValue(key, out value) ? value : "";
+    }
+
+    static double Number(ConnData conn, string key)
+    {
+        double value;
+        return double.TryParse(Input(conn, key), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0;
+    }
+
+    /// The limit states of a load combination (-1: the governing one); false when the connection is not solved.
+    public static bool Fill(ConnData conn, ReportCalcDataSource* source, int combination)
+    {
+        if (conn.Checks == null)
+            return false;
+        source->Combination = combination >= 0 ? combination : conn.Handle->result.maxResLC - 1;
+        System.Collections.Generic.List<LimitState> checks = conn.Checks.FindAll(c => c.Combination == source->Combination);
+        source->Count = checks.Count;
+        source->Equations = (ConnEquation*)NativeHeap.Alloc(System.Math.Max(1, checks.Count) * sizeof(ConnEquation));
+        for (int i = 0; i < checks.Count; i++)
+        {
+            std.cx.Assign(&source->Equations[i].Name, checks[i].Name);
+            source->Equations[i].Connection = conn.Handle;
+            source->Equations[i].Index = conn.Checks.IndexOf(checks[i]);
+        }
+        return true;
+    }
+
+    public static LimitState Check(ConnEquation* equation)
+    {
+        return Engine.Conn(equation->Connection).Checks[equation->Index];
+    }
+
+    /// The equation with its demand and strength in the current units.
+    public static string Text(ConnEquation* equation)
+    {
+        LimitState check = Check(equation);
+        return check.Equation + "; demand " + Format(check.Demand, "kip") + ", strength " + Format(check.Capacity, "kip");
+    }
+
+    static ListReportItem* Items(params string[] lines)
+    {
+        ListReportItem* items = (ListReportItem*)NativeHeap.Alloc(System.Math.Max(1, lines.Length / 3) * sizeof(ListReportItem));
+        for (int i = 0; i < lines.Length / 3; i++)
+        {
+            std.cx.Assign(&items[i].Title, lines[3 * i]);
+            std.cx.Assign(&items[i].Value, lines[3 * i + 1]);
+            std.cx.Assign(&items[i].Detail, lines[3 * i + 2]);
+        }
+        return items;
+    }
+
+    /// The sections with their dimensions, and the bolts, welds and plates with their sizes and materials.
+    public static void Fill(ReportMemberDataSource* source)
+    {
+        ConnData conn = Engine.Conn(source->Connection);
+        ConnType type = ConnType.Named(conn.TypeName);
+        System.Collections.Generic.List<string> members = new System.Collections.Generic.List<string>();
+        foreach (InputDef input in type == null ? new InputDef[0] : type.Inputs)
+        {
+            if (input.Kind != InputKind.Section)
+                continue;
+            ShapeRow row = Shapes.Rows(null).Find(s => s.Name == Input(conn, input.Name));
+            members.AddRange(new[] { input.Name, Input(conn, input.Name), row == null ? "not in the shapes data" :
+                "d = " + Format(row.Depth, "in") + ", b = " + Format(row.Width, "in") + ", tw = " + Format(row.WebThickness, "in") + ", tf = " + Format(row.FlangeThickness, "in") });
+        }
+        source->MemberCount = members.Count / 3;
+        source->Members = Items(members.ToArray());
+        bool bolts = conn.Inputs.ContainsKey("Bolt Diameter"), weld = conn.Inputs.ContainsKey("Weld Size"), plate = conn.Inputs.ContainsKey("Plate Thickness");
+        source->FastenerCount = bolts ? 1 : 0;
+        source->Fasteners = Items(bolts ? new[] { "Bolts", Input(conn, "Bolt Rows") + " rows, " + Format(Number(conn, "Bolt Diameter"), "in") + " " + Input(conn, "Bolt Grade"), "Standard holes" } : new string[0]);
+        source->WeldCount = weld ? 1 : 0;
+        source->Welds = Items(weld ? new[] { "Fillet weld", Format(Number(conn, "Weld Size"), "in"), "E70XX electrode, FEXX = " + Format(70, "ksi") } : new string[0]);
+        source->PlateCount = plate ? 1 : 0;
+        source->Plates = Items(plate ? new[] { "Plate", Format(Number(conn, "Plate Thickness"), "in") + " x " + Format(Number(conn, "Plate Width"), "in") + " x " + Format(Number(conn, "Plate Length"), "in"),
+            "ASTM A36, Fy = " + Format(36, "ksi") + ", Fu = " + Format(58, "ksi") } : new string[0]);
+    }
+}

@@ -15,6 +15,40 @@ namespace MelneRel.Reporter
         private String[] _loadNMs;
         private Int32[] _loadIDs;
 
+        /// The current project's groups and connections, and its load combinations for a DALDEVAN project.
+        public unsafe ReportProject()
+        {
+            _groups = new List<ReportGroup>();
+            AppProject* project = Module1.GetCurrentProject((AppControllerViewBase*)WorkSpace.ExplorerController);
+            for (int i = 0; project != null && i < Module1.GetProjectGroupCount(project); i++)
+            {
+                AppConnControllerGroupBase* group = Module1.GetProjectGroup(project, i);
+                ReportGroup reportGroup = new ReportGroup(StringUtil.StdToCli(&group->Name), i, true);
+                AppConnController* conn;
+                for (int j = 0; (conn = Module1.FindConn(group, j, null)) != null; j++)
+                {
+                    std.cx name;
+                    Module1.GetConnName(conn, &name);
+                    reportGroup.AddConnection(new ReportConnection(StringUtil.StdToCli(&name), conn->connId, reportGroup));
+                    std.cx.Free(&name);
+                }
+                _groups.Add(reportGroup);
+            }
+            _daldevanProject = project != null && project->FormatVersion() >= 2;
+            std.qt combs;
+            Module1.GetActions(WorkSpace.ShellController, &combs);
+            int count = (int)(combs._last - combs._first);
+            _loadNMs = new String[count];
+            _loadIDs = new Int32[count];
+            for (int i = 0; i < count; i++)
+            {
+                _loadNMs[i] = StringUtil.StdToCli(&combs._first[i]->name);
+                _loadIDs[i] = combs._first[i]->id;
+            }
+            Module1.TidyLoadCombVector(&combs);
+            _lcReady = true;
+        }
+
         public void FillLcComboBox(ComboBox comboBox)
         {
             comboBox.Items.Clear();

@@ -38,6 +38,12 @@ namespace MelneRel.Reporter
 
         protected void AddPropertiesRow(XmlNode ParentNode, int Level, string Title, String Value)
         {
+            XmlNode rowNode = AddRow(ParentNode, Level == 0);
+            XmlNode titleNode = AddParagraph(AddCell(rowNode, "Left", ReportBorderTypes.TopBottomOnly), Title);
+            XmlUtil.AddAttribute(titleNode, "Margin", (Level * 15).ToString() + ",0,0,0");
+            if (Level == 0)
+                XmlUtil.AddAttribute(titleNode, "FontWeight", "Bold");
+            AddParagraph(AddCell(rowNode, "Left", ReportBorderTypes.TopBottomOnly), Value);
         }
 
         protected void AddImageTable(XmlNode ParentCell, string Title, string ImagePath)

@@ -88,6 +88,28 @@ namespace MelneRel.Reporter
             }
         }
 
+        /// The project report: what the report settings ask for, over the connections chosen in FormPrint.
+        public override XmlDocument CreateReportXml()
+        {
+            XmlDocument xDoc = base.CreateReportXml();
+            XmlNode root = xDoc.DocumentElement;
+            if (_reportSetting.PrintGlobalDescription)
+                AddGlobalDescription(root);
+            if (_reportSetting.PrintGlobalSolutionOptions)
+                AddGlobalSolutionOptions(root);
+            if (_reportSetting.PrintExplorerSummary)
+                AddExplorerSummary(root);
+            AppProject* project = Module1.GetCurrentProject((AppControllerViewBase*)WorkSpace.ExplorerController);
+            for (int i = 0; project != null && i < Module1.GetProjectGroupCount(project); i++)
+            {
+                AppConnController* conn;
+                for (int j = 0; (conn = Module1.FindConn(Module1.GetProjectGroup(project, i), j, null)) != null; j++)
+                    if (_reportSetting.PrintedList.Contains(conn->connId))
+                        AddConnection(root, conn);
+            }
+            return xDoc;
+        }
+
         public XmlReporterProject(CookieStore cookiesStore, ReportSetting reportSetting,
                                   PageSetting pageSetting, List<string> images)
         {

@@ -297,14 +297,6 @@ namespace MelneRel.Common
 
         /* Cancel event that supports multiprocessing - will stop any in progress cals! */
         public event RcEventHandler PrintCurrentView;
-        public void RaisePrintCurrentView(object e)
-        {
-            RcEventHandler ev = PrintCurrentView;
-            if (ev != null)
-            {
-                ev(e, new RcEventArgs());
-            }
-        }
 
         /// Tells DALDEVAN how its request goes: an error, a refusal while busy, a final answer, or a status text.
         public void SendResponseMessage(bool isError, bool isBusy, bool isFinal, string message, bool statusUpdate)
