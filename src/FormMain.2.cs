@@ -68,6 +68,8 @@ namespace MelneRel
             authorizationCheckTimer.Interval = 1000;
             authorizationCheckTimer.Start();
 
+            if (SilentMode(_arguments))
+                WorkSpace.SetAppRunType(T_RSAppTypeRun.rsAppRunWithoutUI);
             if (_arguments != null)
                 FormalizeCommandLine(_arguments, true);
 
@@ -115,6 +117,9 @@ namespace MelneRel
             mnuFileSave.Enabled = WorkSpace.ShellController->get_IsModified();
             mnuFileAppend.Enabled = Module1.CanAppendProject(WorkSpace.ShellController);
             mnuFileExportDaldevan.Enabled = lDaldevan;
+            mnuFileExportTekla.Enabled = lDaldevan;
+            tbtExportDaldevan.Enabled = lDaldevan;
+            tbtExportTekla.Enabled = lDaldevan;
             mnuFileExportDxfConn.Enabled = lConn;
             mnuFileExportDxfAll.Enabled = WorkSpace.ExplorerController->GetConnCount() > 0;
             mnuEditDelete.Enabled = lConn;
@@ -319,8 +324,15 @@ namespace MelneRel
                 WorkSpace.PrintManager.PrintReport(lDialog);
         }
 
-        private void FormalizeRequest()
+        /// DALDEVAN's request by message, carried out as a request on the command line is.
+        private unsafe void FormalizeRequest()
         {
+            if (InterProcessMessaging.Request == null)
+                return;
+            DaldevanRequestActions lActions = WorkSpace.AnalyzeInputParams(new DaldevanRequestParams(InterProcessMessaging.Request));
+            Cursor = Cursors.WaitCursor;
+            WorkSpace.DoRequestActions(lActions, this);
+            Cursor = Cursors.Default;
         }
         #endregion
     }

@@ -34,6 +34,9 @@ internal unsafe class ConnData
     /// The limit states of the last solve.
     public List<LimitState> Checks;
     public AppConnReport* Report;
+    /// The DALDEVAN member (GUID) and member end the connection designs, or "" and -1.
+    public string MemberGUID = "";
+    public int MemberEnd = -1;
 }
 
 internal unsafe class GroupData

@@ -73,7 +73,9 @@ public unsafe struct HTML_Device
     byte _unused;
     public string GetHtml(AppControllerViewReport* view, int scene, AppConnController* conn) { return Report.Html(Engine.Conn(conn), scene); }
 }
-public struct CopyData { byte _unused; }
+/// A message packet: a 16-byte header with the total size at +4 (as MelneRel.cs's SetCopyDataSize writes it), then the data.
+[StructLayout(LayoutKind.Explicit, Size = 16)]
+public struct CopyData { [FieldOffset(4)] public int Size; }
 public struct AppControllerAppendProject { byte _unused; }
 /// MelneRel's reply to DALDEVAN.
 public unsafe struct ExchangeResponseStruct

@@ -1,5 +1,5 @@
 // Stand-in for the native project reader and writer of MelneRel: a project (*.rcn) as XML of the
-// stand-in's own: description, solution options, load combinations, groups with their names, and each connection's type, name and inputs.
+// stand-in's own: description, solution options, load combinations, groups with their names, and each connection's type, name, DALDEVAN member and inputs.
 using System;
 using System.Xml;
 
@@ -59,6 +59,21 @@ internal static unsafe class ProjectFile
                 XmlElement c = doc.CreateElement("Connection");
                 c.SetAttribute("Type", conn.TypeName);
                 c.SetAttribute("Name", conn.Name);
+                if (conn.MemberGUID.Length > 0)
+                {
+                    c.SetAttribute("Member", conn.MemberGUID);
+                    c.SetAttribute("End", conn.MemberEnd.ToString());
+                }
+                CalcConnResult* result = &conn.Handle->result;
+                if (result->IsCalculated != 0)
+                {
+                    // the result, for DALDEVAN to read (a project read again is solved again)
+                    XmlElement r = doc.CreateElement("Result");
+                    r.SetAttribute("Status", result->mCalcMode != 0 ? "Error" : result->BearPassed != 0 ? "Pass" : "Fail");
+                    r.SetAttribute("UC", result->maxResUC.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture));
+                    r.SetAttribute("LC", result->maxResLC.ToString());
+                    c.AppendChild(r);
+                }
                 foreach (var input in conn.Inputs)
                 {
                     XmlElement item = doc.CreateElement("Input");
@@ -124,7 +139,8 @@ internal static unsafe class ProjectFile
                 std.cx.Assign(&group.Handle->Name, g.GetAttribute("Name"));
             foreach (XmlElement c in g.GetElementsByTagName("Connection"))
             {
-                ConnData conn = new ConnData { TypeName = c.GetAttribute("Type"), Name = c.GetAttribute("Name") };
+                ConnData conn = new ConnData { TypeName = c.GetAttribute("Type"), Name = c.GetAttribute("Name"), MemberGUID = c.GetAttribute("Member") };
+                int.TryParse(c.HasAttribute("End") ? c.GetAttribute("End") : "-1", out conn.MemberEnd);
                 foreach (XmlElement item in c.GetElementsByTagName("Input"))
                     conn.Inputs[item.GetAttribute("Name")] = item.GetAttribute("Value");
                 Engine.AddConn(group, conn);

@@ -5,11 +5,33 @@ namespace InterProcess
 {
     public partial class InterProcessMessaging
     {
-        // Sends DALDEVAN the response (dwData 3), with a serializable message beside it
+        private static unsafe ExchangeRequestStruct* _request;
+
+        // Sends DALDEVAN the response as a packet (dwData 3): the header, then the response
         [return: MarshalAs(UnmanagedType.U1)]
         public static unsafe bool NotifyDALDEVANCore(object message, ExchangeResponseStruct* pReponse)
         {
-            return _theInstance.NotifyOtherProgram(message, (CopyData*)pReponse);
+            int size = sizeof(CopyData) + sizeof(ExchangeResponseStruct);
+            byte* packet = stackalloc byte[size];
+            ((CopyData*)packet)->Size = size;
+            Buffer.MemoryCopy(pReponse, packet + sizeof(CopyData), sizeof(ExchangeResponseStruct), sizeof(ExchangeResponseStruct));
+            return _theInstance.NotifyOtherProgram(message, (CopyData*)packet);
+        }
+
+        // Keeps DALDEVAN's last request for FormMain.FormalizeRequest
+        private static unsafe void KeepRequest(byte[] data)
+        {
+            if (_request == null)
+                _request = (ExchangeRequestStruct*)Marshal.AllocHGlobal(sizeof(ExchangeRequestStruct));
+            byte* bytes = (byte*)_request;
+            for (int i = 0; i < sizeof(ExchangeRequestStruct); i++)
+                bytes[i] = i < data.Length ? data[i] : (byte)0;
+        }
+
+        // DALDEVAN's last request, or null
+        public static unsafe ExchangeRequestStruct* Request
+        {
+            get { return _request; }
         }
     }
 }

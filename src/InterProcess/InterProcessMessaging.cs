@@ -188,7 +188,9 @@ namespace InterProcess
         {
             IntPtr hWnd;
             GCHandle pinData;
-            byte[] buffer = null;
+            byte[] buffer = ipcPacket == null ? null : new byte[ipcPacket->Size];
+            if (buffer != null)
+                Marshal.Copy((IntPtr)ipcPacket, buffer, 0, buffer.Length);
 
             // Find our window from any process
             hWnd = NativeMethods.FindWindowA(_exchangeId, null); // DALDEVANMainWin
@@ -202,7 +204,7 @@ namespace InterProcess
                     // Fill in copy data struct
                     NativeMethods.COPYDATASTRUCT cds = new NativeMethods.COPYDATASTRUCT();
 
-                    if (message != null)
+                    if (buffer != null)
                     {
                         // Pin the object
                         pinData = GCHandle.Alloc(buffer, GCHandleType.Pinned);
@@ -346,6 +348,25 @@ namespace InterProcess
                 CreateParams sPara = new CreateParams();
                 sPara.Caption = _theInstance._id;  
                 this.CreateHandle(sPara);              
+            }
+
+            // WM_COPYDATA: a second instance's arguments (dwData 1), DALDEVAN's request (2) or its cancel (4)
+            protected override void WndProc(ref Message m)
+            {
+                if (m.Msg == 74)
+                {
+                    NativeMethods.COPYDATASTRUCT cds = (NativeMethods.COPYDATASTRUCT)Marshal.PtrToStructure(m.LParam, typeof(NativeMethods.COPYDATASTRUCT));
+                    byte[] data = new byte[cds.cbData];
+                    if (cds.cbData > 0)
+                        Marshal.Copy(cds.lpData, data, 0, cds.cbData);
+                    switch (cds.dwData)
+                    {
+                        case 1: _theInstance.OnNewInstanceMessage(Deserialize(data)); break;
+                        case 2: KeepRequest(data); _theInstance.OnExchangeMessage(data); break;
+                        case 4: _theInstance.OnCancelMessage(data); break;
+                    }
+                }
+                base.WndProc(ref m);
             }
             
         }

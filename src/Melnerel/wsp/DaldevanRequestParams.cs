@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+
 namespace MelneRel.Data
 {
     public class DaldevanRequestParams
@@ -39,12 +42,17 @@ namespace MelneRel.Data
             fullNameFileWithCalcParams = s;
         }
         //--------------------------------------------------
-        /// Command line of a request: exe, project name, member GUID, member end, then the switches
-        /// -b (run in background), -c (solve), -d (from DALDEVAN) and -t rcn output params (test mode).
+        /// Command line of a request: exe, project name (the .rcn without its extension), member GUID, member end,
+        /// then the switches -b (run in background), -c (solve), -d (from DALDEVAN) and -t rcn output params (test
+        /// mode); the pair -s 0 (FormMain.SilentMode) may stand anywhere and is skipped.
         public DaldevanRequestParams(string[] arguments)
             : this()
         {
+            int silent = Array.IndexOf(arguments, "-s", 1);
+            if (silent > 0 && silent + 1 < arguments.Length && arguments[silent + 1] == "0")
+                arguments = arguments.Take(silent).Concat(arguments.Skip(silent + 2)).ToArray();
             ProjectName = arguments.Length > 1 ? arguments[1] : "";
+            fullRcnFileName = ProjectName + ".rcn";
             memberGUID = arguments.Length > 2 ? arguments[2] : memberGUID;
             if (arguments.Length > 3 && !int.TryParse(arguments[3], out memberEnd))
                 memberEnd = -1;

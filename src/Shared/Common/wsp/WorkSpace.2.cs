@@ -150,33 +150,113 @@ namespace MelneRel.Data
             Module1.GetView2D(ViewController)->SetLayerVisible(layerCode, false);
         }
 
-        /// Carries out what AnalyzeInputParams decided for a DALDEVAN request.
-        public static void DoRequestActions(DaldevanRequestActions actions, Form owner)
+        /// Carries out what AnalyzeInputParams decided for a DALDEVAN request, flag after flag; nothing for a
+        /// cancelled (null) request. A read or write that fails ends the request with an error response.
+        public static unsafe void DoRequestActions(DaldevanRequestActions actions, Form owner)
         {
             if (actions == null)
                 return;
+            if (actions.testMode)
+            {
+                DoTestMode(actions);
+                return;
+            }
             if (actions.bError)
             {
                 EventsManager.SendResponseMessage(true, false, true, actions.sMessage, false);
                 return;
             }
-            if (actions.bReadRCNFile)
+            string lRcnFile = string.IsNullOrEmpty(actions.RCNFile) ? actions.fullRcnFileName : actions.RCNFile;
+            if ((actions.bReadExchangeFile && !ReadRequestProject(actions.ExchangeFile, "", true))
+                || (actions.bReadRCNFile && !ReadRequestProject(lRcnFile, null, false)))
+                return;
+            AppProject* lProject = Module1.GetCurrentProject((AppControllerViewBase*)ExplorerController);
+            if (actions.bSetActiveConn && lProject != null)
             {
-                LoadProjectFile(actions.RCNFile);
+                std.cx lMember;
+                std.cx.Assign(&lMember, actions.memberGUID ?? "");
+                AppConnController* lConn = Module1.FindConnBy3DRFID(lProject, &lMember, actions.memberEnd);
+                std.cx.Free(&lMember);
+                if (lConn != null)
+                {
+                    Module1.SelectConn(ExplorerController, lConn);
+                    EventsManager.RaiseSelectionChanged("DoRequestActions");
+                }
             }
-            if (actions.bWriteRCNFile)
+            if (actions.bSolve && lProject != null)
+                new MelneRel.FormCalculator(true).ShowDialog();
+            if (actions.bWriteRCNFile && lProject != null)
             {
-                SaveProject(actions.RCNFile);
+                std.cx lPath;
+                std.cx.Assign(&lPath, lRcnFile);
+                bool lSaved = Module1.SaveProject(lProject, &lPath);
+                std.cx.Free(&lPath);
+                if (!lSaved)
+                {
+                    EventsManager.SendResponseMessage(true, false, true, "The RCN file cannot be written.", false);
+                    return;
+                }
+                EventsManager.RaiseProjectSaveToFile("DoRequestActions");
             }
+            if (actions.bSendMessage1)
+                EventsManager.SendResponseMessage(false, false, false, actions.sMessage, false);
             if (actions.bSendMessage2)
             {
                 EventsManager.SendResponseMessage(false, false, true, "", false);
                 MessageTo3drfSent = true;
             }
+            owner.WindowState = actions.bOpenInterface ? FormWindowState.Normal : FormWindowState.Minimized;
+            if (actions.bOpenDialogs && Module1.GetPreferences((AppControllerViewBase*)PreferencesController)->OpenGlobal != 0)
+                new MelneRel.DialogProjectEdit().ShowDialog();
             if (actions.bCloseRC)
+                owner.BeginInvoke(new MethodInvoker(owner.Close));
+        }
+
+        /// Reads the project of a request (the exchange file of DALDEVAN, or an .rcn), with the solution
+        /// options of another file when one is named; false, with an error response, when it cannot be read.
+        private static unsafe bool ReadRequestProject(string path, string calcParamsPath, bool fromDaldevan)
+        {
+            std.cx lPath;
+            std.cx lParams;
+            std.cx.Assign(&lPath, path ?? "");
+            std.cx.Assign(&lParams, calcParamsPath ?? "");
+            AppProject* lProject = Module1.ImportProject(Kernel, &lPath, &lParams, fromDaldevan);
+            std.cx.Free(&lPath);
+            std.cx.Free(&lParams);
+            if (lProject == null)
             {
-                owner.Close();
+                EventsManager.SendResponseMessage(true, false, true, "The file '" + path + "' cannot be read.", false);
+                return false;
             }
+            Module1.ClearSelection((AppControllerViewBase*)ExplorerController, false);
+            EventsManager.RaiseProjectLoaded("DoRequestActions");
+            return true;
+        }
+
+        /// Test mode: the project with the solution options of the parameters file, every connection solved,
+        /// and a line for each connection in the output file: name, Pass/Fail, worst unity check and its combination.
+        private static unsafe void DoTestMode(DaldevanRequestActions actions)
+        {
+            if (!ReadRequestProject(actions.fullRcnFileName, actions.fullNameFileWithCalcParams, false))
+                return;
+            new MelneRel.FormCalculator(true).ShowDialog();
+            System.Text.StringBuilder lOutput = new System.Text.StringBuilder();
+            AppProject* lProject = Module1.GetCurrentProject((AppControllerViewBase*)ExplorerController);
+            for (int i = 0; i < Module1.GetProjectGroupCount(lProject); i++)
+            {
+                AppConnController* lConn;
+                for (int j = 0; (lConn = Module1.FindConn(Module1.GetProjectGroup(lProject, i), j, null)) != null; j++)
+                {
+                    CalcConnResult* lResult = Module1.GetCalcResult(lConn);
+                    std.cx lName;
+                    Module1.GetConnName(lConn, &lName);
+                    string lStatus = lResult->mCalcMode != CalcConnResult.rcCalcOk ? "Error" : Module1.IsCalcSuccessful(lResult) ? "Pass" : "Fail";
+                    lOutput.AppendLine(StringUtil.StdToCli(&lName) + "\t" + lStatus + "\t" +
+                        lResult->maxResUC.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + "\t" + lResult->maxResLC);
+                    std.cx.Free(&lName);
+                }
+            }
+            System.IO.File.WriteAllText(actions.fullNameOutputTestFile, lOutput.ToString());
         }
     }
 }
