@@ -158,6 +158,6 @@ internal static unsafe class Calculation
 
     static ShapeRow Section(ConnData conn, string key)
     {
-        return Shapes.Rows(null).Find(s => s.Name == Text(conn, key));
+        return Shapes.Find(Text(conn, key));
     }
 }

@@ -149,7 +149,7 @@ internal static unsafe class Drawing
     static ShapeRow Section(ConnData conn, string key)
     {
         string name;
-        return conn.Inputs.TryGetValue(key, out name) ? Shapes.Rows(null).Find(s => s.Name == name) : null;
+        return conn.Inputs.TryGetValue(key, out name) ? Shapes.Find(name) : null;
     }
 
     /// The parts of a connection, from its inputs; a part whose section or size is missing is left out.

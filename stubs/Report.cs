@@ -22,9 +22,8 @@ internal static unsafe class Report
             {
                 string value = GridItems.Value(row);
                 double number;
-                GridItems.Unit(row.Unit, &unit);
                 if (row.Unit.Length > 0 && double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
-                    value = (number * unit.Factor).ToString("0.###", CultureInfo.InvariantCulture) + " " + MelneRel.Common.StringUtil.StdToCli(&unit.Name);
+                    value = ReportData.Format(number, row.Unit);
                 if (row.Tab < 0 || row.Tab == conn.Group.Project.ActiveCombination)
                     html.Append("<tr>" + Cell("td", row.Category) + Cell("td", row.Name) + Cell("td", value) + "</tr>");
             }
@@ -51,7 +50,8 @@ internal static unsafe class Report
 /// The printed report's data: the limit states of a load combination and the members and components lists.
 internal static unsafe class ReportData
 {
-    static string Format(double value, string kind)
+    /// A value kept in a base unit, in the current unit with its name.
+    public static string Format(double value, string kind)
     {
         StruUnitInfo unit;
         GridItems.Unit(kind, &unit);
@@ -122,7 +122,7 @@ internal static unsafe class ReportData
         {
             if (input.Kind != InputKind.Section)
                 continue;
-            ShapeRow row = Shapes.Rows(null).Find(s => s.Name == Input(conn, input.Name));
+            ShapeRow row = Shapes.Find(Input(conn, input.Name));
             members.AddRange(new[] { input.Name, Input(conn, input.Name), row == null ? "not in the shapes data" :
                 "d = " + Format(row.Depth, "in") + ", b = " + Format(row.Width, "in") + ", tw = " + Format(row.WebThickness, "in") + ", tf = " + Format(row.FlangeThickness, "in") });
         }

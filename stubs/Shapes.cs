@@ -28,10 +28,18 @@ internal static unsafe class Shapes
             return reader.ReadLine() ?? "";
     }
 
-    /// The sections of one database, or of all when none is named.
+    /// The sections read so far, by file, or by data folder for all its files.
+    static readonly Dictionary<string, List<ShapeRow>> _read = new Dictionary<string, List<ShapeRow>>();
+
+    /// The sections of one database, or of all when none is named; each is read once.
     public static List<ShapeRow> Rows(string file)
     {
-        List<ShapeRow> rows = new List<ShapeRow>();
+        string key = file ?? MelneRel.Data.WorkSpace.AppProperties.DataBaseDir;
+        List<ShapeRow> rows;
+        if (_read.TryGetValue(key, out rows))
+            return rows;
+        rows = new List<ShapeRow>();
+        _read[key] = rows;
         foreach (string path in file == null ? Files() : new[] { file })
         {
             string[] lines = File.ReadAllLines(path);
@@ -49,6 +57,11 @@ internal static unsafe class Shapes
             }
         }
         return rows;
+    }
+
+    public static ShapeRow Find(string name)
+    {
+        return Rows(null).Find(s => s.Name == name);
     }
 
     public static List<string> Names(string type)

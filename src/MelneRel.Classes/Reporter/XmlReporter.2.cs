@@ -89,26 +89,10 @@ namespace MelneRel.Reporter
             using (Graphics lGraphics = Graphics.FromImage(lImage))
             {
                 lGraphics.Clear(Color.White);
-                Rectangle lBounds = new Rectangle(0, 0, lImage.Width, lImage.Height);
-                if (view3D)
-                {
-                    GLib_Device* lDevice = Module1.GLib_CreateDevice();
-                    lDevice->SetTarget(lGraphics, lBounds, -1);
-                    AppControllerView3D* lView = Module1.GetView3D(WorkSpace.ViewController);
-                    Module1.Draw3D(lView, lDevice, Module1.Get3DActiveScene(lView), conn);
-                }
-                else
-                {
-                    GL2D_Device* lDevice = Module1.GL2D_CreateDevice();
-                    lDevice->SetTarget(lGraphics, lBounds, -1);
-                    AppControllerView2D* lView = Module1.GetView2D(WorkSpace.ViewController);
-                    int lCount = Module1.Get2DSceneCount(lView);
-                    for (int i = 0; i < lCount; i++)
-                    {
-                        lDevice->SetViewport(new Rectangle(0, i * lImage.Height / lCount, lImage.Width, lImage.Height / lCount));
-                        Module1.Draw2D(lView, lDevice, i, conn);
-                    }
-                }
+                AppControllerView3D* lView3D = Module1.GetView3D(WorkSpace.ViewController);
+                DrawPanel.DrawConnection(lGraphics, new Rectangle(0, 0, lImage.Width, lImage.Height), conn,
+                    (int)(view3D ? CurLibValue.OpenGL3DLib : CurLibValue.OpenGL2DLib), Module1.Get3DActiveScene(lView3D), -1,
+                    Module1.GetView2D(WorkSpace.ViewController), view3D ? null : Module1.GL2D_CreateDevice(), lView3D, view3D ? Module1.GLib_CreateDevice() : null);
                 DrawUtil.SaveImage(lImage, lPath);
             }
             return lPath;

@@ -81,21 +81,29 @@ namespace ConnectionView
             if (conn == null)
                 return;
             StruAppPreferences* options = Module1.GetPreferences((AppControllerViewBase*)_controller);
-            Rectangle bounds = ClientRectangle;
-            if (_curLib == (int)CurLibValue.OpenGL2DLib)
+            bool highlight = _curLib == (int)CurLibValue.OpenGL2DLib ? options->Highlight2D : options->Highlight3D;
+            DrawConnection(graphics, ClientRectangle, conn, _curLib, _curView, highlight ? _selectedItem : -1, _connView2d, Dev2D, _connView3d, Dev3D);
+        }
+
+        /// Draws a connection with the library: its 2D scenes one above the other, or the 3D camera of view;
+        /// the panel and the printed report draw alike.
+        internal static void DrawConnection(Graphics graphics, Rectangle bounds, AppConnController* conn, int lib, int view, int selected,
+            AppControllerView2D* view2D, GL2D_Device* dev2D, AppControllerView3D* view3D, GLib_Device* dev3D)
+        {
+            if (lib == (int)CurLibValue.OpenGL2DLib)
             {
-                int count = Module1.Get2DSceneCount(_connView2d);
-                Dev2D->SetTarget(graphics, bounds, options->Highlight2D ? _selectedItem : -1);
+                int count = Module1.Get2DSceneCount(view2D);
+                dev2D->SetTarget(graphics, bounds, selected);
                 for (int i = 0; i < count; i++)
                 {
-                    Dev2D->SetViewport(new Rectangle(bounds.X, bounds.Y + i * bounds.Height / count, bounds.Width, bounds.Height / count));
-                    Module1.Draw2D(_connView2d, Dev2D, i, conn);
+                    dev2D->SetViewport(new Rectangle(bounds.X, bounds.Y + i * bounds.Height / count, bounds.Width, bounds.Height / count));
+                    Module1.Draw2D(view2D, dev2D, i, conn);
                 }
             }
-            else if (_curLib == (int)CurLibValue.OpenGL3DLib)
+            else if (lib == (int)CurLibValue.OpenGL3DLib)
             {
-                Dev3D->SetTarget(graphics, bounds, options->Highlight3D ? _selectedItem : -1);
-                Module1.Draw3D(_connView3d, Dev3D, _curView, conn);
+                dev3D->SetTarget(graphics, bounds, selected);
+                Module1.Draw3D(view3D, dev3D, view, conn);
             }
         }
 

@@ -56,6 +56,29 @@ namespace MelneRel
             this.ResumeLayout(false);
         }
 
+        /// A Cancel button at a place, with the dialog's OK button moved just left of it.
+        protected void AddCancelButton(int x, int y)
+        {
+            Button btnCancel = new Button();
+            btnCancel.DialogResult = DialogResult.Cancel;
+            btnCancel.Location = new Point(x, y);
+            btnCancel.Name = "btnCancel";
+            btnCancel.Size = new Size(75, 23);
+            btnCancel.Text = "Cancel";
+            this.Controls.Add(btnCancel);
+            this.CancelButton = btnCancel;
+            ((Button)this.AcceptButton).Location = new Point(x - 81, y);
+        }
+
+        protected void AddLabel(string text, int x, int y)
+        {
+            Label lLabel = new Label();
+            lLabel.AutoSize = true;
+            lLabel.Location = new Point(x, y);
+            lLabel.Text = text;
+            this.Controls.Add(lLabel);
+        }
+
         protected void SaveFormState()
         {
             Rectangle lBounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;

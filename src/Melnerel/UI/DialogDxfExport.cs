@@ -25,21 +25,15 @@ namespace MelneRel
             btnBrowse.Size = new Size(75, 23);
             btnBrowse.Text = "Browse...";
             btnBrowse.Click += btnBrowse_Click;
-            Button btnCancel = new Button();
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(392, 70);
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.Text = "Cancel";
-            this.CancelButton = btnCancel;
+            AddCancelButton(392, 70);
             Button btnOK = (Button)this.AcceptButton;
-            btnOK.Location = new Point(311, 70);
             btnOK.DialogResult = DialogResult.None;
             btnOK.Click += btnOK_Click;
             lblPath.Location = new Point(12, 12);
             lblPath.Size = new Size(380, 16);
             txtPath.Location = new Point(12, 32);
             txtPath.Size = new Size(372, 20);
-            this.Controls.AddRange(new Control[] { lblPath, txtPath, btnBrowse, btnCancel });
+            this.Controls.AddRange(new Control[] { lblPath, txtPath, btnBrowse });
             this.ClientSize = new Size(480, 105);
             this.Load += delegate { SuggestPath(); };
         }

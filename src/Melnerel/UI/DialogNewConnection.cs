@@ -10,15 +10,7 @@ namespace MelneRel
     {
         public unsafe DialogNewConnection(AppControllerViewNewConn* newConn) : base("DialogNewConnection", "New Connection")
         {
-            Button btnCancel = new Button();
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(553, 222);
-            btnCancel.Name = "btnCancel";
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.Text = "Cancel";
-            this.Controls.Add(btnCancel);
-            this.CancelButton = btnCancel;
-            ((Button)this.AcceptButton).Location = new Point(472, 222);
+            AddCancelButton(553, 222);
             int count = Module1.GetNewConnCount(newConn);
             for (int i = 0; i < count; i++)
                 AddConnInfo(Module1.GetNewConnInfo(newConn, i));

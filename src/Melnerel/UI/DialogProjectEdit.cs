@@ -44,25 +44,9 @@ namespace MelneRel
             AddCheck(chkHoleDeformation, "Bolt-hole deformation is a design consideration", options->HoleDeformation, 270);
             AddCheck(chkFillerMatching, "Filler metal matches the base metal", options->FillerMatching, 292);
             AddCheck(chkBoltDuctility, "Bolts have rotational ductility", options->BoltDuctility, 314);
-            Button btnCancel = new Button();
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(335, 346);
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.Text = "Cancel";
-            this.Controls.Add(btnCancel);
-            this.CancelButton = btnCancel;
-            ((Button)this.AcceptButton).Location = new Point(254, 346);
+            AddCancelButton(335, 346);
             ((Button)this.AcceptButton).Click += btnOK_Click;
             this.ClientSize = new Size(422, 381);
-        }
-
-        private void AddLabel(string text, int x, int y)
-        {
-            Label label = new Label();
-            label.AutoSize = true;
-            label.Location = new Point(x, y);
-            label.Text = text;
-            this.Controls.Add(label);
         }
 
         /// A drop-down of the descriptions of an enum's values.

@@ -77,26 +77,12 @@ namespace MelneRel
                 if (lDialog.ShowDialog(this) == DialogResult.OK)
                     _font = lDialog.Font;
             };
-            Button btnCancel = new Button();
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Text = "Cancel";
-            btnCancel.SetBounds(295, 245, 75, 23);
-            this.CancelButton = btnCancel;
-            ((Button)this.AcceptButton).Location = new Point(214, 245);
+            AddCancelButton(295, 245);
             ((Button)this.AcceptButton).Click += btnOK_Click;
-            this.Controls.AddRange(new Control[] { cbPrinter, cbPaper, rbPortrait, rbLandscape, btnFont, btnCancel });
+            this.Controls.AddRange(new Control[] { cbPrinter, cbPaper, rbPortrait, rbLandscape, btnFont });
             this.Controls.AddRange(_margins);
             this.Controls.AddRange(_colontitles);
             this.ClientSize = new Size(384, 280);
-        }
-
-        private void AddLabel(string text, int x, int y)
-        {
-            Label lLabel = new Label();
-            lLabel.AutoSize = true;
-            lLabel.Location = new Point(x, y);
-            lLabel.Text = text;
-            this.Controls.Add(lLabel);
         }
 
         /// The papers of the chosen printer.

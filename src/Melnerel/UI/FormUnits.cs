@@ -16,13 +16,7 @@ namespace MelneRel
         public unsafe FormUnits()
         {
             InitializeDialog("FormUnits", "Units");
-            Button btnCancel = new Button();
-            btnCancel.DialogResult = DialogResult.Cancel;
-            btnCancel.Location = new Point(232, 200);
-            btnCancel.Size = new Size(75, 23);
-            btnCancel.Text = "Cancel";
-            this.CancelButton = btnCancel;
-            ((Button)this.AcceptButton).Location = new Point(151, 200);
+            AddCancelButton(232, 200);
             ((Button)this.AcceptButton).Click += btnOK_Click;
             cbSystem.DropDownStyle = ComboBoxStyle.DropDownList;
             cbSystem.Location = new Point(12, 12);
@@ -33,7 +27,7 @@ namespace MelneRel
             lvUnits.Columns.Add("Quantity", 140);
             lvUnits.Columns.Add("Unit", 130);
             this.ClientSize = new Size(320, 236);
-            this.Controls.AddRange(new Control[] { cbSystem, lvUnits, btnCancel });
+            this.Controls.AddRange(new Control[] { cbSystem, lvUnits });
             std.of names;
             Module1.GetUnitNames(WorkSpace.UnitsController, &names);
             for (std.cx* name = names._first; name < names._last; name++)
