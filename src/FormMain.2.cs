@@ -304,7 +304,7 @@ namespace MelneRel
             StruUndoRedoResult lResult;
             StruState_UI lState;
             Module1.Undo(WorkSpace.ShellController, &lResult, &lState);
-            WorkSpace.EventsManager.RaiseProjectLoaded(this);
+            ShowRestoredProject();
         }
 
         /// As Undo, the other way.
@@ -313,7 +313,21 @@ namespace MelneRel
             StruUndoRedoResult lResult;
             StruState_UI lState;
             Module1.Redo(WorkSpace.ShellController, &lResult, &lState);
+            ShowRestoredProject();
+        }
+
+        /// The views reload the restored project, then show again the group or connection the engine kept selected
+        /// (the explorer selects the project of a project with one group as it loads).
+        private unsafe void ShowRestoredProject()
+        {
+            AppConnController* lConn = Module1.GetCurrentConn((AppControllerViewBase*)WorkSpace.ExplorerController);
+            AppConnControllerGroupBase* lGroup = Module1.GetCurrentGroup((AppControllerViewBase*)WorkSpace.ExplorerController);
             WorkSpace.EventsManager.RaiseProjectLoaded(this);
+            if (lConn != null)
+                Module1.SelectConn(WorkSpace.ExplorerController, lConn);
+            else if (lGroup != null)
+                Module1.SelectGroup(WorkSpace.ExplorerController, lGroup);
+            WorkSpace.EventsManager.RaiseSelectionChanged(this);
         }
 
         /// Prints the report the print manager is set for (Print Current View: the selected connection as it shows).

@@ -239,9 +239,17 @@ internal static unsafe class Engine
             return;
         KeyValuePair<string, System.Xml.XmlDocument> snapshot = from.Pop();
         to.Push(new KeyValuePair<string, System.Xml.XmlDocument>(snapshot.Key, ProjectFile.ToXml(project)));
+        int groupIndex = project.Groups.IndexOf(Selection.Group), connIndex = Selection.Conn == null ? -1 : Selection.Group.Conns.IndexOf(Selection.Conn);
         ProjectData restored = ProjectFile.FromXml(snapshot.Value, project.Path);
         restored.Modified = true;
         AddProject(restored);
+        // the selection stays where it still is: the same connection of the same group, else the group, else the project
+        if (groupIndex < 0 || groupIndex >= restored.Groups.Count)
+            return;
+        GroupData group = restored.Groups[groupIndex];
+        Selection = connIndex >= 0 && connIndex < group.Conns.Count
+            ? new SelectionData { Type = T_TypeSelectedInExplorer.TSIE_CONNECTION, Group = group, Conn = group.Conns[connIndex] }
+            : new SelectionData { Type = T_TypeSelectedInExplorer.TSIE_GROUP, Group = group };
     }
 
     /// Keeps the selected connection's inputs as the starting inputs of its type.

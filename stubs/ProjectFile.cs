@@ -67,7 +67,7 @@ internal static unsafe class ProjectFile
                 CalcConnResult* result = &conn.Handle->result;
                 if (result->IsCalculated != 0)
                 {
-                    // the result, for DALDEVAN to read (a project read again is solved again)
+                    // the result, for DALDEVAN to read (a project read again is solved again, as the result is a function of the inputs)
                     XmlElement r = doc.CreateElement("Result");
                     r.SetAttribute("Status", result->mCalcMode != 0 ? "Error" : result->BearPassed != 0 ? "Pass" : "Fail");
                     r.SetAttribute("UC", result->maxResUC.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture));
@@ -144,6 +144,8 @@ internal static unsafe class ProjectFile
                 foreach (XmlElement item in c.GetElementsByTagName("Input"))
                     conn.Inputs[item.GetAttribute("Name")] = item.GetAttribute("Value");
                 Engine.AddConn(group, conn);
+                if (c["Result"] != null)
+                    Engine.Calculate(conn, true);
             }
         }
         return project;

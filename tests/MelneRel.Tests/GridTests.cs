@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using ConnectionView;
 using MelneRel.Data;
@@ -127,6 +129,58 @@ namespace MelneRel.Tests
                 Assert.Equal("Single Plate 1", tree.Nodes[0].Nodes[0].Nodes[0].Text);
                 form.Close();
             }
+        }
+
+        [Fact]
+        public void UndoOfAnEditKeepsTheConnectionSelectedAndTheResultsOfTheSnapshot()
+        {
+            WorkSpace.AppProperties.IgnoreStartDialog = true;
+            WorkSpace.AppProperties.DataBaseDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            using (FormMain form = new FormMain(new[] { "MelneRel.exe" }))
+            {
+                form.Show();
+                Application.DoEvents();
+                SelectedConnection();
+                ConnData second = ConnectionTests.AddThroughChooser("Double Angle");
+                new FormCalculator(false).ShowDialog();
+                double uc = second.Handle->result.maxResUC;
+                GridableList list = new GridableList(WorkSpace.GridController, true);
+                list.WriteGridItem("4", IndexOf(list, "Bolt Rows"));
+                Assert.Equal(0, Engine.Selection.Conn.Handle->result.IsCalculated);
+
+                form.Undo();
+
+                ConnData restored = Engine.CurrentProject.Groups[0].Conns[1];
+                Assert.Same(restored, Engine.Selection.Conn);
+                Assert.Equal(T_TypeSelectedInExplorer.TSIE_CONNECTION, Engine.Selection.Type);
+                Assert.Equal("3", restored.Inputs["Bolt Rows"]);
+                Assert.Equal(uc, restored.Handle->result.maxResUC);
+                Assert.Equal("3", ((GridableList)StartTests.Find<FormatedGrid>(form).SelectedObject).ReadGridItem(IndexOf(list, "Bolt Rows")));
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void AfterAProjectReportWithPropertiesTheGridEditsTheInputItNames()
+        {
+            WorkSpace.AppProperties.DataBaseDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            ConnData selected = SelectedConnection();
+            ConnData other = ConnectionTests.AddThroughChooser("Double Angle");
+            Module1.SelectConn(WorkSpace.ExplorerController, selected.Handle);
+            GridableList list = new GridableList(WorkSpace.GridController, true);
+            MelneRel.Reporter.ReportSetting setting = new MelneRel.Reporter.ReportSetting();
+            setting.PrintConnectionProperties = true;
+            setting.PrintedList.AddRange(new[] { selected.Handle->connId, other.Handle->connId });
+            MelneRel.Reporter.XmlReporterProject reporter = (MelneRel.Reporter.XmlReporterProject)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MelneRel.Reporter.XmlReporterProject));
+            typeof(MelneRel.Reporter.XmlReporter).GetField("_reportSetting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reporter, setting);
+            typeof(MelneRel.Reporter.XmlReporter).GetField("_unusedImages", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(reporter, new List<string>());
+            Assert.Contains("Angle Length", reporter.CreateReportXml().OuterXml);
+            Dictionary<string, string> before = new Dictionary<string, string>(selected.Inputs);
+
+            list.WriteGridItem("10", IndexOf(list, "Plate Length"));
+
+            Assert.Equal("10", selected.Inputs["Plate Length"]);
+            Assert.Equal(before.Where(i => i.Key != "Plate Length"), selected.Inputs.Where(i => i.Key != "Plate Length"));
         }
 
         [Fact]

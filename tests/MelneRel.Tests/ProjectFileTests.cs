@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -83,6 +84,33 @@ namespace MelneRel.Tests
             Assert.Equal("0.75", conn.Inputs["Bolt Diameter"]);
             Assert.Equal("0.375", conn.Inputs["Plate Thickness"]);
             Assert.Equal(path, WorkSpace.RecentFilesManager.RecentFiles[0]);
+        }
+
+        [Fact]
+        public void ASolvedProjectOpensSolvedWithTheSameResults()
+        {
+            string path = TempFile(null);
+            WorkSpace.AppProperties.DataBaseDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data");
+            WorkSpace.CreateNewProject();
+            Engine.CurrentProject.LoadCombinations.Add("LC 2");
+            ConnectionTests.AddThroughChooser("Single Plate").Inputs["Shear/1"] = "300";
+            ConnectionTests.AddThroughChooser("Double Angle");
+            ConnectionTests.AddThroughChooser("Extended End Plate");
+            new FormCalculator(false).ShowDialog();
+            ConnectionTests.AddThroughChooser("Double Angle");
+            Func<List<(int IsCalculated, bool Passed, double UC, int LC)>> results = () => Engine.CurrentProject.Groups[0].Conns
+                .Select(c => (c.Handle->result.IsCalculated, Module1.IsCalcSuccessful(&c.Handle->result), c.Handle->result.maxResUC, c.Handle->result.maxResLC)).ToList();
+            var saved = results();
+            Assert.True(WorkSpace.SaveProject(path));
+
+            WorkSpace.CreateNewProject();
+            WorkSpace.LoadProjectFile(path);
+
+            Assert.Equal(saved, results());
+            Assert.False(saved[0].Passed);
+            Assert.Equal(2, saved[0].LC);
+            Assert.Equal(0, saved[3].IsCalculated);
+            Assert.NotNull(Engine.CurrentProject.Groups[0].Conns[1].Checks);
         }
 
         [Fact]

@@ -164,6 +164,7 @@ namespace MelneRel.Reporter
                 Module1.SelectGroup(WorkSpace.ExplorerController, lGroup);
             else
                 Module1.ClearSelection((AppControllerViewBase*)WorkSpace.ExplorerController, false);
+            Module1.GetGridItems(WorkSpace.GridController);
         }
 
         /// The limit states of a load combination (-1: the governing one) with their equations and unity checks:
