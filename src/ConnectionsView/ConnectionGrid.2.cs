@@ -49,6 +49,8 @@ public partial class ConnectionGrid
 		if (gList != null && gList.ChangedIndex >= 0)
 		{
 			propertyGrid1._currentIndex = gList.ChangedIndex;
+			if (changed != null)
+				changed.Value = gList.ReadGridItem(changed.Index);
 			WorkSpace.EventsManager.RaiseValueChanged(gList, 1);
 			if (changed != null && changed.Kind == InputKind.Text)
 				WorkSpace.EventsManager.RaiseConnectionTitleChanged(this, changed.ToString());

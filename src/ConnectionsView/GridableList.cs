@@ -91,7 +91,8 @@ namespace ConnectionView
                 return;
             }
             _list.WriteGridItem(Convert.ToString(value), _property.Index);
-            _property.Value = _list.ReadGridItem(_property.Index);
+            // A value taken reads back as typed, so the grid raises PropertyValueChanged; the grid's handler shows its display form.
+            _property.Value = _list.ChangedIndex == _property.Index ? value : _list.ReadGridItem(_property.Index);
         }
     }
 

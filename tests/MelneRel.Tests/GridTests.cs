@@ -102,6 +102,36 @@ namespace MelneRel.Tests
         }
 
         [Fact]
+        public void ANumberTypedInTheGridInAnotherFormThanItShowsRaisesValueChanged()
+        {
+            WorkSpace.AppProperties.IgnoreStartDialog = true;
+            using (FormMain form = new FormMain(new[] { "MelneRel.exe" }))
+            {
+                form.Show();
+                Application.DoEvents();
+                SelectedConnection();
+                GridItem root = StartTests.Find<FormatedGrid>(form).SelectedGridItem;
+                while (root.Parent != null)
+                    root = root.Parent;
+                GridItem thickness = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>()).Single(i => i.Label == "Plate Thickness (in)");
+                int raised = 0;
+                MelneRel.Common.EventManager.RcEventHandler count = delegate { raised++; };
+                WorkSpace.EventsManager.ValueChanged += count;
+                MethodInfo type = thickness.GetType().GetMethod("SetValue", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+
+                StartTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box => box.Close());
+                type.Invoke(thickness, new object[] { "abc", null });
+                Assert.Equal(0, raised);
+                type.Invoke(thickness, new object[] { "0.5", null });
+                WorkSpace.EventsManager.ValueChanged -= count;
+
+                Assert.Equal(1, raised);
+                Assert.Equal("0.500", thickness.Value);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void UndoAndRedoOfAnEditAndOfADelete()
         {
             WorkSpace.AppProperties.IgnoreStartDialog = true;
