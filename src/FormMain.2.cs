@@ -172,7 +172,9 @@ namespace MelneRel
                 string lName = ProjectPath();
                 if (lName.Length == 0)
                     lName = StringUtil.StdToCli(&Module1.GetProjectDesc(lProject)->Title);
-                lTitle += " - " + Path.GetFileName(lName);
+                else
+                    lName = Path.GetFileName(lName);
+                lTitle += " - " + lName;
                 if (WorkSpace.ShellController->get_IsModified())
                     lTitle += " *";
             }

@@ -1907,6 +1907,13 @@ namespace MelneRel
                 {
                     WorkSpace.EventsManager.SendResponseMessage(false, false, true, "Please respond to a MelneRel dialog to continue designing connection.", true);
                 }
+                switch (MessageBox.Show("Do you want to save the changes to the current project?", "MelneRel", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question))
+                {
+                    case DialogResult.Yes:
+                        return File_Save() ? CanOpenFileResults.FileSaved : CanOpenFileResults.SaveError;
+                    case DialogResult.Cancel:
+                        return CanOpenFileResults.UserCancel;
+                }
                 return CanOpenFileResults.CanOpen;
             }
 
@@ -1918,7 +1925,7 @@ namespace MelneRel
         #region Menu File Handling
         private void File_CreateProject()
         {
-            if (CanOpenFile(false)  != CanOpenFileResults.UserCancel)
+            if (CanOpenFile(false) < CanOpenFileResults.SaveError)
             {
                 _showGlobal = true;
                 WorkSpace.CreateNewProject();
@@ -1933,6 +1940,8 @@ namespace MelneRel
 
         private void File_Open()
         {
+            if (CanOpenFile(false) >= CanOpenFileResults.SaveError)
+                return;
             Cursor = Cursors.WaitCursor;
             _showGlobal = true;
             Cursor = Cursors.WaitCursor;
@@ -1943,6 +1952,8 @@ namespace MelneRel
 
         private void File_Open(string FilePath)
         {
+            if (CanOpenFile(false) >= CanOpenFileResults.SaveError)
+                return;
             Cursor = Cursors.WaitCursor;
             SetControlsState();
             WorkSpace.LoadProjectFile(FilePath);
@@ -2090,7 +2101,7 @@ namespace MelneRel
             if (re.Messages.Length >= 2)
             {
                 var canOpen = CanOpenFile(true);
-                if (canOpen == CanOpenFileResults.UserCancel)
+                if (canOpen >= CanOpenFileResults.SaveError)
                 {
                     WorkSpace.EventsManager.SendResponseMessage(false, true, true, "MelneRel already has a project open. Please save and close it before opening another project.", false);
 

@@ -129,6 +129,8 @@ internal static unsafe class Drawing
 
     public static Canvas Device(void* handle) { return _devices[(IntPtr)handle]; }
 
+    public static void RemoveDevice(void* handle) { _devices.Remove((IntPtr)handle); }
+
     /// Points a panel device at the panel's graphics; what was hit before is forgotten.
     public static void Target(void* device, Graphics graphics, Rectangle bounds, int selected)
     {

@@ -40,7 +40,7 @@ namespace ConnectionView
                 {
                     if (_cancel) parentForm.Close();
                 }
-                if (Value < _progressBar.Maximum && Value > 0)
+                if (Value <= _progressBar.Maximum && Value >= _progressBar.Minimum)
                     _progressBar.Value = Value;
             }
         }

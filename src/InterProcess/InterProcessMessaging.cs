@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading;
 using System.Windows.Forms;
@@ -137,6 +138,7 @@ namespace InterProcess
                 {
                     // Fill in copy data struct
                     NativeMethods.COPYDATASTRUCT cds = new NativeMethods.COPYDATASTRUCT();
+                    cds.dwData = (IntPtr)1;
 
                     if (message != null)
                     {
@@ -148,7 +150,6 @@ namespace InterProcess
                         handle = pinData;
 
 
-                        cds.dwData = 1;
                         cds.cbData = buffer.Length;
                         IntPtr addr = handle.AddrOfPinnedObject();
                         cds.lpData = addr;
@@ -211,7 +212,7 @@ namespace InterProcess
                         handle = pinData;
 
 
-                        cds.dwData = 3;
+                        cds.dwData = (IntPtr)3;
                         cds.cbData = buffer.Length;
                         IntPtr addr = handle.AddrOfPinnedObject();
 
@@ -252,7 +253,21 @@ namespace InterProcess
             using (MemoryStream st = new MemoryStream(buffer))
             {
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new ArgumentsBinder();
                 return bf.Deserialize(st);
+            }
+        }
+
+        // A second instance sends a file name or its arguments: no other type is read
+        private class ArgumentsBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName == typeof(string).FullName)
+                    return typeof(string);
+                if (typeName == typeof(string[]).FullName)
+                    return typeof(string[]);
+                throw new SerializationException("A message of type " + typeName + " is not read.");
             }
         }
 
@@ -350,7 +365,7 @@ namespace InterProcess
                 this.CreateHandle(sPara);              
             }
 
-            // WM_COPYDATA: a second instance's arguments (dwData 1), DALDEVAN's request (2) or its cancel (4)
+            // WM_COPYDATA: a second instance's arguments, or none to show up (dwData 1), DALDEVAN's request (2) or its cancel (4)
             protected override void WndProc(ref Message m)
             {
                 if (m.Msg == 74)
@@ -359,9 +374,9 @@ namespace InterProcess
                     byte[] data = new byte[cds.cbData];
                     if (cds.cbData > 0)
                         Marshal.Copy(cds.lpData, data, 0, cds.cbData);
-                    switch (cds.dwData)
+                    switch (cds.dwData.ToInt64())
                     {
-                        case 1: _theInstance.OnNewInstanceMessage(Deserialize(data)); break;
+                        case 1: _theInstance.OnNewInstanceMessage(cds.cbData > 0 ? Deserialize(data) : data); break;
                         case 2: KeepRequest(data); _theInstance.OnExchangeMessage(data); break;
                         case 4: _theInstance.OnCancelMessage(data); break;
                     }
@@ -376,7 +391,7 @@ namespace InterProcess
             [StructLayout(LayoutKind.Sequential)]
             public struct COPYDATASTRUCT
             {
-                public int dwData;
+                public IntPtr dwData;
                 public int cbData;
                 public IntPtr lpData;
             }

@@ -469,6 +469,8 @@ namespace ConnectionView
         unsafe void mnuCalc_Click(object sender, System.EventArgs e)
         {
             TreeNode node = tvExplorer.SelectedNode;
+            if (node == null)
+                return;
             unsafe
             {
 
@@ -563,16 +565,19 @@ namespace ConnectionView
         {
             MelneRel.FormCalculator frmCalc = new MelneRel.FormCalculator(conn);
             frmCalc.ShowDialog(this.FindForm());
+            frmCalc.Dispose();
         }
         unsafe void CalculateGroup(AppConnControllerGroupBase* group)
         {
             MelneRel.FormCalculator frmCalc = new MelneRel.FormCalculator(group);
             frmCalc.ShowDialog(this.FindForm());
+            frmCalc.Dispose();
         }
         void CalculateProject()
         {
             MelneRel.FormCalculator frmCalc = new MelneRel.FormCalculator(false);
             frmCalc.ShowDialog(this.FindForm());
+            frmCalc.Dispose();
         }
 
 	}

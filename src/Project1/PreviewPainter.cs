@@ -80,8 +80,8 @@ namespace ConnectionView
 
         void Init(Rectangle DrRect, string Name, Image Logo)
         {
-            _npen = new Pen(new SolidBrush(Color.LightBlue), 1);
-            _apen = new Pen(new SolidBrush(Color.DarkBlue), 1);
+            _npen = new Pen(Color.LightBlue, 1);
+            _apen = new Pen(Color.DarkBlue, 1);
             _brush = new SolidBrush(Color.White);
             _path = new System.Drawing.Drawing2D.GraphicsPath();
             _path.AddRectangle(DrRect);
@@ -107,6 +107,7 @@ namespace ConnectionView
         #region Methods
         public void Resize(Rectangle DrRect)
         {
+            _path.Dispose();
             _path = new System.Drawing.Drawing2D.GraphicsPath();
             _path.AddRectangle(DrRect);
 

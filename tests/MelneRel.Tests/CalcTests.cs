@@ -84,6 +84,21 @@ namespace MelneRel.Tests
         }
 
         [Fact]
+        public void RecalculateInTheTreesMenuWithNoNodeSelectedSolvesNothing()
+        {
+            WorkSpace.CreateNewProject();
+            ConnData conn = NewConnection("Single Plate");
+            using (ConnectionView.ConnectionTree tree = new ConnectionView.ConnectionTree())
+            {
+                MenuItem recalculate = (MenuItem)typeof(ConnectionView.ConnectionTree).GetField("mnuCalc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(tree);
+                Assert.Equal("Recalculate", recalculate.Text);
+
+                recalculate.PerformClick();
+            }
+            Assert.Equal(0, conn.Handle->result.IsCalculated);
+        }
+
+        [Fact]
         public void ACancelledProjectSolveLeavesTheRestUnsolvedAndTheNextSolveRuns()
         {
             WorkSpace.CreateNewProject();

@@ -52,6 +52,35 @@ namespace MelneRel.Tests
         }
 
         [Fact]
+        public void NewProjectOverAModifiedProjectAsksToSaveItAndCancelKeepsIt()
+        {
+            WorkSpace.AppProperties.IgnoreStartDialog = true;
+            using (FormMain form = new FormMain(new[] { "MelneRel.exe" }))
+            {
+                form.Show();
+                Application.DoEvents();
+                ConnectionTests.AddThroughChooser("Single Plate");
+                ProjectData modified = Engine.CurrentProject;
+                MethodInfo newProject = typeof(FormMain).GetMethod("File_CreateProject", BindingFlags.NonPublic | BindingFlags.Instance);
+                foreach (string answer in new[] { "Cancel", "No" })
+                {
+                    string question = null;
+                    StartTests.WhenShown(f => f.GetType().Name == "MessageBoxForm", box =>
+                    {
+                        question = box.Text;
+                        box.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == answer).PerformClick();
+                    });
+
+                    newProject.Invoke(form, null);
+
+                    Assert.Equal("MelneRel", question);
+                    Assert.Equal(answer == "Cancel", modified == Engine.CurrentProject);
+                }
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void SavedProjectOpensWithTheSameGroupsConnectionsAndInputs()
         {
             string path = TempFile(null);

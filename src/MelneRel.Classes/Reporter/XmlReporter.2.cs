@@ -90,9 +90,13 @@ namespace MelneRel.Reporter
             {
                 lGraphics.Clear(Color.White);
                 AppControllerView3D* lView3D = Module1.GetView3D(WorkSpace.ViewController);
+                GL2D_Device* lDev2D = view3D ? null : Module1.GL2D_CreateDevice();
+                GLib_Device* lDev3D = view3D ? Module1.GLib_CreateDevice() : null;
                 DrawPanel.DrawConnection(lGraphics, new Rectangle(0, 0, lImage.Width, lImage.Height), conn,
                     (int)(view3D ? CurLibValue.OpenGL3DLib : CurLibValue.OpenGL2DLib), Module1.Get3DActiveScene(lView3D), -1,
-                    Module1.GetView2D(WorkSpace.ViewController), view3D ? null : Module1.GL2D_CreateDevice(), lView3D, view3D ? Module1.GLib_CreateDevice() : null);
+                    Module1.GetView2D(WorkSpace.ViewController), lDev2D, lView3D, lDev3D);
+                Module1.delete(lDev2D);
+                Module1.delete(lDev3D);
                 DrawUtil.SaveImage(lImage, lPath);
             }
             return lPath;

@@ -391,8 +391,8 @@ namespace ConnectionView
             _active = false;
             _mouse = false;
             _inactiveBrush = new SolidBrush(Color.LightGray);
-            _activePen = new Pen(new SolidBrush(Color.DarkBlue), 2);
-            _inactivePen = new Pen(new SolidBrush(Color.Gray), 2);
+            _activePen = new Pen(Color.DarkBlue, 2);
+            _inactivePen = new Pen(Color.Gray, 2);
             _text = Text;
             _tag = Tag;
         }
@@ -406,8 +406,8 @@ namespace ConnectionView
             _active = false;
             _mouse = false;
             _inactiveBrush = new SolidBrush(Color.LightGray);
-            _activePen = new Pen(new SolidBrush(Color.DarkBlue), 2);
-            _inactivePen = new Pen(new SolidBrush(Color.Gray), 2);
+            _activePen = new Pen(Color.DarkBlue, 2);
+            _inactivePen = new Pen(Color.Gray, 2);
             _text = Text;
             _tag = null;
         }
@@ -421,8 +421,8 @@ namespace ConnectionView
             _active = false;
             _mouse = false;
             _inactiveBrush = new SolidBrush(Color.LightGray);
-            _activePen = new Pen(new SolidBrush(Color.DarkBlue), 2);
-            _inactivePen = new Pen(new SolidBrush(Color.Gray), 2);
+            _activePen = new Pen(Color.DarkBlue, 2);
+            _inactivePen = new Pen(Color.Gray, 2);
             _text = "Label";
             _tag = null;
         }
@@ -461,6 +461,16 @@ namespace ConnectionView
         {
             try
             {
+                if (disposing)
+                {
+                    _inactiveBrush.Dispose();
+                    _activePen.Dispose();
+                    _inactivePen.Dispose();
+                    if (_activeBrush != null)
+                        _activeBrush.Dispose();
+                    if (_shape != null)
+                        _shape.Dispose();
+                }
             }
             finally
             {
@@ -484,8 +494,11 @@ namespace ConnectionView
             }
             if (_mouse || _active)
             {
+                if (f != null)
+                    f.Dispose();
                 f = new Font("Arial", 10, FontStyle.Bold);
-                e.Graphics.DrawLine(new Pen(new SolidBrush(Color.Orange), 3), 1, 0, 1, Height);
+                using (Pen lPen = new Pen(Color.Orange, 3))
+                    e.Graphics.DrawLine(lPen, 1, 0, 1, Height);
             }
             SizeF sz = e.Graphics.MeasureString(_text, f);
             StringFormat sf = new StringFormat();
@@ -498,10 +511,16 @@ namespace ConnectionView
             {
                 e.Graphics.DrawString(_text, f, Brushes.Black, 2, 5, sf);
             }
-
+            sf.Dispose();
+            f.Dispose();
         }
         protected override void OnResize(EventArgs e)
         {
+            if (_shape != null)
+                _shape.Dispose();
+            if (_activeBrush != null)
+                _activeBrush.Dispose();
+            Region lOldRegion = this.Region;
             _shape = new System.Drawing.Drawing2D.GraphicsPath();
             int w = Width - 2;
             int h = Height - 2;
@@ -515,6 +534,8 @@ namespace ConnectionView
                 SystemColors.ActiveCaption, SystemColors.InactiveCaption,
                 System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             this.Region = new Region(_shape);
+            if (lOldRegion != null)
+                lOldRegion.Dispose();
             Invalidate();
         }
         protected override void OnMouseHover(EventArgs e)

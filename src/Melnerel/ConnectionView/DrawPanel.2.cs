@@ -121,7 +121,8 @@ namespace ConnectionView
                 return;
             context.MaximumBuffer = new Size(Width + 1, Height + 1);
             grafx.Dispose();
-            grafx = context.Allocate(CreateGraphics(), new Rectangle(0, 0, Width, Height));
+            using (Graphics target = CreateGraphics())
+                grafx = context.Allocate(target, new Rectangle(0, 0, Width, Height));
             Show(true);
         }
 
@@ -149,6 +150,9 @@ namespace ConnectionView
 
         private void DisposeUnmanagedResources()
         {
+            Module1.delete(Dev2D);
+            Module1.delete(Dev3D);
+            Module1.delete(DevHTML);
             Dev2D = null;
             Dev3D = null;
             DevHTML = null;

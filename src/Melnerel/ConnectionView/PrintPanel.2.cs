@@ -9,6 +9,7 @@ namespace ConnectionView
 
         private void DisposeUnmanagedResources()
         {
+            Module1.delete(DevHTML);
             DevHTML = null;
         }
     }

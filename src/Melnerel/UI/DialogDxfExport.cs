@@ -110,7 +110,9 @@ namespace MelneRel
                 GL2D_Device* device = Module1.DXF_CreateDevice();
                 for (int scene = 0; scene < Module1.Get2DSceneCount(view); scene++)
                     Module1.Draw2D(view, device, scene, (AppConnController*)conn);
-                if (!device->SaveDxf(path))
+                bool saved = device->SaveDxf(path);
+                Module1.delete(device);
+                if (!saved)
                 {
                     MessageBox.Show("The DXF file '" + path + "' cannot be written.", "MelneRel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;

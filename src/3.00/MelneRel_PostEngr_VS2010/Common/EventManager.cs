@@ -388,6 +388,11 @@ namespace MelneRel.Common
             global::ConnectionView.Progressor.StopProgressor();
             WorkSpace.StopRequestActions();
 
+            // the request is stopped: go on listening to the other processes
+            InterProcess.InterProcessMessaging.NewInstanceMessage += new InterProcess.NewInstanceMessageEventHandler(SendNewInstanceMessage);
+            InterProcess.InterProcessMessaging.ExchangeMessage += new InterProcess.ExchangeMessageEventHandler(SendExchangeMessage);
+            InterProcess.InterProcessMessaging.CancelMessage += new InterProcess.CancelMessageEventHandler(SendCancelMessage);
+
             RcEventHandler ev = CancelEvent;
             if (ev != null) { ev(null, null); }
         }

@@ -11,6 +11,12 @@ namespace MelneRel.Data
         {
             if (_kernel != null && !reload)
                 return;
+            if (_kernel != null)
+            {
+                Module1.delete(_kernel);
+                Module1.delete(_notifier);
+                Module1.delete(_params);
+            }
             _params = Module1.ConstructAppParams((AppParams*)NativeHeap.Alloc<AppParams>());
             _notifier = (Notifier*)NativeHeap.Alloc<Notifier>();
             _kernel = Module1.ConstructAppMain((AppMain*)NativeHeap.Alloc<AppMain>(), _params, _notifier);
@@ -84,10 +90,12 @@ namespace MelneRel.Data
             AppProject* lProject = Module1.GetCurrentProject((AppControllerViewBase*)ExplorerController);
             if (lProject == null)
                 return;
-            DialogNewConnection lDialog = new DialogNewConnection(lCtrl);
-            if (lDialog.ShowDialog(owner) != DialogResult.OK || lDialog.SelectedIndex < 0)
-                return;
-            lCtrl->SelectedInfo = Module1.GetNewConnInfo(lCtrl, lDialog.SelectedIndex);
+            using (DialogNewConnection lDialog = new DialogNewConnection(lCtrl))
+            {
+                if (lDialog.ShowDialog(owner) != DialogResult.OK || lDialog.SelectedIndex < 0)
+                    return;
+                lCtrl->SelectedInfo = Module1.GetNewConnInfo(lCtrl, lDialog.SelectedIndex);
+            }
             AppConnControllerGroupBase* lGroup = Module1.GetCurrentGroup((AppControllerViewBase*)ExplorerController);
             if (lGroup == null)
                 lGroup = Module1.GetProjectGroup(lProject, 0);
