@@ -73,53 +73,25 @@ namespace MelneRel.Reporter
                 FillPageSizesDictionary();
             }
 
-            //-- запрашиваем у конфигурации значения для страницы --//
-
-            // ландшафт
-            this._landscape = Config.GetValue("Print", "Landscape", false);
-
-            // размер страницы
-            String pageSizeStr = MelneRel.Common.Config.GetValue("Print", "PageSize", "Letter");
-            if (pageSizes.ContainsKey(pageSizeStr))
-            {
-                this._selectedPageName = pageSizeStr;
-            }
-            else
-            {
-                this._selectedPageName = "Letter";
-            }
-
-            // поля
-            this._marginLeft = Config.GetValue("Print", "MarginLeft", 0.75);            
-            this._marginRight = Config.GetValue("Print", "MarginRight", 0.5);
-            this._marginTop = Config.GetValue("Print", "MarginTop", 0.5);
-            this._marginBottom = Config.GetValue("Print", "MarginBottom", 0.5);
-
-            // поля страниц
-            this._headerLeft = (ColontitleTypes)Config.GetValue("Print", "HeaderLeft", 0);
-            this._headerRight = (ColontitleTypes)Config.GetValue("Print", "HeaderRight", 0);
-            this._footerLeft = (ColontitleTypes)Config.GetValue("Print", "FooterLeft", 0);
-            this._footerRight = (ColontitleTypes)Config.GetValue("Print", "FooterRight", 0);
-
-            // шрифты для колонтитулов
-            this._colontitleFont = Config.GetValue("Print", "ColFont", new Font("Arial", 14) );
-
             // заполняем форматы страница поумолчанию
             paperTitles.Add("Letter");
             paperSizes.Add(new PageMediaSize(PageMediaSizeName.NorthAmericaLetter, 8.5, 11));
             this._selectedPageName = "Letter";
 
             // извлекаем список доступных форматов страниц из драйвера принтера
-            PrintQueue printQueue = new LocalPrintServer().DefaultPrintQueue;
+            LocalPrintServer printServer = new LocalPrintServer();
+            PrintQueue printQueue = printServer.DefaultPrintQueue;
             RefreshPageList(printQueue);
 
 
 
             //-- запрашиваем у очереди печати параметры ориентации и размера страницы --//
             PrintTicket printTicket = printQueue.CurrentJobSettings.CurrentPrintTicket;
+            printQueue.Dispose();
+            printServer.Dispose();
 
             // выбираем наименование страницы с соответсвующим размером
-            if (pageNames.ContainsKey((PageMediaSizeName)printTicket.PageMediaSize.PageMediaSizeName))
+            if (printTicket.PageMediaSize.PageMediaSizeName.HasValue && pageNames.ContainsKey((PageMediaSizeName)printTicket.PageMediaSize.PageMediaSizeName))
             {
                 string newName = pageNames[(PageMediaSizeName)printTicket.PageMediaSize.PageMediaSizeName];
 
@@ -153,6 +125,37 @@ namespace MelneRel.Reporter
             this._headerRight = ColontitleTypes.NoColontitle;
             this._footerLeft = ColontitleTypes.NoColontitle;
             this._footerRight = ColontitleTypes.NoColontitle;    
+
+            //-- запрашиваем у конфигурации значения для страницы --//
+
+            // ландшафт
+            this._landscape = Config.GetValue("Print", "Landscape", this._landscape);
+
+            // размер страницы
+            String pageSizeStr = MelneRel.Common.Config.GetValue("Print", "PageSize", this._selectedPageName);
+            if (pageSizes.ContainsKey(pageSizeStr))
+            {
+                this._selectedPageName = pageSizeStr;
+            }
+            else
+            {
+                this._selectedPageName = "Letter";
+            }
+
+            // поля
+            this._marginLeft = Config.GetValue("Print", "MarginLeft", 0.75);            
+            this._marginRight = Config.GetValue("Print", "MarginRight", 0.5);
+            this._marginTop = Config.GetValue("Print", "MarginTop", 0.5);
+            this._marginBottom = Config.GetValue("Print", "MarginBottom", 0.5);
+
+            // поля страниц
+            this._headerLeft = (ColontitleTypes)Config.GetValue("Print", "HeaderLeft", 0);
+            this._headerRight = (ColontitleTypes)Config.GetValue("Print", "HeaderRight", 0);
+            this._footerLeft = (ColontitleTypes)Config.GetValue("Print", "FooterLeft", 0);
+            this._footerRight = (ColontitleTypes)Config.GetValue("Print", "FooterRight", 0);
+
+            // шрифты для колонтитулов
+            this._colontitleFont = Config.GetValue("Print", "ColFont", new Font("Arial", 14) );
         }
 
 
@@ -305,7 +308,7 @@ namespace MelneRel.Reporter
                 else
                 { 
                     // возвращаем по умолчанию формат Letter
-                    return pageSizes["Letter"];
+                    return paperSizes[paperTitles.IndexOf("Letter")];
                 }
             }
         }
@@ -454,7 +457,7 @@ namespace MelneRel.Reporter
             foreach (PageMediaSize pageMediaSize in printCap.PageMediaSizeCapability)
             {
                 // если даже есть имя такого формата в блоке имен
-                if (pageNames.ContainsKey((PageMediaSizeName)pageMediaSize.PageMediaSizeName))
+                if (pageMediaSize.PageMediaSizeName.HasValue && pageNames.ContainsKey((PageMediaSizeName)pageMediaSize.PageMediaSizeName))
                 {
                     // создаем формат в 96 раз меньше так как в нем формат указывается в пикселах (а нужны дюймы)
                     PageMediaSize buf = new PageMediaSize((PageMediaSizeName)pageMediaSize.PageMediaSizeName, (double)pageMediaSize.Width / 96, (double)pageMediaSize.Height / 96);
@@ -705,6 +708,8 @@ namespace MelneRel.Reporter
         /// </summary>
         private void OnDispose()
         {            
+            if (_colontitleFont != null)
+                _colontitleFont.Dispose();
         }
 
         #region IDisposable Members

@@ -281,7 +281,8 @@ namespace MelneRel
 
         private void AddImage(XmlNode ParentNode, Image Draw, string Aligment)
         {
-            string Path = "c:\\projects\\test.png";
+            string Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "MelneRel" + Guid.NewGuid().ToString("N") + ".png");
+            _unusedImages.Add(Path);
             DrawUtil.SaveImage(Draw, Path);
             AddImage(ParentNode, Draw.Width, Path, Aligment);
         }

@@ -164,7 +164,7 @@ namespace MelneRel.Reporter
                 XmlUtil.AddAttribute(rowNode, "Background", "LightSkyBlue");
 
                 headerNode = XmlUtil.AddElement(rowNode, "TableCell");
-                XmlUtil.AddAttribute(headerNode, "ColumnSpan", 2.ToString());
+                XmlUtil.AddAttribute(headerNode, "ColumnSpan", Columns.Length.ToString());
                 if (Align.Length > 0)
                     XmlUtil.AddAttribute(headerNode, "TextAlignment", Align);
 

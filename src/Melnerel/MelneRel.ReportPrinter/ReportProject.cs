@@ -11,7 +11,7 @@ namespace MelneRel.ReportPrinter
         /// <summary>
         /// A list of ReportGroups
         /// </summary>
-        private List<ReportGroup> _groups;
+        private List<ReportGroup> _groups = new List<ReportGroup>();
 
         /// <summary>
         /// Add a group in the list of ReportGroups

@@ -83,15 +83,18 @@ namespace MelneRel.Reporter
         {
             #region #2277 #2278
 
-            if (PageSetting.pageNames.ContainsKey(dialog.PrintTicket.PageMediaSize.PageMediaSizeName.Value))
+            if (PageSetting.pageNames.ContainsKey(dialog.PrintTicket.PageMediaSize.PageMediaSizeName.GetValueOrDefault()))
             {
+                // the size chosen in the dialog, kept if the printer offers it
+                _pageSettings.SelectedPageName = PageSetting.pageNames[dialog.PrintTicket.PageMediaSize.PageMediaSizeName.Value];
                 if (ValidPage(dialog.PrintQueue))
                 {
                     _pageSettings.SelectedPageName = PageSetting.pageNames[dialog.PrintTicket.PageMediaSize.PageMediaSizeName.Value];
                 }
                 else
                 {
-                    _pageSettings.SelectedPageName = PageSetting.pageNames[dialog.PrintQueue.DefaultPrintTicket.PageMediaSize.PageMediaSizeName.Value];
+                    PageMediaSizeName lDefaultSize = dialog.PrintQueue.DefaultPrintTicket.PageMediaSize.PageMediaSizeName.GetValueOrDefault();
+                    _pageSettings.SelectedPageName = PageSetting.pageNames.ContainsKey(lDefaultSize) ? PageSetting.pageNames[lDefaultSize] : "Letter";
                 }
             }
 
@@ -104,7 +107,7 @@ namespace MelneRel.Reporter
                 _pageSettings.Landscape = false;
             }
 
-            dialog.PrintTicket.PageMediaSize = PageSetting.pageSizes[Data.WorkSpace.PrintManager._pageSettings.SelectedPageName];
+            dialog.PrintTicket.PageMediaSize = Data.WorkSpace.PrintManager._pageSettings.SelectedPageSize;
 
             if (Data.WorkSpace.PrintManager._pageSettings.Landscape == true)
             {
@@ -199,7 +202,7 @@ namespace MelneRel.Reporter
             PrintCapabilities _pc = printQueue.GetPrintCapabilities();
             foreach (PageMediaSize _size in _pc.PageMediaSizeCapability)
             {
-                if (Data.WorkSpace.PrintManager._pageSettings.SelectedPageSize.PageMediaSizeName.Value.Equals(_size.PageMediaSizeName.Value))
+                if (Data.WorkSpace.PrintManager._pageSettings.SelectedPageSize.PageMediaSizeName.Equals(_size.PageMediaSizeName))
                 {
                     _valid = true;
                     break;

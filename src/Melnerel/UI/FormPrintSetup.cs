@@ -30,8 +30,12 @@ namespace MelneRel
             cbPrinter.DropDownStyle = ComboBoxStyle.DropDownList;
             cbPrinter.SetBounds(110, 12, 260, 21);
             foreach (PrintQueue lQueue in _server.GetPrintQueues())
+            {
                 cbPrinter.Items.Add(lQueue.Name);
-            cbPrinter.SelectedItem = _server.DefaultPrintQueue.Name;
+                lQueue.Dispose();
+            }
+            using (PrintQueue lDefault = _server.DefaultPrintQueue)
+                cbPrinter.SelectedItem = lDefault.Name;
             cbPrinter.SelectedIndexChanged += delegate { FillPapers(lSetting.SelectedPageName); };
             AddLabel("Paper:", 12, 42);
             cbPaper.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -72,10 +76,12 @@ namespace MelneRel
             btnFont.SetBounds(12, 210, 100, 23);
             btnFont.Click += delegate
             {
-                FontDialog lDialog = new FontDialog();
-                lDialog.Font = _font;
-                if (lDialog.ShowDialog(this) == DialogResult.OK)
-                    _font = lDialog.Font;
+                using (FontDialog lDialog = new FontDialog())
+                {
+                    lDialog.Font = _font;
+                    if (lDialog.ShowDialog(this) == DialogResult.OK)
+                        _font = lDialog.Font;
+                }
             };
             AddCancelButton(295, 245);
             ((Button)this.AcceptButton).Click += btnOK_Click;
@@ -88,7 +94,8 @@ namespace MelneRel
         /// The papers of the chosen printer.
         private void FillPapers(string selected)
         {
-            WorkSpace.PrintManager.PageSettings.RefreshPageList(_server.GetPrintQueue((string)cbPrinter.SelectedItem));
+            using (PrintQueue lQueue = _server.GetPrintQueue((string)cbPrinter.SelectedItem))
+                WorkSpace.PrintManager.PageSettings.RefreshPageList(lQueue);
             cbPaper.Items.Clear();
             foreach (string lName in PageSetting.pageSizes.Keys)
                 cbPaper.Items.Add(lName);
@@ -112,6 +119,13 @@ namespace MelneRel
             lSetting.FooterRight = (ColontitleTypes)_colontitles[3].SelectedIndex;
             lSetting.ColontitleFont = _font;
             lSetting.Save();
+        }
+
+        /// The printers are asked while the dialog is open.
+        protected override void OnFormClosed(FormClosedEventArgs e)
+        {
+            _server.Dispose();
+            base.OnFormClosed(e);
         }
     }
 }

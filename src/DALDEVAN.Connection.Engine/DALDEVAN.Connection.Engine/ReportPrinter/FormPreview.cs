@@ -8,6 +8,9 @@ namespace MelneRel.ReportPrinter
 {
     public class FormPreview : Window, IDisposable
     {
+        // the viewer reads its pages from the package while it shows them
+        private XpsDocument _xpsDocument;
+
         #region Constructor Functions
 
         public FormPreview(string xpsPath)
@@ -21,9 +24,8 @@ namespace MelneRel.ReportPrinter
 
             if (File.Exists(xpsPath))
             {
-                XpsDocument xpsDocument = new XpsDocument(xpsPath, FileAccess.Read);
-                documentViewer.Document = xpsDocument.GetFixedDocumentSequence();
-                xpsDocument.Close();
+                _xpsDocument = new XpsDocument(xpsPath, FileAccess.Read);
+                documentViewer.Document = _xpsDocument.GetFixedDocumentSequence();
             }
         }
         #endregion
@@ -38,6 +40,8 @@ namespace MelneRel.ReportPrinter
 
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing && _xpsDocument != null)
+                _xpsDocument.Close();
         }
 
         public void Dispose()

@@ -561,6 +561,7 @@ namespace MelneRel
             FormPrintPreview form = new FormPrintPreview();
             this.Cursor = Cursors.Default;
             form.ShowDialog();
+            form.Dispose();
 
             // Clear ReportConnection list
             PrintManager.CleareReporter();
@@ -659,8 +660,20 @@ namespace MelneRel
             for (int i = 0; i < group.Connections.Count; i++)
             {
                 ReportConnection conn = group.Connections[i];
-                AddConn(conn, treeView);
+                // a connection already moved on its own is there once
+                if (!ConnExists(conn, treeView))
+                    AddConn(conn, treeView);
             }
+        }
+
+
+        private bool ConnExists(ReportConnection conn, TreeView treeView)
+        {
+            foreach (TreeNode node in ParentNodes(conn, treeView))
+            {
+                if (node.Tag.Equals(conn)) return true;
+            }
+            return false;
         }
 
 
