@@ -84,17 +84,18 @@ namespace MelneRel.Common
             SetValue(Section, Key + "Name", Value.Name);
             SetValue(Section, Key + "Size", ((float)(Value.SizeInPoints * 100d)).ToString());
 
-            if (Value.Style == (System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic))
+            System.Drawing.FontStyle BoldItalic = Value.Style & (System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic);
+            if (BoldItalic == (System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic))
             {
                 SetValue(Section, Key + "Bold", 1);
                 SetValue(Section, Key + "Italic", 1);
             }
-            else if (Value.Style == System.Drawing.FontStyle.Bold)
+            else if (BoldItalic == System.Drawing.FontStyle.Bold)
             {
                 SetValue(Section, Key + "Bold", 1);
                 SetValue(Section, Key + "Italic", 0);
             }
-            else if (Value.Style == System.Drawing.FontStyle.Italic)
+            else if (BoldItalic == System.Drawing.FontStyle.Italic)
             {
                 SetValue(Section, Key + "Bold", 0);
                 SetValue(Section, Key + "Italic", 1);
@@ -166,7 +167,7 @@ namespace MelneRel.Common
         {
             ConfigFile();
             XmlNode Child = CurrentBranch().SelectSingleNode(Section);
-            string Value = "";
+            string Value = Default;
             if (Child != null) { Value = XmlUtil.ReadSAttribute(Child, Key); }
             return Value.Split(new char[] { ';' });
         }

@@ -47,11 +47,16 @@ namespace MelneRel.Common
         {
             Bitmap Dummy = new Bitmap(Picture.Width, Picture.Height, PixelFormat.Format24bppRgb);
             Graphics Graph = Graphics.FromImage(Dummy);
-            Graph.DrawImage(Picture, 0, 0);
-            Dummy.Save(FilePath, ImageFormat.Png);
-
-            if (Graph != null) ((IDisposable)Graph).Dispose();
-            if (Dummy != null) ((IDisposable)Dummy).Dispose();
+            try
+            {
+                Graph.DrawImage(Picture, 0, 0);
+                Dummy.Save(FilePath, ImageFormat.Png);
+            }
+            finally
+            {
+                if (Graph != null) ((IDisposable)Graph).Dispose();
+                if (Dummy != null) ((IDisposable)Dummy).Dispose();
+            }
         }
 
         public static unsafe Image CreateLogo(int Type, string BitmapPath, string SavingPath)
@@ -63,12 +68,14 @@ namespace MelneRel.Common
             double R, Wd, Hd;
             System.Drawing.Rectangle ST, SP;
             System.Drawing.Color white = System.Drawing.Color.White;
-            Graph.FillRectangle(new SolidBrush(white), 0, 0, 200, 83);
+            using (SolidBrush Brush = new SolidBrush(white))
+                Graph.FillRectangle(Brush, 0, 0, 200, 83);
 
             switch (Type)
             {
                 case 0: // DALDEVANLogo
                     Graph.DrawImage(DrawUtil.ExtractImage(null, "img_DALDEVANLogo.png"), 0, 0, 200, 83);
+                    Graph.Dispose();
                     Dummy.Save(SavingPath, ImageFormat.Png);
                     return Dummy;
 
@@ -84,16 +91,21 @@ namespace MelneRel.Common
                         SP = new System.Drawing.Rectangle((200 - W) / 2, (83 - H) / 2, W, H);
                         ST = SP;
                         Graph.DrawImage(Pic, ST);
+                        Pic.Dispose();
+                        Graph.Dispose();
                         Dummy.Save(SavingPath, ImageFormat.Png);
                         return Dummy;
                     }
                     else
                     {
+                        Graph.Dispose();
                         Dummy.Save(SavingPath, ImageFormat.Png);
+                        Dummy.Dispose();
                         return DrawUtil.ExtractImage(null, "img_er.png");
                     }
             }
 
+            Graph.Dispose();
             Dummy.Save(SavingPath, ImageFormat.Png);
             return Dummy;
         }
@@ -131,6 +143,7 @@ namespace MelneRel.Common
             Graphics Graph = Graphics.FromImage(TempPic);
             Graph.DrawImage(UnderImage, 0, 0, UnderImage.Width, UnderImage.Height);
             Graph.DrawImage(UpImage, 0, 0, UnderImage.Width, UnderImage.Height);
+            Graph.Dispose();
             return TempPic;
         }
 

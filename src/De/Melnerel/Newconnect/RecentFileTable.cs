@@ -87,6 +87,8 @@ namespace MelneRel.Common
             }
 
             _fileList.Insert(0, FilePath);
+            if (_fileList.Count > _maxCapacity)
+                _fileList.RemoveRange(_maxCapacity, _fileList.Count - _maxCapacity);
 
             string[] Values = _fileList.ToArray();
             Config.SetValues("RecentFile", "file", Values);

@@ -26,9 +26,9 @@ namespace MelneRel.Common
 
             else
             {
-                string R = "";
+                string R = source[0];
 
-                for (int I = 0; I < source.Count; I++) {
+                for (int I = 1; I < source.Count; I++) {
                     R = R + '\n' + source[I];
                 }
                 return R;
@@ -40,7 +40,7 @@ namespace MelneRel.Common
             StringCollection Collection = new StringCollection();
 
             if (source.Contains("\n")) {
-                Collection.AddRange(source.Split(new char[2] { '\n', '\t' }));
+                Collection.AddRange(source.Split(new char[1] { '\n' }));
             }
             else {
                 Collection.Add(source);

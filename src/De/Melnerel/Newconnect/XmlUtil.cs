@@ -149,6 +149,9 @@ namespace MelneRel.Common
 
         public static XmlNode CopyNode(XmlNode To, XmlNode From, bool Recursive)
         {
+            // text, comments and the like have no name or attributes of an element: they are copied as they are
+            if (From.NodeType != XmlNodeType.Element)
+                return To.AppendChild(To.OwnerDocument.ImportNode(From, true));
             XmlNode R = To.OwnerDocument.CreateElement(From.Name);
             XmlAttribute Attr;
             for (int I = 0; I < From.Attributes.Count; I++)
