@@ -73,7 +73,7 @@ public unsafe struct HTML_Device
     byte _unused;
     public string GetHtml(AppControllerViewReport* view, int scene, AppConnController* conn) { return Report.Html(Engine.Conn(conn), scene); }
 }
-/// A message packet: a 16-byte header with the total size at +4 (as MelneRel.cs's SetCopyDataSize writes it), then the data.
+/// A message packet: a 16-byte header with the total size at +4 (as Module1.Runtime.cs's SetCopyDataSize writes it), then the data.
 [StructLayout(LayoutKind.Explicit, Size = 16)]
 public struct CopyData { [FieldOffset(4)] public int Size; }
 public struct AppControllerAppendProject { byte _unused; }
