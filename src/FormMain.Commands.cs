@@ -139,7 +139,7 @@ namespace MelneRel
                     ToolStripMenuItem lItem = new ToolStripMenuItem(StringUtil.StdToCli(&lScene.Title), null, mnuViewSubReport_Click);
                     lItem.Tag = i;
                     mnuViewReport.DropDownItems.Add(lItem);
-                    std.cx.Free(&lScene.Title);
+                    std.basic_string.Free(&lScene.Title);
                 }
             }
         }
@@ -207,7 +207,7 @@ namespace MelneRel
         /// Fills the load combinations of the project; with Reload false the current choice is kept.
         private unsafe void SetupLoadsCombo(bool Reload)
         {
-            std.qt lCombs;
+            std.LoadCombVector lCombs;
             Module1.GetActions(WorkSpace.ShellController, &lCombs);
             int lCount = (int)(lCombs._last - lCombs._first);
             _loadIDs = new int[lCount];
@@ -269,10 +269,10 @@ namespace MelneRel
             if (!Module1.CanAppendProject(WorkSpace.ShellController))
                 return;
             AppControllerAppendProject* lAppend = Module1.GetAppendProjectController(WorkSpace.ShellController);
-            std.cx lPath;
-            std.cx.Assign(&lPath, FilePath);
+            std.basic_string lPath;
+            std.basic_string.Assign(&lPath, FilePath);
             AppProject* lProject = Module1.LoadAppendProject(lAppend, &lPath);
-            std.cx.Free(&lPath);
+            std.basic_string.Free(&lPath);
             if (lProject == null)
             {
                 MessageBox.Show("The file '" + FilePath + "' is not a MelneRel project and cannot be appended.", "MelneRel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -293,10 +293,10 @@ namespace MelneRel
             AppProject* lProject = Module1.GetCurrentProject((AppControllerViewBase*)WorkSpace.ExplorerController);
             if (lProject == null)
                 return "";
-            std.cx lPath;
+            std.basic_string lPath;
             Module1.GetProjectPath(lProject, &lPath);
             string lResult = StringUtil.StdToCli(&lPath);
-            std.cx.Free(&lPath);
+            std.basic_string.Free(&lPath);
             return lResult;
         }
 

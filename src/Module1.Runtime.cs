@@ -266,14 +266,14 @@ internal partial class Module1 {
     internal static unsafe void AssignChar(sbyte* _Left, sbyte* _Right) {
         *_Left = *_Right;
     }
-    internal static unsafe std.cx* ConstructString(std.cx* self, std.cx* _Right) {
+    internal static unsafe std.basic_string* ConstructString(std.basic_string* self, std.basic_string* _Right) {
         *(int*)((nint)self + 20) = 15;
         *(int*)((nint)self + 16) = 0;
         *(sbyte*)self = 0;
         bdn(self, _Right, 0u, uint.MaxValue);
         return self;
     }
-    internal static unsafe void TidyString(std.cx* self) {
+    internal static unsafe void TidyString(std.basic_string* self) {
         if (16u <= (uint)(*(int*)((nint)self + 20))) {
             delete(*(void**)self);
         }
@@ -281,7 +281,7 @@ internal partial class Module1 {
         *(int*)((nint)self + 16) = 0;
         *(sbyte*)self = 0;
     }
-    internal static unsafe uint StringSize(std.cx* self) {
+    internal static unsafe uint StringSize(std.basic_string* self) {
         return (uint)(*(int*)((nint)self + 16));
     }
     internal static unsafe msclr.interop.details.np* ConstructCharBuffer(msclr.interop.details.np* self, uint _size) {
@@ -307,7 +307,7 @@ internal partial class Module1 {
     internal static unsafe void DeallocateChars(std.ee* self, sbyte* _Ptr, uint count) {
         delete((void*)_Ptr);
     }
-    internal static unsafe uint StringMaxSize(std.cx* self) {
+    internal static unsafe uint StringMaxSize(std.basic_string* self) {
         return 4294967294u;
     }
     internal static unsafe uint CharAllocatorMaxSize(std.ee* self) {
@@ -369,16 +369,16 @@ internal partial class Module1 {
         *(int*)((nint)self + 16) = 0;
         *(sbyte*)self = 0;
     }
-    internal static unsafe std.cx* ConstructString(std.cx* self) {
+    internal static unsafe std.basic_string* ConstructString(std.basic_string* self) {
         *(int*)((nint)self + 20) = 15;
         *(int*)((nint)self + 16) = 0;
         *(sbyte*)self = 0;
         return self;
     }
-    internal static unsafe std.cx* AssignString(std.cx* self, std.cx* _Right) {
+    internal static unsafe std.basic_string* AssignString(std.basic_string* self, std.basic_string* _Right) {
         return bdn(self, _Right, 0u, uint.MaxValue);
     }
-    internal static unsafe int CompareString(std.cx* self, std.cx* _Right) {
+    internal static unsafe int CompareString(std.basic_string* self, std.basic_string* _Right) {
         sbyte* text;
         uint length = (uint)(*(int*)((nint)_Right + 16));
         if (16u <= (uint)(*(int*)((nint)_Right + 20))) {
@@ -394,14 +394,14 @@ internal partial class Module1 {
     internal static unsafe AppConnController** ControllerAt(std.od* self, uint _Pos) {
         return *(AppConnController***)self + _Pos;
     }
-    internal static unsafe std.cx* AssignWholeString(std.cx* self, std.cx* _Right) {
+    internal static unsafe std.basic_string* AssignWholeString(std.basic_string* self, std.basic_string* _Right) {
         return bdn(self, _Right, 0u, uint.MaxValue);
     }
     internal static unsafe std.ee* ConstructCharAllocator(std.ee* self) {
         return self;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsGreater(std.cx* _Left, std.cx* _Right) {
+    internal static unsafe bool IsGreater(std.basic_string* _Left, std.basic_string* _Right) {
         sbyte* text;
         uint length = (uint)(*(int*)((nint)_Left + 16));
         if (16u <= (uint)(*(int*)((nint)_Left + 20))) {
@@ -412,7 +412,7 @@ internal partial class Module1 {
         return beu(_Right, 0u, (uint)(*(int*)((nint)_Right + 16)), text, length) < 0;
     }
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool IsLess(std.cx* _Left, std.cx* _Right) {
+    internal static unsafe bool IsLess(std.basic_string* _Left, std.basic_string* _Right) {
         sbyte* text;
         uint length = (uint)(*(int*)((nint)_Right + 16));
         if (16u <= (uint)(*(int*)((nint)_Right + 20))) {
@@ -468,22 +468,22 @@ internal partial class Module1 {
     internal static unsafe StruAppInfo* AssignAppInfo(StruAppInfo* self, StruAppInfo* source) {
         byte* to = (byte*)self;
         byte* from = (byte*)source;
-        AssignWholeString((std.cx*)to, (std.cx*)from);
-        AssignWholeString((std.cx*)(to + 28), (std.cx*)(from + 28));
+        AssignWholeString((std.basic_string*)to, (std.basic_string*)from);
+        AssignWholeString((std.basic_string*)(to + 28), (std.basic_string*)(from + 28));
         *(int*)(to + 56) = *(int*)(from + 56);
         *(int*)(to + 60) = *(int*)(from + 60);
         to[64] = from[64];
-        AssignWholeString((std.cx*)(to + 68), (std.cx*)(from + 68));
-        AssignWholeString((std.cx*)(to + 96), (std.cx*)(from + 96));
-        AssignWholeString((std.cx*)(to + 124), (std.cx*)(from + 124));
-        AssignWholeString((std.cx*)(to + 152), (std.cx*)(from + 152));
+        AssignWholeString((std.basic_string*)(to + 68), (std.basic_string*)(from + 68));
+        AssignWholeString((std.basic_string*)(to + 96), (std.basic_string*)(from + 96));
+        AssignWholeString((std.basic_string*)(to + 124), (std.basic_string*)(from + 124));
+        AssignWholeString((std.basic_string*)(to + 152), (std.basic_string*)(from + 152));
         return self;
     }
     internal static unsafe StruAppPreferences* AssignAppPreferences(StruAppPreferences* self, StruAppPreferences* source) {
         byte* to = (byte*)self;
         byte* from = (byte*)source;
-        AssignWholeString((std.cx*)to, (std.cx*)from);
-        AssignWholeString((std.cx*)(to + 28), (std.cx*)(from + 28));
+        AssignWholeString((std.basic_string*)to, (std.basic_string*)from);
+        AssignWholeString((std.basic_string*)(to + 28), (std.basic_string*)(from + 28));
         for (int offset = 56; offset <= 60; offset++) {
             to[offset] = from[offset];
         }
@@ -543,14 +543,14 @@ internal partial class Module1 {
         return (nint)bwn((AppControllerViewBase*)self) != 0;
     }
     internal static unsafe StruState_UI* ConstructStateUI(StruState_UI* self) {
-        std.cx* text = (std.cx*)((nint)self + 8);
+        std.basic_string* text = (std.basic_string*)((nint)self + 8);
         *(int*)((nint)text + 20) = 15;
         *(int*)((nint)text + 16) = 0;
         *(sbyte*)text = 0;
         return self;
     }
     internal static unsafe void DestroyStateUI(StruState_UI* self) {
-        std.cx* text = (std.cx*)((nint)self + 8);
+        std.basic_string* text = (std.basic_string*)((nint)self + 8);
         if (16u <= (uint)(*(int*)((nint)text + 20))) {
             delete(*(void**)text);
         }
@@ -561,17 +561,17 @@ internal partial class Module1 {
     internal static unsafe StruState_UI* ConstructStateUI(StruState_UI* self, StruState_UI* source) {
         *(int*)self = *(int*)source;
         *(int*)((nint)self + 4) = *(int*)((nint)source + 4);
-        std.cx* text = (std.cx*)((nint)self + 8);
+        std.basic_string* text = (std.basic_string*)((nint)self + 8);
         *(int*)((nint)text + 20) = 15;
         *(int*)((nint)text + 16) = 0;
         *(sbyte*)text = 0;
-        bdn(text, (std.cx*)((nint)source + 8), 0u, uint.MaxValue);
+        bdn(text, (std.basic_string*)((nint)source + 8), 0u, uint.MaxValue);
         return self;
     }
     internal static unsafe void DestroyUndoRedoResult(StruUndoRedoResult* self) {
-        std.cx* text;
+        std.basic_string* text;
         StruState_UI* state = (StruState_UI*)((nint)self + 4);
-        text = (std.cx*)((nint)state + 8);
+        text = (std.basic_string*)((nint)state + 8);
         if (16u <= (uint)(*(int*)((nint)text + 20))) {
             delete(*(void**)text);
         }
@@ -583,7 +583,7 @@ internal partial class Module1 {
         return *(int*)((nint)self + 328 + 4) - *(int*)((nint)self + 328) >> 2;
     }
     internal static unsafe void* DeleteErrorInfo(ErrorInfo* self, uint flags) {
-        std.cx* text = (std.cx*)((nint)self + 8);
+        std.basic_string* text = (std.basic_string*)((nint)self + 8);
         if (16u <= (uint)(*(int*)((nint)text + 20))) {
             delete(*(void**)text);
         }
@@ -596,7 +596,7 @@ internal partial class Module1 {
         return (void*)self;
     }
     internal static unsafe void DestroyErrorInfo(ErrorInfo* self) {
-        std.cx* text = (std.cx*)((nint)self + 8);
+        std.basic_string* text = (std.basic_string*)((nint)self + 8);
         if (16u <= (uint)(*(int*)((nint)text + 20))) {
             delete(*(void**)text);
         }
@@ -604,7 +604,7 @@ internal partial class Module1 {
         *(int*)((nint)text + 16) = 0;
         *(sbyte*)text = 0;
     }
-    internal static unsafe std.cx* ConstructString(std.cx* self, sbyte* _Ptr) {
+    internal static unsafe std.basic_string* ConstructString(std.basic_string* self, sbyte* _Ptr) {
         *(int*)((nint)self + 20) = 15;
         *(int*)((nint)self + 16) = 0;
         *(sbyte*)self = 0;
@@ -618,17 +618,17 @@ internal partial class Module1 {
         bdn(self, _Ptr, (uint)length);
         return self;
     }
-    internal static unsafe std.cx* MoveConstructString(std.cx* self, std.cx* _Right) {
+    internal static unsafe std.basic_string* MoveConstructString(std.basic_string* self, std.basic_string* _Right) {
         *(int*)((nint)self + 20) = 15;
         *(int*)((nint)self + 16) = 0;
         *(sbyte*)self = 0;
         cgl(self, _Right);
         return self;
     }
-    internal static unsafe std.cx* MoveAssignString(std.cx* self, std.cx* _Right) {
+    internal static unsafe std.basic_string* MoveAssignString(std.basic_string* self, std.basic_string* _Right) {
         return cgl(self, _Right);
     }
-    internal static unsafe std.cx* AssignString(std.cx* self, sbyte* _Ptr) {
+    internal static unsafe std.basic_string* AssignString(std.basic_string* self, sbyte* _Ptr) {
         sbyte* end = _Ptr;
         if (*_Ptr != 0) {
             do {
@@ -638,10 +638,10 @@ internal partial class Module1 {
         int length = (int)((nint)end - (nint)_Ptr);
         return bdn(self, _Ptr, (uint)length);
     }
-    internal static unsafe std.cx* AppendString(std.cx* self, std.cx* _Right) {
+    internal static unsafe std.basic_string* AppendString(std.basic_string* self, std.basic_string* _Right) {
         return bht(self, _Right, 0u, uint.MaxValue);
     }
-    internal static unsafe std.cx* AppendString(std.cx* self, sbyte* _Ptr) {
+    internal static unsafe std.basic_string* AppendString(std.basic_string* self, sbyte* _Ptr) {
         sbyte* end = _Ptr;
         if (*_Ptr != 0) {
             do {
@@ -651,7 +651,7 @@ internal partial class Module1 {
         int length = (int)((nint)end - (nint)_Ptr);
         return bht(self, _Ptr, (uint)length);
     }
-    internal static unsafe uint StringLength(std.cx* self) {
+    internal static unsafe uint StringLength(std.basic_string* self) {
         return (uint)(*(int*)((nint)self + 16));
     }
     internal static unsafe std.ob* ConstructErrorList(std.ob* self) {

@@ -633,11 +633,11 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.cx* GetConnName(AppConnController* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetConnName(AppConnController* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe StruUnitInfo* GetUnitInfo(AppControllerViewUnits* p0, std.cx* p1);
+	internal static extern unsafe StruUnitInfo* GetUnitInfo(AppControllerViewUnits* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -645,11 +645,11 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe AppConnController* AddConn(AppConnControllerGroupBase* p0, AppConnInfo* p1, std.cx* p2, std.cx* p3, [MarshalAs(UnmanagedType.U1)] bool p4);
+	internal static extern unsafe AppConnController* AddConn(AppConnControllerGroupBase* p0, AppConnInfo* p1, std.basic_string* p2, std.basic_string* p3, [MarshalAs(UnmanagedType.U1)] bool p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe AppConnController* FindConn(AppConnControllerGroupBase* p0, int p1, std.cx* p2);
+	internal static extern unsafe AppConnController* FindConn(AppConnControllerGroupBase* p0, int p1, std.basic_string* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -658,7 +658,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe AppConnController* FindConnBy3DRFID(AppProject* p0, std.cx* p1, int p2);
+	internal static extern unsafe AppConnController* FindConnBy3DRFID(AppProject* p0, std.basic_string* p1, int p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -679,7 +679,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.cx* GetUndoText(AppControllerViewAccessibleAction* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetUndoText(AppControllerViewAccessibleAction* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -733,7 +733,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void GetActions(AppControllerViewAccessibleAction* p0, std.qt* p1);
+	internal static extern unsafe void GetActions(AppControllerViewAccessibleAction* p0, std.LoadCombVector* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -760,7 +760,7 @@ internal partial class Module1
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool SaveProject(AppProject* p0, std.cx* p1);
+	internal static extern unsafe bool SaveProject(AppProject* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -772,7 +772,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.cx* GetProjectPath(AppProject* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetProjectPath(AppProject* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -786,7 +786,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool ExportProject(AppProject* p0, std.cx* p1);
+	internal static extern unsafe bool ExportProject(AppProject* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -852,12 +852,12 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.cx* GetNewConnName(AppControllerViewNewConn* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetNewConnName(AppControllerViewNewConn* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool CreateNewConn(AppControllerViewNewConn* p0, std.cx* p1);
+	internal static extern unsafe bool CreateNewConn(AppControllerViewNewConn* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -881,7 +881,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.cx* GetViewTitle(AppControllerViewBase* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetViewTitle(AppControllerViewBase* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -920,7 +920,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe AppProject* LoadAppendProject(AppControllerAppendProject* p0, std.cx* p1);
+	internal static extern unsafe AppProject* LoadAppendProject(AppControllerAppendProject* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -944,12 +944,12 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe AppConnActionItem* CreateActionItem(AppControllerViewAction* p0, AppConnActionItem* p1, std.cx* p2);
+	internal static extern unsafe AppConnActionItem* CreateActionItem(AppControllerViewAction* p0, AppConnActionItem* p1, std.basic_string* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool RunAction(AppControllerViewAction* p0, std.cx* p1);
+	internal static extern unsafe bool RunAction(AppControllerViewAction* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -957,7 +957,7 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ErrorInfo* CreateError(int p0, std.cx* p1);
+	internal static extern unsafe ErrorInfo* CreateError(int p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -966,7 +966,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool SetParam(ListParams* p0, std.cx* p1, int p2, [MarshalAs(UnmanagedType.U1)] bool p3);
+	internal static extern unsafe bool SetParam(ListParams* p0, std.basic_string* p1, int p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[DllImport("", EntryPoint = "", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
@@ -1014,7 +1014,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe AppConnInfo* FindConnInfo(AppMain* p0, std.cx* p1);
+	internal static extern unsafe AppConnInfo* FindConnInfo(AppMain* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1022,11 +1022,11 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe AppProject* OpenProject(AppMain* p0, std.cx* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal static extern unsafe AppProject* OpenProject(AppMain* p0, std.basic_string* p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe AppProject* ImportProject(AppMain* p0, std.cx* p1, std.cx* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
+	internal static extern unsafe AppProject* ImportProject(AppMain* p0, std.basic_string* p1, std.basic_string* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -1043,19 +1043,19 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.cx* GetConnInfoName(AppConnInfo* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetConnInfoName(AppConnInfo* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.cx* GetConnInfoDescription(AppConnInfo* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetConnInfoDescription(AppConnInfo* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.cx* GetConnInfoCategory(AppConnInfo* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetConnInfoCategory(AppConnInfo* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.cx* GetConnInfoText(AppConnInfo* p0, std.cx* p1, std.cx* p2);
+	internal static extern unsafe std.basic_string* GetConnInfoText(AppConnInfo* p0, std.basic_string* p1, std.basic_string* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -1063,15 +1063,15 @@ internal partial class Module1
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int GetUnitIndex(AppControllerViewUnits* p0, std.cx* p1);
+	internal static extern unsafe int GetUnitIndex(AppControllerViewUnits* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe StruUnitInfo* GetUnitInfoAt(AppControllerViewUnits* p0, std.cx* p1, int p2);
+	internal static extern unsafe StruUnitInfo* GetUnitInfoAt(AppControllerViewUnits* p0, std.basic_string* p1, int p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe int GetUnitSystem(AppControllerViewUnits* p0, std.cx* p1);
+	internal static extern unsafe int GetUnitSystem(AppControllerViewUnits* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -1088,7 +1088,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe ErrorInfo* CreateWarning(int p0, std.cx* p1);
+	internal static extern unsafe ErrorInfo* CreateWarning(int p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -1238,7 +1238,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe int PrintReport(AppControllerViewReport* p0, int p1, std.cx* p2, std.cx* p3, AppConnController* p4);
+	internal static extern unsafe int PrintReport(AppControllerViewReport* p0, int p1, std.basic_string* p2, std.basic_string* p3, AppConnController* p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1259,95 +1259,95 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool SetParam(ListParams* p0, std.cx* p1, [MarshalAs(UnmanagedType.U1)] bool p2, [MarshalAs(UnmanagedType.U1)] bool p3);
+	internal static extern unsafe bool SetParam(ListParams* p0, std.basic_string* p1, [MarshalAs(UnmanagedType.U1)] bool p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool HasParam(ListParams* p0, std.cx* p1);
+	internal static extern unsafe bool HasParam(ListParams* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool SetParam(ListParams* p0, std.cx* p1, std.cx* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
+	internal static extern unsafe bool SetParam(ListParams* p0, std.basic_string* p1, std.basic_string* p2, [MarshalAs(UnmanagedType.U1)] bool p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.cx* GetParam(ListParams* p0, std.cx* p1, std.cx* p2);
+	internal static extern unsafe std.basic_string* GetParam(ListParams* p0, std.basic_string* p1, std.basic_string* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int GetIntParam(ListParams* p0, std.cx* p1);
+	internal static extern unsafe int GetIntParam(ListParams* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe RSBazaFileInfo* FindDatabaseFile(BazaDbObject* p0, std.cx* p1);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetBoltNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetNutNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetWasherNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
-
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[SuppressUnmanagedCodeSecurity]
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetWeldNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
+	internal static extern unsafe RSBazaFileInfo* FindDatabaseFile(BazaDbObject* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetPlateNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
+	internal static extern unsafe bool GetBoltNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetAngleNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
-
-	[SuppressUnmanagedCodeSecurity]
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetDoubleAngleNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
+	internal static extern unsafe bool GetNutNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetShapeNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
+	internal static extern unsafe bool GetWasherNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool GetMaterialNames(BazaDbObject* p0, std.cx* p1, std.oh* p2);
+	internal static extern unsafe bool GetWeldNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool GetPlateNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool LoadDatabase(BazaDbObject* p0, std.cx* p1);
+	internal static extern unsafe bool GetAngleNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void GetShapeData(BazaDbObject* p0, std.cx* p1, std.cx* p2, RSDoubleAngleData* p3);
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool GetDoubleAngleNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void GetShapeData(BazaDbObject* p0, std.cx* p1, std.cx* p2, RSAngleData* p3);
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool GetShapeNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool GetMaterialNames(BazaDbObject* p0, std.basic_string* p1, std.StringVector* p2);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	[return: MarshalAs(UnmanagedType.U1)]
+	internal static extern unsafe bool LoadDatabase(BazaDbObject* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void GetShapeData(BazaDbObject* p0, std.cx* p1, std.cx* p2, RSWShapeData* p3);
+	internal static extern unsafe void GetShapeData(BazaDbObject* p0, std.basic_string* p1, std.basic_string* p2, RSDoubleAngleData* p3);
+
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	[SuppressUnmanagedCodeSecurity]
+	internal static extern unsafe void GetShapeData(BazaDbObject* p0, std.basic_string* p1, std.basic_string* p2, RSAngleData* p3);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe StruUnitInfo* GetGridUnitInfo(AppControllerViewGrid* p0, std.cx* p1);
+	internal static extern unsafe void GetShapeData(BazaDbObject* p0, std.basic_string* p1, std.basic_string* p2, RSWShapeData* p3);
+
+	[SuppressUnmanagedCodeSecurity]
+	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+	internal static extern unsafe StruUnitInfo* GetGridUnitInfo(AppControllerViewGrid* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -1363,23 +1363,23 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void SetProjectTitle(AppProjectDesc* p0, std.cx* p1);
+	internal static extern unsafe void SetProjectTitle(AppProjectDesc* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetProjectNumber(AppProjectDesc* p0, std.cx* p1);
+	internal static extern unsafe void SetProjectNumber(AppProjectDesc* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetProjectDesigner(AppProjectDesc* p0, std.cx* p1);
+	internal static extern unsafe void SetProjectDesigner(AppProjectDesc* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void SetProjectCompany(AppProjectDesc* p0, std.cx* p1);
+	internal static extern unsafe void SetProjectCompany(AppProjectDesc* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void SetProjectNotes(AppProjectDesc* p0, std.cx* p1);
+	internal static extern unsafe void SetProjectNotes(AppProjectDesc* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1396,7 +1396,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void RenameGroup(AppConnControllerGroupBase* p0, std.cx* p1);
+	internal static extern unsafe void RenameGroup(AppConnControllerGroupBase* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -1419,12 +1419,12 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe void SetStatusText(AppControllerViewBase* p0, std.cx* p1);
+	internal static extern unsafe void SetStatusText(AppControllerViewBase* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static extern unsafe bool RenameConn(AppConnController* p0, std.cx* p1);
+	internal static extern unsafe bool RenameConn(AppConnController* p0, std.basic_string* p1);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]
@@ -1472,7 +1472,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.cx* GetEquationText(ConnEquation* p0, std.cx* p1);
+	internal static extern unsafe std.basic_string* GetEquationText(ConnEquation* p0, std.basic_string* p1);
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -1525,7 +1525,7 @@ internal partial class Module1
 
 	[SuppressUnmanagedCodeSecurity]
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-	internal static extern unsafe std.cx* FormatValue(AppProjectReportFormatter* p0, std.cx* p1, sbyte* p2, double p3, [MarshalAs(UnmanagedType.U1)] bool p4);
+	internal static extern unsafe std.basic_string* FormatValue(AppProjectReportFormatter* p0, std.basic_string* p1, sbyte* p2, double p3, [MarshalAs(UnmanagedType.U1)] bool p4);
 
 	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
 	[SuppressUnmanagedCodeSecurity]

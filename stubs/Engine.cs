@@ -160,7 +160,7 @@ internal static unsafe class Engine
     {
         GroupData group = new GroupData { Project = project };
         group.Handle = NativeHeap.Alloc<AppConnControllerGroupBase>();
-        std.cx.Assign(&group.Handle->Name, "Group " + (project.Groups.Count + 1));
+        std.basic_string.Assign(&group.Handle->Name, "Group " + (project.Groups.Count + 1));
         _objects[(IntPtr)group.Handle] = group;
         project.Groups.Add(group);
         return group;

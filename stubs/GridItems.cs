@@ -33,8 +33,8 @@ internal static unsafe class GridItems
     public static void Unit(int system, int quantity, StruUnitInfo* info)
     {
         *info = default(StruUnitInfo);
-        std.cx.Assign(&info->Quantity, Quantities[quantity]);
-        std.cx.Assign(&info->Name, UnitNames[system][quantity]);
+        std.basic_string.Assign(&info->Quantity, Quantities[quantity]);
+        std.basic_string.Assign(&info->Name, UnitNames[system][quantity]);
         info->Factor = system == 0 ? 1 : MetricFactors[quantity];
     }
 
@@ -43,7 +43,7 @@ internal static unsafe class GridItems
         int index = System.Array.IndexOf(UnitNames[0], kind);
         Unit(index < 0 ? 0 : UnitSystem, System.Math.Max(index, 0), info);
         if (index < 0)
-            std.cx.Assign(&info->Name, kind);
+            std.basic_string.Assign(&info->Name, kind);
     }
 
     /// Lists the items of the selected group or connection.
@@ -117,7 +117,7 @@ internal static unsafe class GridItems
         SelectionData selection = Engine.Selection;
         Engine.Record(selection.Group.Project, "Edit " + row.Name);
         if (selection.Conn == null)
-            std.cx.Assign(&selection.Group.Handle->Name, text.Trim());
+            std.basic_string.Assign(&selection.Group.Handle->Name, text.Trim());
         else if (row.Key == null)
             selection.Conn.Name = text.Trim();
         else

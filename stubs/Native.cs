@@ -122,13 +122,13 @@ public struct RSFormatString_HTML
 
 public struct StruUndoRedoInfo
 {
-    public std.cx Type;
+    public std.basic_string Type;
 }
 
 public struct RSBazaFileInfo
 {
-    public std.cx cbFilename;
-    public std.cx szTitle;
+    public std.basic_string cbFilename;
+    public std.basic_string szTitle;
 }
 
 /// Application preferences; FormPlotOptions writes the view options at +76..+88.
@@ -186,7 +186,7 @@ public struct AppConnControllerGroupBase
     [FieldOffset(0)] public AppConnList mActions;
     [FieldOffset(16)] public std.IntVector _imgPhotoArray;
     [FieldOffset(32)] public AppGroupHeader header;
-    [FieldOffset(48)] public std.cx Name;
+    [FieldOffset(48)] public std.basic_string Name;
     [FieldOffset(120)] public CalcConnResult result;
 }
 
@@ -217,11 +217,11 @@ public unsafe struct AppSelectedConn
 
 public struct AppProjectDesc
 {
-    public std.cx Title;
-    public std.cx Number;
-    public std.cx Designer;
-    public std.cx Company;
-    public std.cx Notes;
+    public std.basic_string Title;
+    public std.basic_string Number;
+    public std.basic_string Designer;
+    public std.basic_string Company;
+    public std.basic_string Notes;
 }
 
 public unsafe struct AppProject
@@ -319,8 +319,8 @@ public unsafe struct AppControllerViewGrid
 /// The unit of a kind of quantity in the current unit system: a value kept in the base unit times Factor.
 public struct StruUnitInfo
 {
-    public std.cx Quantity;
-    public std.cx Name;
+    public std.basic_string Quantity;
+    public std.basic_string Name;
     public double Factor;
 }
 
@@ -328,13 +328,13 @@ public struct StruUnitInfo
 public unsafe struct RSGridItemList_Intf
 {
     public int GetCount() { return GridItems.Rows.Count; }
-    public std.cx* GetCategory(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Category); }
-    public std.cx* GetName(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Name); }
-    public std.cx* GetValue(int index, std.cx* text) { return Module1.Text(text, GridItems.Value(GridItems.Rows[index])); }
+    public std.basic_string* GetCategory(int index, std.basic_string* text) { return Module1.Text(text, GridItems.Rows[index].Category); }
+    public std.basic_string* GetName(int index, std.basic_string* text) { return Module1.Text(text, GridItems.Rows[index].Name); }
+    public std.basic_string* GetValue(int index, std.basic_string* text) { return Module1.Text(text, GridItems.Value(GridItems.Rows[index])); }
     /// The kind of quantity ("in", "kip", "kip-ft") of a number, or "" for a plain number.
-    public std.cx* GetUnit(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Unit); }
+    public std.basic_string* GetUnit(int index, std.basic_string* text) { return Module1.Text(text, GridItems.Rows[index].Unit); }
     /// The choices of a list, separated by ';', or the shape type of a section.
-    public std.cx* GetValues(int index, std.cx* text) { return Module1.Text(text, GridItems.Rows[index].Values); }
+    public std.basic_string* GetValues(int index, std.basic_string* text) { return Module1.Text(text, GridItems.Rows[index].Values); }
     public InputKind GetKind(int index) { return GridItems.Rows[index].Kind; }
     /// The load combination of a load, or -1.
     public int GetTab(int index) { return GridItems.Rows[index].Tab; }
@@ -344,13 +344,13 @@ public unsafe struct RSGridItemList_Intf
 /// A value for a grid item; a number in its base unit.
 public struct RSGridItemValue
 {
-    public std.cx Text;
+    public std.basic_string Text;
 }
 
 public struct ValidateGridItemResult
 {
     public bool IsValid;
-    public std.cx Message;
+    public std.basic_string Message;
 }
 
 public struct BazaDbObject { byte _unused; }
@@ -390,7 +390,7 @@ public unsafe struct AppConnReport { public AppConnController* Connection; }
 /// One limit state of the printed report; its text and unity check come from GetEquationText/GetEquationValue.
 public unsafe struct ConnEquation
 {
-    public std.cx Name;
+    public std.basic_string Name;
     public AppConnController* Connection;
     public int Index;
 }
@@ -406,9 +406,9 @@ public unsafe struct ReportCalcDataSource
 /// A line of the members and components reports: what, its value, and its details.
 public struct ListReportItem
 {
-    public std.cx Title;
-    public std.cx Value;
-    public std.cx Detail;
+    public std.basic_string Title;
+    public std.basic_string Value;
+    public std.basic_string Detail;
 }
 
 /// The members (sections) and components (bolts, welds, plates) of Connection, filled by ConstructMemberDataSource.
@@ -422,7 +422,7 @@ public unsafe struct ReportMemberDataSource
 /// A scene of a view: a 2D view, a 3D camera or a report section.
 public struct ViewSceneDesc
 {
-    public std.cx Title;
+    public std.basic_string Title;
     public T_TypeViewSceneDesc Type;
 }
 
@@ -430,13 +430,13 @@ public struct ViewSceneDesc
 public struct StruLoadComb
 {
     public int id;
-    public std.cx name;
+    public std.basic_string name;
 }
 
 namespace std
 {
     /// std::vector of StruLoadComb pointers.
-    public unsafe struct qt
+    public unsafe struct LoadCombVector
     {
         public StruLoadComb** _first;
         public StruLoadComb** _last;
@@ -453,25 +453,25 @@ namespace std
         public void SetCount(int count) { _data = 0; _assign = count * 4; _end = _assign; }
     }
 
-    /// std::vector<std::string> as the unit controller hands it (freed as an oh).
+    /// std::vector<std::string> as the unit controller hands it (freed as a StringVector).
     public unsafe struct of
     {
-        public cx* _first;
-        public cx* _last;
-        public cx* _end;
+        public basic_string* _first;
+        public basic_string* _last;
+        public basic_string* _end;
     }
 
     /// std::vector<std::string>: the strings from _first to _last.
-    public unsafe struct oh
+    public unsafe struct StringVector
     {
-        public cx* _first;
-        public cx* _last;
-        public cx* _end;
+        public basic_string* _first;
+        public basic_string* _last;
+        public basic_string* _end;
 
-        public static void Free(oh* v)
+        public static void Free(StringVector* v)
         {
-            for (cx* s = v->_first; s < v->_last; s++)
-                cx.Free(s);
+            for (basic_string* s = v->_first; s < v->_last; s++)
+                basic_string.Free(s);
             Marshal.FreeHGlobal((IntPtr)v->_first);
             v->_first = v->_last = v->_end = null;
         }
@@ -479,14 +479,14 @@ namespace std
 
     /// std::string (MSVC layout): 16-byte buffer or heap pointer at +0, size at +16, capacity at +20.
     [StructLayout(LayoutKind.Explicit, Size = 24)]
-    public unsafe struct cx
+    public unsafe struct basic_string
     {
         [FieldOffset(0)] public fixed sbyte _buf[16];
         [FieldOffset(0)] public sbyte* _ptr;
         [FieldOffset(16)] public int _size;
         [FieldOffset(20)] public int _capacity;
 
-        public static void Assign(cx* s, string value)
+        public static void Assign(basic_string* s, string value)
         {
             byte[] bytes = System.Text.Encoding.Default.GetBytes(value ?? "");
             if (s->_capacity >= 16 && s->_ptr != null)
@@ -508,7 +508,7 @@ namespace std
             s->_size = bytes.Length;
         }
 
-        public static void Free(cx* s)
+        public static void Free(basic_string* s)
         {
             if (s->_capacity >= 16 && s->_ptr != null)
                 Marshal.FreeHGlobal((IntPtr)s->_ptr);

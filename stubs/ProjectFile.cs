@@ -7,9 +7,9 @@ internal static unsafe class ProjectFile
 {
     static readonly string[] DescFields = { "Title", "Number", "Designer", "Company", "Notes" };
 
-    static std.cx* DescField(ProjectData project, int index)
+    static std.basic_string* DescField(ProjectData project, int index)
     {
-        return (std.cx*)project.Desc + index;
+        return (std.basic_string*)project.Desc + index;
     }
 
     public static bool Write(ProjectData project, string path)
@@ -111,7 +111,7 @@ internal static unsafe class ProjectFile
         ProjectData project = Engine.Register(new ProjectData { Path = path });
         XmlElement desc = root["Description"];
         for (int i = 0; i < DescFields.Length; i++)
-            std.cx.Assign(DescField(project, i), desc == null ? "" : desc.GetAttribute(DescFields[i]));
+            std.basic_string.Assign(DescField(project, i), desc == null ? "" : desc.GetAttribute(DescFields[i]));
         XmlElement calc = root["CalcParams"];
         if (calc != null)
         {
@@ -136,7 +136,7 @@ internal static unsafe class ProjectFile
         {
             GroupData group = Engine.AddGroup(project);
             if (g.HasAttribute("Name"))
-                std.cx.Assign(&group.Handle->Name, g.GetAttribute("Name"));
+                std.basic_string.Assign(&group.Handle->Name, g.GetAttribute("Name"));
             foreach (XmlElement c in g.GetElementsByTagName("Connection"))
             {
                 ConnData conn = new ConnData { TypeName = c.GetAttribute("Type"), Name = c.GetAttribute("Name"), MemberGUID = c.GetAttribute("Member") };

@@ -81,7 +81,7 @@ internal static unsafe class ReportData
         source->Equations = (ConnEquation*)NativeHeap.Alloc(System.Math.Max(1, checks.Count) * sizeof(ConnEquation));
         for (int i = 0; i < checks.Count; i++)
         {
-            std.cx.Assign(&source->Equations[i].Name, checks[i].Name);
+            std.basic_string.Assign(&source->Equations[i].Name, checks[i].Name);
             source->Equations[i].Connection = conn.Handle;
             source->Equations[i].Index = conn.Checks.IndexOf(checks[i]);
         }
@@ -105,9 +105,9 @@ internal static unsafe class ReportData
         ListReportItem* items = (ListReportItem*)NativeHeap.Alloc(System.Math.Max(1, lines.Length / 3) * sizeof(ListReportItem));
         for (int i = 0; i < lines.Length / 3; i++)
         {
-            std.cx.Assign(&items[i].Title, lines[3 * i]);
-            std.cx.Assign(&items[i].Value, lines[3 * i + 1]);
-            std.cx.Assign(&items[i].Detail, lines[3 * i + 2]);
+            std.basic_string.Assign(&items[i].Title, lines[3 * i]);
+            std.basic_string.Assign(&items[i].Value, lines[3 * i + 1]);
+            std.basic_string.Assign(&items[i].Detail, lines[3 * i + 2]);
         }
         return items;
     }

@@ -15,7 +15,7 @@ public partial class ConnectionGrid
 		GridTabs.TabPages.Clear();
 		if (_controller != null && _controller->SelectedInExplorer() == T_TypeSelectedInExplorer.TSIE_CONNECTION)
 		{
-			std.qt combs;
+			std.LoadCombVector combs;
 			Module1.GetActions(WorkSpace.ShellController, &combs);
 			for (StruLoadComb** comb = combs._first; comb < combs._last; comb++)
 			{

@@ -163,7 +163,7 @@ namespace ConnectionView
                 item.Tab = _gridItems->GetTab(i);
                 item.Kind = _gridItems->GetKind(i);
                 item.ReadOnly = Module1.GetGridItemState(controller, i) != 0;
-                std.cx text;
+                std.basic_string text;
                 item.Name = StringUtil.StdToCli(_gridItems->GetName(i, &text));
                 item.Category = StringUtil.StdToCli(_gridItems->GetCategory(i, &text));
                 string values = StringUtil.StdToCli(_gridItems->GetValues(i, &text));
@@ -174,7 +174,7 @@ namespace ConnectionView
                 StruUnitInfo* unit = Module1.GetGridUnitInfo(controller, _gridItems->GetUnit(i, &text));
                 item.UnitName = StringUtil.StdToCli(&unit->Name);
                 item.UnitFactor = unit->Factor;
-                std.cx.Free(&text);
+                std.basic_string.Free(&text);
                 _items.Add(item);
                 item.Value = ReadGridItem(i);
             }
@@ -215,7 +215,7 @@ namespace ConnectionView
             if (item.Kind == InputKind.Number && double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                 text = (number / item.UnitFactor).ToString("R", CultureInfo.InvariantCulture);
             RSGridItemValue gridValue;
-            std.cx.Assign(&gridValue.Text, text);
+            std.basic_string.Assign(&gridValue.Text, text);
             ValidateGridItemResult result;
             Module1.ValidateGridItem(_controller, &result, index, &gridValue);
             _changedIndex = -1;
@@ -223,17 +223,17 @@ namespace ConnectionView
                 MessageBox.Show(StringUtil.StdToCli(&result.Message), "MelneRel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             else if (_gridItems->SetValue(index, &gridValue))
                 _changedIndex = index;
-            std.cx.Free(&result.Message);
-            std.cx.Free(&gridValue.Text);
+            std.basic_string.Free(&result.Message);
+            std.basic_string.Free(&gridValue.Text);
         }
 
         /// The value as the grid shows it: a number in the current units with the preference's decimals.
         public object ReadGridItem(int index)
         {
             ExtendedProperty item = Item(index);
-            std.cx text;
+            std.basic_string text;
             string value = StringUtil.StdToCli(_gridItems->GetValue(index, &text));
-            std.cx.Free(&text);
+            std.basic_string.Free(&text);
             double number;
             if (item.Kind == InputKind.Number && item.UnitName.Length > 0 && double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
                 return (number * item.UnitFactor).ToString("F" + _decimals, CultureInfo.InvariantCulture);

@@ -48,10 +48,10 @@ namespace MelneRel.Data
 
         public static unsafe void LoadProjectFile(string path)
         {
-            std.cx lPath;
-            std.cx.Assign(&lPath, path);
+            std.basic_string lPath;
+            std.basic_string.Assign(&lPath, path);
             AppProject* lProject = Module1.OpenProject(Kernel, &lPath, false);
-            std.cx.Free(&lPath);
+            std.basic_string.Free(&lPath);
             if (lProject == null)
             {
                 MessageBox.Show("The file '" + path + "' is not a MelneRel project and cannot be opened.", "MelneRel", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -67,10 +67,10 @@ namespace MelneRel.Data
             AppProject* lProject = Module1.GetCurrentProject((AppControllerViewBase*)ExplorerController);
             if (lProject == null)
                 return false;
-            std.cx lPath;
-            std.cx.Assign(&lPath, path);
+            std.basic_string lPath;
+            std.basic_string.Assign(&lPath, path);
             bool lResult = Module1.SaveProject(lProject, &lPath);
-            std.cx.Free(&lPath);
+            std.basic_string.Free(&lPath);
             if (lResult)
             {
                 RecentFilesManager.AddRecentFile(path);
@@ -99,7 +99,7 @@ namespace MelneRel.Data
             AppConnControllerGroupBase* lGroup = Module1.GetCurrentGroup((AppControllerViewBase*)ExplorerController);
             if (lGroup == null)
                 lGroup = Module1.GetProjectGroup(lProject, 0);
-            std.cx lName;
+            std.basic_string lName;
             Module1.GetNewConnName(lCtrl, &lName);
             if (Module1.CreateNewConn(lCtrl, &lName))
             {
@@ -110,7 +110,7 @@ namespace MelneRel.Data
                 EventsManager.RaiseProjectDataChanged("CreateNewConnection", -1);
                 EventsManager.RaiseSelectionChanged("CreateNewConnection");
             }
-            std.cx.Free(&lName);
+            std.basic_string.Free(&lName);
         }
 
         /// Adds to its group a copy of the selected connection under a new name and selects it.
@@ -121,13 +121,13 @@ namespace MelneRel.Data
                 return;
             AppControllerViewNewConn* lCtrl = NewConnController;
             lCtrl->SelectedInfo = lConn->Info;
-            std.cx lName;
-            std.cx lSource;
+            std.basic_string lName;
+            std.basic_string lSource;
             Module1.GetNewConnName(lCtrl, &lName);
             Module1.GetConnName(lConn, &lSource);
             AppConnController* lCopy = Module1.AddConn(lConn->Parent, lConn->Info, &lName, &lSource, true);
-            std.cx.Free(&lName);
-            std.cx.Free(&lSource);
+            std.basic_string.Free(&lName);
+            std.basic_string.Free(&lSource);
             if (lCopy == null)
                 return;
             EventsManager.RaiseProjectDataChanged("CopyCurrentConnection", -1);
@@ -181,10 +181,10 @@ namespace MelneRel.Data
             AppProject* lProject = Module1.GetCurrentProject((AppControllerViewBase*)ExplorerController);
             if (actions.bSetActiveConn && lProject != null)
             {
-                std.cx lMember;
-                std.cx.Assign(&lMember, actions.memberGUID ?? "");
+                std.basic_string lMember;
+                std.basic_string.Assign(&lMember, actions.memberGUID ?? "");
                 AppConnController* lConn = Module1.FindConnBy3DRFID(lProject, &lMember, actions.memberEnd);
-                std.cx.Free(&lMember);
+                std.basic_string.Free(&lMember);
                 if (lConn != null)
                 {
                     Module1.SelectConn(ExplorerController, lConn);
@@ -195,10 +195,10 @@ namespace MelneRel.Data
                 new MelneRel.FormCalculator(true).ShowDialog();
             if (actions.bWriteRCNFile && lProject != null)
             {
-                std.cx lPath;
-                std.cx.Assign(&lPath, lRcnFile);
+                std.basic_string lPath;
+                std.basic_string.Assign(&lPath, lRcnFile);
                 bool lSaved = Module1.SaveProject(lProject, &lPath);
-                std.cx.Free(&lPath);
+                std.basic_string.Free(&lPath);
                 if (!lSaved)
                 {
                     EventsManager.SendResponseMessage(true, false, true, "The RCN file cannot be written.", false);
@@ -224,13 +224,13 @@ namespace MelneRel.Data
         /// options of another file when one is named; false, with an error response, when it cannot be read.
         private static unsafe bool ReadRequestProject(string path, string calcParamsPath, bool fromDaldevan)
         {
-            std.cx lPath;
-            std.cx lParams;
-            std.cx.Assign(&lPath, path ?? "");
-            std.cx.Assign(&lParams, calcParamsPath ?? "");
+            std.basic_string lPath;
+            std.basic_string lParams;
+            std.basic_string.Assign(&lPath, path ?? "");
+            std.basic_string.Assign(&lParams, calcParamsPath ?? "");
             AppProject* lProject = Module1.ImportProject(Kernel, &lPath, &lParams, fromDaldevan);
-            std.cx.Free(&lPath);
-            std.cx.Free(&lParams);
+            std.basic_string.Free(&lPath);
+            std.basic_string.Free(&lParams);
             if (lProject == null)
             {
                 EventsManager.SendResponseMessage(true, false, true, "The file '" + path + "' cannot be read.", false);
@@ -256,12 +256,12 @@ namespace MelneRel.Data
                 for (int j = 0; (lConn = Module1.FindConn(Module1.GetProjectGroup(lProject, i), j, null)) != null; j++)
                 {
                     CalcConnResult* lResult = Module1.GetCalcResult(lConn);
-                    std.cx lName;
+                    std.basic_string lName;
                     Module1.GetConnName(lConn, &lName);
                     string lStatus = lResult->mCalcMode != CalcConnResult.rcCalcOk ? "Error" : Module1.IsCalcSuccessful(lResult) ? "Pass" : "Fail";
                     lOutput.AppendLine(StringUtil.StdToCli(&lName) + "\t" + lStatus + "\t" +
                         lResult->maxResUC.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + "\t" + lResult->maxResLC);
-                    std.cx.Free(&lName);
+                    std.basic_string.Free(&lName);
                 }
             }
             System.IO.File.WriteAllText(actions.fullNameOutputTestFile, lOutput.ToString());

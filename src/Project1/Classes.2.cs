@@ -129,10 +129,10 @@ namespace ConnectionView
                 RenameGroup();
                 return;
             }
-            std.cx name;
-            std.cx.Assign(&name, _newLabel);
+            std.basic_string name;
+            std.basic_string.Assign(&name, _newLabel);
             bool renamed = Module1.RenameConn(((ConnectionTreeNode)e.Node).Connection, &name);
-            std.cx.Free(&name);
+            std.basic_string.Free(&name);
             if (!renamed)
             {
                 e.CancelEdit = true;

@@ -15,10 +15,10 @@ namespace ConnectionView
         public unsafe ConnectionTreeNode(AppConnController* connection)
         {
             _connection = connection;
-            std.cx name;
+            std.basic_string name;
             Module1.GetConnName(connection, &name);
             Text = MelneRel.Common.StringUtil.StdToCli(&name);
-            std.cx.Free(&name);
+            std.basic_string.Free(&name);
         }
         #endregion
 
@@ -439,20 +439,20 @@ namespace ConnectionView
         }
         unsafe void RenameProject()
         {
-            std.cx title;
-            std.cx.Assign(&title, _newLabel.Trim());
+            std.basic_string title;
+            std.basic_string.Assign(&title, _newLabel.Trim());
             Module1.SetProjectTitle(Module1.GetCurrentProjectDesc((AppControllerViewBase*)MelneRel.Data.WorkSpace.ExplorerController), &title);
-            std.cx.Free(&title);
+            std.basic_string.Free(&title);
             MelneRel.Data.WorkSpace.EventsManager.RaiseProjectTitleChanged(this, _newLabel.Trim());
             MelneRel.Data.WorkSpace.EventsManager.RaiseProjectDataChanged(this, -1);
         }
 
         unsafe void RenameGroup()
         {
-            std.cx name;
-            std.cx.Assign(&name, _newLabel.Trim());
+            std.basic_string name;
+            std.basic_string.Assign(&name, _newLabel.Trim());
             Module1.RenameGroup(((GroupTreeNode)tvExplorer.SelectedNode).Group, &name);
-            std.cx.Free(&name);
+            std.basic_string.Free(&name);
             MelneRel.Data.WorkSpace.EventsManager.RaiseProjectDataChanged(this, -1);
         }
 

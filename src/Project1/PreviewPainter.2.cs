@@ -14,10 +14,10 @@ namespace ConnectionView
                 graphic.Clear(Color.White);
                 if (conn->Info == null)
                     return preview;
-                std.cx name;
+                std.basic_string name;
                 Module1.GetConnInfoName(conn->Info, &name);
                 Image typeImage = FindConnDraw(StringUtil.StdToCli(&name));
-                std.cx.Free(&name);
+                std.basic_string.Free(&name);
                 if (typeImage != null)
                     graphic.DrawImage(typeImage, 0, 0, preview.Width, preview.Height);
             }

@@ -27,15 +27,15 @@ namespace MelneRel.Reporter
                 AppConnController* conn;
                 for (int j = 0; (conn = Module1.FindConn(group, j, null)) != null; j++)
                 {
-                    std.cx name;
+                    std.basic_string name;
                     Module1.GetConnName(conn, &name);
                     reportGroup.AddConnection(new ReportConnection(StringUtil.StdToCli(&name), conn->connId, reportGroup));
-                    std.cx.Free(&name);
+                    std.basic_string.Free(&name);
                 }
                 _groups.Add(reportGroup);
             }
             _daldevanProject = project != null && project->FormatVersion() >= 2;
-            std.qt combs;
+            std.LoadCombVector combs;
             Module1.GetActions(WorkSpace.ShellController, &combs);
             int count = (int)(combs._last - combs._first);
             _loadNMs = new String[count];

@@ -17,10 +17,10 @@ namespace MelneRel.Tests
         {
             for (int i = 0; i < Module1.GetConnInfoCount(WorkSpace.InfoController); i++)
             {
-                std.cx name;
+                std.basic_string name;
                 Module1.GetConnInfoName(Module1.GetConnInfo(WorkSpace.InfoController, i), &name);
                 Assert.NotNull(PreviewPainter.FindConnDraw(StringUtil.StdToCli(&name)));
-                std.cx.Free(&name);
+                std.basic_string.Free(&name);
             }
             Assert.Null(PreviewPainter.FindConnDraw("Single Plate 1"));
         }

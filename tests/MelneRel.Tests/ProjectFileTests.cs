@@ -26,7 +26,7 @@ namespace MelneRel.Tests
         {
             WorkSpace.CreateNewProject();
             ProjectData project = Engine.CurrentProject;
-            std.cx.Assign(&project.Desc->Title, title);
+            std.basic_string.Assign(&project.Desc->Title, title);
             ConnData conn = new ConnData { TypeName = "Single Plate", Name = connName };
             conn.Inputs["Bolt Diameter"] = "0.75";
             conn.Inputs["Plate Thickness"] = "0.375";
@@ -85,8 +85,8 @@ namespace MelneRel.Tests
         {
             string path = TempFile(null);
             NewProjectWithConnection("Bridge", "Beam to column");
-            std.cx groupName;
-            std.cx.Assign(&groupName, "Ground floor");
+            std.basic_string groupName;
+            std.basic_string.Assign(&groupName, "Ground floor");
             Module1.RenameGroup(Engine.CurrentProject.Groups[0].Handle, &groupName);
             WorkSpace.EventsManager.RaiseProjectDataChanged(this, 0);
             Assert.True(WorkSpace.ShellController->get_IsModified());
@@ -169,10 +169,10 @@ namespace MelneRel.Tests
             ProjectData current = Engine.CurrentProject;
             foreach (string content in new[] { "not xml at all", "<Other/>" })
             {
-                std.cx path;
-                std.cx.Assign(&path, TempFile(content));
+                std.basic_string path;
+                std.basic_string.Assign(&path, TempFile(content));
                 Assert.True(Module1.OpenProject(WorkSpace.Kernel, &path, false) == null);
-                std.cx.Free(&path);
+                std.basic_string.Free(&path);
             }
             Assert.Same(current, Engine.CurrentProject);
         }

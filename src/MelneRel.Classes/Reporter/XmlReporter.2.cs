@@ -68,15 +68,15 @@ namespace MelneRel.Reporter
 
         private unsafe string ConnectionTitle(AppConnController* conn)
         {
-            std.cx lName;
+            std.basic_string lName;
             Module1.GetConnName(conn, &lName);
             string lTitle = StringUtil.StdToCli(&lName);
-            std.cx.Free(&lName);
+            std.basic_string.Free(&lName);
             if (conn->Info != null)
             {
                 Module1.GetConnInfoName(conn->Info, &lName);
                 lTitle += " (" + StringUtil.StdToCli(&lName) + ")";
-                std.cx.Free(&lName);
+                std.basic_string.Free(&lName);
             }
             return lTitle;
         }
@@ -116,7 +116,7 @@ namespace MelneRel.Reporter
             }
             string[] lTitles = { "Project Title", "Job Number", "Designer", "Company", "Notes" };
             for (int i = 0; i < lTitles.Length; i++)
-                AddPropertiesRow(lTable, 1, lTitles[i], StringUtil.StdToCli((std.cx*)lDesc + i));
+                AddPropertiesRow(lTable, 1, lTitles[i], StringUtil.StdToCli((std.basic_string*)lDesc + i));
         }
 
         /// Each group and connection of the project with its result.
@@ -190,11 +190,11 @@ namespace MelneRel.Reporter
                 double lValue = Module1.GetEquationValue(lEquation);
                 bool lExpanded = view == LimitStateReportViews.FullyExpandedView
                     || (view == LimitStateReportViews.AsSeenView && _cookiesStore.CookieExists(conn->connId, (int)T_ActiveViewIndex.__AVI_REPORT, lEquation->Index));
-                std.cx lText;
+                std.basic_string lText;
                 Module1.GetEquationText(lEquation, &lText);
                 string lUnity = "UC = " + lValue.ToString("0.000", CultureInfo.InvariantCulture) + (lValue <= 1 ? " (Pass)" : " (Fail)");
                 AddEquationRow(lTable, StringUtil.StdToCli(&lEquation->Name), lExpanded ? StringUtil.StdToCli(&lText) : "", lUnity, ReportBorderTypes.TopBottomOnly);
-                std.cx.Free(&lText);
+                std.basic_string.Free(&lText);
             }
             Module1.DestroyCalcDataSource(&lSource);
         }

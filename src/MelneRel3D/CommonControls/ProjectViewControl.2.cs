@@ -32,10 +32,10 @@ namespace ConnectionView
             for (int j = 0; (conn = Module1.FindConn(group, j, null)) != null; j++)
             {
                 Rectangle rect = new Rectangle(cols * _bord + 2, rows * _bord + 2, _bord - 4, _bord - 4);
-                std.cx name;
+                std.basic_string name;
                 Module1.GetConnName(conn, &name);
                 _rects.Add(new ConnectionDraw(conn, rect, StringUtil.StdToCli(&name), PreviewPainter.DrawConnPreview(conn, false)));
-                std.cx.Free(&name);
+                std.basic_string.Free(&name);
                 if (++cols == _collumns)
                 {
                     cols = 0;

@@ -25,10 +25,10 @@ namespace MelneRel.Reporter
                 case ColontitleTypes.FilePath:
                     if (project != null)
                     {
-                        std.cx path;
+                        std.basic_string path;
                         Module1.GetProjectPath(project, &path);
                         text = StringUtil.StdToCli(&path);
-                        std.cx.Free(&path);
+                        std.basic_string.Free(&path);
                     }
                     break;
                 case ColontitleTypes.PrintDate:

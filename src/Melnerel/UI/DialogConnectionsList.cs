@@ -41,14 +41,14 @@ namespace MelneRel
 
         protected unsafe void AddConnInfo(AppConnInfo* info)
         {
-            std.cx name, category, description;
+            std.basic_string name, category, description;
             Module1.GetConnInfoName(info, &name);
             Module1.GetConnInfoCategory(info, &category);
             Module1.GetConnInfoDescription(info, &description);
             lvConnections.Items.Add(new ListViewItem(new string[] { StringUtil.StdToCli(&name), StringUtil.StdToCli(&category), StringUtil.StdToCli(&description) }));
-            std.cx.Free(&name);
-            std.cx.Free(&category);
-            std.cx.Free(&description);
+            std.basic_string.Free(&name);
+            std.basic_string.Free(&category);
+            std.basic_string.Free(&description);
         }
     }
 }

@@ -47,10 +47,10 @@ namespace MelneRel
         /// The project's folder, and for one connection a file named after it.
         private unsafe void SuggestPath()
         {
-            std.cx projectPath;
+            std.basic_string projectPath;
             Module1.GetProjectPath(Module1.GetCurrentProject((AppControllerViewBase*)WorkSpace.ExplorerController), &projectPath);
             string folder = StringUtil.StdToCli(&projectPath);
-            std.cx.Free(&projectPath);
+            std.basic_string.Free(&projectPath);
             folder = folder.Length > 0 ? Path.GetDirectoryName(folder) : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
             lblPath.Text = _singleConn ? "DXF file of the selected connection:" : "Folder for the DXF files, one for each connection:";
             AppConnController* conn = WorkSpace.ExplorerController->get_SeConn();
@@ -59,10 +59,10 @@ namespace MelneRel
 
         private static unsafe string FileName(AppConnController* conn)
         {
-            std.cx name;
+            std.basic_string name;
             Module1.GetConnName(conn, &name);
             string file = StringUtil.StdToCli(&name);
-            std.cx.Free(&name);
+            std.basic_string.Free(&name);
             foreach (char c in Path.GetInvalidFileNameChars())
                 file = file.Replace(c, '_');
             return file + ".dxf";

@@ -32,7 +32,7 @@ namespace MelneRel
                 _desc[i] = new TextBox();
                 _desc[i].Location = new Point(110, 12 + 26 * i);
                 _desc[i].Size = new Size(300, 20);
-                _desc[i].Text = StringUtil.StdToCli((std.cx*)desc + i);
+                _desc[i].Text = StringUtil.StdToCli((std.basic_string*)desc + i);
                 this.Controls.Add(_desc[i]);
             }
             _desc[4].Multiline = true;
@@ -83,8 +83,8 @@ namespace MelneRel
             StruProjectDesc after = default(StruProjectDesc);
             for (int i = 0; i < 5; i++)
             {
-                std.cx.Assign((std.cx*)&before + i, StringUtil.StdToCli((std.cx*)desc + i));
-                std.cx.Assign((std.cx*)&after + i, _desc[i].Text);
+                std.basic_string.Assign((std.basic_string*)&before + i, StringUtil.StdToCli((std.basic_string*)desc + i));
+                std.basic_string.Assign((std.basic_string*)&after + i, _desc[i].Text);
             }
             if (!Module1.AreEqual(&before, &after))
             {
@@ -101,8 +101,8 @@ namespace MelneRel
             }
             for (int i = 0; i < 5; i++)
             {
-                std.cx.Free((std.cx*)&before + i);
-                std.cx.Free((std.cx*)&after + i);
+                std.basic_string.Free((std.basic_string*)&before + i);
+                std.basic_string.Free((std.basic_string*)&after + i);
             }
             AppProjectCalcParams* calc = Module1.GetCurrentCalcParams(controller);
             StruProjectCalcParams options = calc->Params;

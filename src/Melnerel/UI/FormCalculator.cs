@@ -78,10 +78,10 @@ namespace MelneRel
             progressBar.Maximum = conns.Count;
             for (int i = 0; i < conns.Count && !Progressor.CheckCancel(); i++)
             {
-                std.cx name;
+                std.basic_string name;
                 Module1.GetConnName((AppConnController*)conns[i], &name);
                 lblStatus.Text = "Solving " + StringUtil.StdToCli(&name) + " (" + (i + 1) + " of " + conns.Count + ")";
-                std.cx.Free(&name);
+                std.basic_string.Free(&name);
                 Progressor.SendMessageToDaldevan(lblStatus.Text);
                 Progressor.SetValue(i);
                 if (Progressor.CheckCancel())

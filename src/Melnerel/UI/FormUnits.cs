@@ -30,27 +30,27 @@ namespace MelneRel
             this.Controls.AddRange(new Control[] { cbSystem, lvUnits });
             std.of names;
             Module1.GetUnitNames(WorkSpace.UnitsController, &names);
-            for (std.cx* name = names._first; name < names._last; name++)
+            for (std.basic_string* name = names._first; name < names._last; name++)
                 cbSystem.Items.Add(StringUtil.StdToCli(name));
-            std.oh.Free((std.oh*)&names);
-            std.cx current;
+            std.StringVector.Free((std.StringVector*)&names);
+            std.basic_string current;
             cbSystem.SelectedIndexChanged += delegate { ShowUnits(); };
             cbSystem.SelectedIndex = Module1.GetUnitSystem(WorkSpace.UnitsController, &current);
-            std.cx.Free(&current);
+            std.basic_string.Free(&current);
         }
 
         /// The unit of each quantity in the chosen system.
         private unsafe void ShowUnits()
         {
             lvUnits.Items.Clear();
-            std.cx system;
-            std.cx.Assign(&system, cbSystem.Text);
+            std.basic_string system;
+            std.basic_string.Assign(&system, cbSystem.Text);
             for (int i = 0; i < Module1.GetUnitCount(WorkSpace.UnitsController); i++)
             {
                 StruUnitInfo* unit = Module1.GetUnitInfoAt(WorkSpace.UnitsController, &system, i);
                 lvUnits.Items.Add(new ListViewItem(new string[] { StringUtil.StdToCli(&unit->Quantity), StringUtil.StdToCli(&unit->Name) }));
             }
-            std.cx.Free(&system);
+            std.basic_string.Free(&system);
         }
 
         private unsafe void btnOK_Click(object sender, System.EventArgs e)

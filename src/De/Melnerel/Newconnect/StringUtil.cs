@@ -7,7 +7,7 @@ namespace MelneRel.Common
     public class StringUtil
     {
         /// Native std::string to a managed string: the text stands in the 16-byte buffer, or behind the pointer at +0 once the capacity (+20) reaches 16.
-        public static unsafe string StdToCli(std.cx* source)
+        public static unsafe string StdToCli(std.basic_string* source)
         {
             if (source == null || source->_size == 0)
                 return "";

@@ -8,19 +8,19 @@ namespace MelneRel {
 	public partial class DialogSelectShape {
 		/// <summary>Fills the list of shape libraries: the shapes files of the data folder</summary>
 		private unsafe void FillLibCombo() {
-			std.cx unit;
-			std.cx.Assign(&unit, "in");
+			std.basic_string unit;
+			std.basic_string.Assign(&unit, "in");
 			StruUnitInfo* info = Module1.GetUnitInfo(WorkSpace.UnitsController, &unit);
 			_unitCoef = info->Factor;
 			_unitTitle = StringUtil.StdToCli(&info->Name);
 			_libs = new List<ShapeLib>();
 			string folder = WorkSpace.AppProperties.DataBaseDir;
 			foreach (string file in Directory.Exists(folder) ? Directory.GetFiles(folder, "*.shp") : new string[0]) {
-				std.cx.Assign(&unit, Path.GetFileName(file));
+				std.basic_string.Assign(&unit, Path.GetFileName(file));
 				RSBazaFileInfo* fi = Module1.FindDatabaseFile(Module1.BazaDb(), &unit);
 				if (fi != null) _libs.Add(new ShapeLib(_libs.Count, fi));
 			}
-			std.cx.Free(&unit);
+			std.basic_string.Free(&unit);
 			cmbLib.Items.Clear();
 			foreach (ShapeLib lib in _libs) cmbLib.Items.Add(lib.Title);
 			int selected = _libs.FindIndex(lib => lib.Name.Equals(_shapeDb, StringComparison.OrdinalIgnoreCase));
@@ -33,15 +33,15 @@ namespace MelneRel {
 			_shapes = new List<string>();
 			if (cmbLib.SelectedIndex >= 0) {
 				_shLib = _libs[cmbLib.SelectedIndex];
-				std.cx text;
-				std.cx.Assign(&text, _shLib.Name);
+				std.basic_string text;
+				std.basic_string.Assign(&text, _shLib.Name);
 				Module1.LoadDatabase(Module1.BazaDb(), Module1.FindDatabaseFile(Module1.BazaDb(), &text));
-				std.cx.Assign(&text, _shapeType.ToString());
-				std.oh names;
+				std.basic_string.Assign(&text, _shapeType.ToString());
+				std.StringVector names;
 				Module1.GetShapeNames(Module1.BazaDb(), &text, &names);
-				for (std.cx* name = names._first; name < names._last; name++) _shapes.Add(StringUtil.StdToCli(name));
-				std.oh.Free(&names);
-				std.cx.Free(&text);
+				for (std.basic_string* name = names._first; name < names._last; name++) _shapes.Add(StringUtil.StdToCli(name));
+				std.StringVector.Free(&names);
+				std.basic_string.Free(&text);
 			}
 			FillShapeList();
 		}
@@ -49,15 +49,15 @@ namespace MelneRel {
 		/// <summary>Shows the picture and the main dimensions of the selected shape</summary>
 		private unsafe void RefreshPicture() {
 			ShowShapeImage();
-			std.cx type, name;
-			std.cx.Assign(&type, _shapeType.ToString());
-			std.cx.Assign(&name, _shapes[lstShape.SelectedIndex]);
+			std.basic_string type, name;
+			std.basic_string.Assign(&type, _shapeType.ToString());
+			std.basic_string.Assign(&name, _shapes[lstShape.SelectedIndex]);
 			RSWShapeData data;
 			Module1.GetShapeData(Module1.BazaDb(), &type, &name, &data);
 			lblD.Text = LabelShape("d", data.d);
 			lblW.Text = LabelShape("b", data.bf);
-			std.cx.Free(&type);
-			std.cx.Free(&name);
+			std.basic_string.Free(&type);
+			std.basic_string.Free(&name);
 		}
 	}
 }
