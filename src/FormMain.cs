@@ -151,7 +151,7 @@ namespace MelneRel
         private ToolStripSeparator toolStripSeparator15;
 
         private string[] _arguments;
-        private string _tlPath;
+        private string _teklaPath;
         private static bool exitFlag = false;
 
         private static void TimerEventProcessor(Object myObject,
@@ -1191,14 +1191,14 @@ namespace MelneRel
         {
             Cursor = Cursors.WaitCursor;
             File_Save();
-            if (File.Exists(_tlPath))
+            if (File.Exists(_teklaPath))
             {
-                Process tlProc = new Process();
-                tlProc.EnableRaisingEvents = false;
-                tlProc.StartInfo.FileName = _tlPath;
-                tlProc.StartInfo.Arguments = "/s";
-                tlProc.Start();
-                tlProc.Close();
+                Process lProcess = new Process();
+                lProcess.EnableRaisingEvents = false;
+                lProcess.StartInfo.FileName = _teklaPath;
+                lProcess.StartInfo.Arguments = "/s";
+                lProcess.Start();
+                lProcess.Close();
 
             }
             Cursor = Cursors.Default;
@@ -1220,9 +1220,9 @@ namespace MelneRel
 
         private void FileDxfSave(bool SingleConn)
         {
-            DialogDxfExport denger = new DialogDxfExport();
-            denger.SingleConn = SingleConn;
-            denger.ShowDialog();
+            DialogDxfExport lDialog = new DialogDxfExport();
+            lDialog.SingleConn = SingleConn;
+            lDialog.ShowDialog();
         }
 
         #endregion
@@ -1354,13 +1354,13 @@ namespace MelneRel
             mnuCalcProject.Visible = !Disable;
             if (!Disable)
             {
-                tbtnCalcConn.Enabled = (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ? true: false;
-                mnuCalcConn.Enabled = (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ? true : false;
+                tbtnCalcConn.Enabled = WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn;
+                mnuCalcConn.Enabled = WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn;
                 
-                tbtnCalcGroup.Enabled = ((WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
-                                     (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)) ? true : false;
-                mnuCalcGroup.Enabled = ((WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
-                                     (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup)) ? true : false;
+                tbtnCalcGroup.Enabled = (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
+                                     (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup);
+                mnuCalcGroup.Enabled = (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeConn) ||
+                                     (WorkSpace.ExplorerController->SelectedInExplorer == T_TypeSelectedInExplorer.etSeSubGroup);
                 
                 tbtnCalcProject.Enabled = true;
                 mnuCalcProject.Enabled = true;              
@@ -1589,12 +1589,11 @@ namespace MelneRel
         #endregion
         private void PullMouse()
         {
-            Point sourse = System.Windows.Forms.Cursor.Position;
+            Point lSource = System.Windows.Forms.Cursor.Position;
             System.Windows.Forms.Cursor.Position = new Point(0, 0);
-            Point p1 = new Point(100, 100);
-            System.Windows.Forms.Cursor.Position = p1;
+            System.Windows.Forms.Cursor.Position = new Point(100, 100);
 
-            System.Windows.Forms.Cursor.Position = sourse;
+            System.Windows.Forms.Cursor.Position = lSource;
         }
         private void tbtnUndo_Click(object sender, EventArgs e)
         {
@@ -1643,23 +1642,19 @@ namespace MelneRel
         #region ActivateSubWindow
         private void ActivateHeader(Panel Header)
         {
-            Color lColor = SystemColors.ActiveCaption;
-            Header.BackColor = lColor;
+            Header.BackColor = SystemColors.ActiveCaption;
         }
         private void InactivateHeader(Panel Header)
         {
-            Color lColor = SystemColors.InactiveCaption;
-            Header.BackColor = lColor;
+            Header.BackColor = SystemColors.InactiveCaption;
         }
         private void ActivateLabel(Label Title)
         {
-            Color lColor = System.Drawing.Color.White;
-            Title.ForeColor = lColor;
+            Title.ForeColor = System.Drawing.Color.White;
         }
         private void InactivateLabel(Label Title)
         {
-            Color lColor = System.Drawing.Color.Black;
-            Title.ForeColor = lColor;
+            Title.ForeColor = System.Drawing.Color.Black;
         }
         #endregion
 
@@ -1944,7 +1939,6 @@ namespace MelneRel
                 return;
             Cursor = Cursors.WaitCursor;
             _showGlobal = true;
-            Cursor = Cursors.WaitCursor;
             WorkSpace.OpenProject(this);
             SetControlsState();
             Cursor = Cursors.Default;
@@ -1993,7 +1987,7 @@ namespace MelneRel
             SetControlsState();
             cbLoadCombination.Enabled = false;
             SetSubForms();
-            SetupLoadsCombo(sender.Equals("DoRequestActions") ? false : true);
+            SetupLoadsCombo(!sender.Equals("DoRequestActions"));
         }
 
         #endregion

@@ -87,7 +87,7 @@ public unsafe struct ExchangeResponseStruct
     public fixed sbyte message[260];
 }
 
-/// DALDEVAN's request, read by DaldevanRequestParams at fixed offsets.
+/// DALDEVAN's request at the offsets DALDEVAN writes it.
 [StructLayout(LayoutKind.Explicit, Size = 312)]
 public unsafe struct ExchangeRequestStruct
 {

@@ -333,7 +333,7 @@ namespace MelneRel.Common
         {
             //invoked when interprocess message containing file name to open is received
             //or interprocess message is an evaluation request
-            if (message.GetType().Equals(typeof(string)) == true && ((string)message).Length > 5 && ((string)message).EndsWith(".rcn"))
+            if (message.GetType().Equals(typeof(string)) && ((string)message).Length > 5 && ((string)message).EndsWith(".rcn"))
             {
                 string file = (string)message;
                 //this is a file open request int (0)
@@ -345,17 +345,17 @@ namespace MelneRel.Common
 
                 // Respond to a request from the last running instance to open a file.
                 RcEventExchangeArgs args = new RcEventExchangeArgs(0, file);
-                RcExchangeEventHandler ev1 = (MelneRel.Common.EventManager.RcExchangeEventHandler)AscToOpenFile;
+                RcExchangeEventHandler ev1 = AscToOpenFile;
                 if (ev1 != null) { ev1(null, args); }
             }
-            else if (message.GetType().Equals(typeof(string[])) == true)
+            else if (message.GetType().Equals(typeof(string[])))
             {
                 string[] args2 = (string[])message;
                 RcEventHandler ev2 = AscToCloseForms;
                 if (ev2 != null) { ev2("SendNewInstanceMessage", null); }
 
                 RcEventExchangeArgs args = new RcEventExchangeArgs(2, args2);
-                RcExchangeEventHandler ev1 = (MelneRel.Common.EventManager.RcExchangeEventHandler)AscToOpenFile;
+                RcExchangeEventHandler ev1 = AscToOpenFile;
                 if (ev1 != null) { ev1(null, args); }
 
             }
@@ -363,7 +363,7 @@ namespace MelneRel.Common
             {
                 //send garbage and AfterOpenFile can respond with a WindowState to indicate processing is complete
                 RcEventExchangeArgs args = new RcEventExchangeArgs(0, "");
-                RcExchangeEventHandler ev = (MelneRel.Common.EventManager.RcExchangeEventHandler)AscToOpenFile;
+                RcExchangeEventHandler ev = AscToOpenFile;
                 if (ev != null) { ev(null, args); }
             }
         }
@@ -375,7 +375,7 @@ namespace MelneRel.Common
             if (ev != null) { ev("SendExchangeMessage", null); }
 
             RcEventExchangeArgs args = new RcEventExchangeArgs(1, "");
-            RcExchangeEventHandler ev1 = (MelneRel.Common.EventManager.RcExchangeEventHandler)AscToOpenFile;
+            RcExchangeEventHandler ev1 = AscToOpenFile;
             if (ev1 != null) { ev1(null, args); }
         }
 

@@ -66,14 +66,13 @@ namespace MelneRel.Data
             bSendMessage2 = false;
             bCloseRC = false;
 
-            string s = "";
-            ExchangeFile = s;
-            RCNFile = s;
+            ExchangeFile = "";
+            RCNFile = "";
 
             memberGUID = "EmptyMemberID";
             memberEnd = -1;
 
-            sMessage = s;
+            sMessage = "";
         }
 
         public override string ToString()

@@ -27,19 +27,17 @@ namespace MelneRel.Data
 
             bRequestFromDALDEVAN = true;
 
-            ProjectName = new string((sbyte*)exRequest/*rcFile*/);
-            memberGUID = new string((sbyte*)((byte*)exRequest + 260)/*member*/);
-            memberEnd = *((int*)((byte*)exRequest + 300));
-            runInBackground = (*((int*)((byte*)exRequest + 304))) == 0 ? false : true;
-            solve = (*((int*)((byte*)exRequest + 308))) == 0 ? false : true;
+            ProjectName = new string(exRequest->rcFile);
+            memberGUID = new string(exRequest->memberGUID);
+            memberEnd = exRequest->memberEnd;
+            runInBackground = exRequest->runInBackground != 0;
+            solve = exRequest->solve != 0;
 
             testMode = false;
 
-            string s = "";
-
-            fullRcnFileName = s;
-            fullNameOutputTestFile = s;
-            fullNameFileWithCalcParams = s;
+            fullRcnFileName = "";
+            fullNameOutputTestFile = "";
+            fullNameFileWithCalcParams = "";
         }
         //--------------------------------------------------
         /// Command line of a request: exe, project name (the .rcn without its extension), member GUID, member end,

@@ -152,8 +152,8 @@ namespace MelneRel.Data
             int i;
             int count = 0;
             int* conns;
-            int nProjects = project->GetSize();
-            for (i = 0; i < nProjects; ++i)
+            int nGroups = project->GetSize();
+            for (i = 0; i < nGroups; ++i)
             {
                 conns = (int*)&(project->GetElementAt(i)->mActions.mList);
                 count += (conns[1] - conns[0]) >> 2;
@@ -496,7 +496,7 @@ namespace MelneRel.Data
                 res.bOpenInterface = true;
                 res.bReadRCNFile = true;
                 res.bCloseRC = false;
-                res.bSolve = req.solve ? true : false;
+                res.bSolve = req.solve;
                 res.fullRcnFileName = req.fullRcnFileName;
                 return res;
             }
@@ -616,7 +616,7 @@ namespace MelneRel.Data
                         // ---------------------------------------------------   
                         res.bSaveRequest = true;
                         res.bReadExchangeFile = true;
-                        res.bSolve = req.solve ? true : false;
+                        res.bSolve = req.solve;
                     }
                 }
             }

@@ -8,13 +8,12 @@ namespace InterProcess
         private static unsafe ExchangeRequestStruct* _request;
 
         // Sends DALDEVAN the response as a packet (dwData 3): the header, then the response
-        [return: MarshalAs(UnmanagedType.U1)]
-        public static unsafe bool NotifyDALDEVANCore(object message, ExchangeResponseStruct* pReponse)
+        public static unsafe bool NotifyDALDEVANCore(object message, ExchangeResponseStruct* pResponse)
         {
             int size = sizeof(CopyData) + sizeof(ExchangeResponseStruct);
             byte* packet = stackalloc byte[size];
             ((CopyData*)packet)->Size = size;
-            Buffer.MemoryCopy(pReponse, packet + sizeof(CopyData), sizeof(ExchangeResponseStruct), sizeof(ExchangeResponseStruct));
+            Buffer.MemoryCopy(pResponse, packet + sizeof(CopyData), sizeof(ExchangeResponseStruct), sizeof(ExchangeResponseStruct));
             return _theInstance.NotifyOtherProgram(message, (CopyData*)packet);
         }
 

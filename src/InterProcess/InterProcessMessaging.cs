@@ -42,7 +42,7 @@ namespace InterProcess
         private Mutex _instanceCounter;
         private bool _firstInstance;
 
-        private SIANativeWindow _notifcationWindow;
+        private SIANativeWindow _notificationWindow;
 
         // Constructor for Single Instance Tracker object
         private InterProcessMessaging()
@@ -60,7 +60,7 @@ namespace InterProcess
         {
             _instanceCounter.Close();
 
-            SIANativeWindow nw = _notifcationWindow;
+            SIANativeWindow nw = _notificationWindow;
             if (nw != null)
                 nw.DestroyHandle();
         }
@@ -68,7 +68,7 @@ namespace InterProcess
         // Creates the notifications window so it can listen to messages sent from the already executed instances
         private void Init()
         {
-            _notifcationWindow = new SIANativeWindow();
+            _notificationWindow = new SIANativeWindow();
         }
 
         // Path of the file given as first command line argument
@@ -81,11 +81,11 @@ namespace InterProcess
         // Event handler when first instance receives show request
         public static event NewInstanceMessageEventHandler NewInstanceMessage;
 
-        protected static void raise_NewInstanceMessage(object value0, object value1)
+        protected static void raise_NewInstanceMessage(object sender, object message)
         {
             NewInstanceMessageEventHandler ev = NewInstanceMessage;
             if (ev != null)
-                ev(value0, value1);
+                ev(sender, message);
         }
 
         // Raises the request show event
@@ -113,7 +113,6 @@ namespace InterProcess
 
         private bool Exists
         {
-            [return: MarshalAs(UnmanagedType.U1)]
             get { return (!_firstInstance); }
         }
 
@@ -121,14 +120,10 @@ namespace InterProcess
         // Tries to locate a window with MelneRelWin class and then uses SendMessage method to a Window Copy Data message
         // between the processes.
         // Useful when we attempt to create a new instance and our instance must restore/show the other process
-        [return: MarshalAs(UnmanagedType.U1)]
         private bool NotifyPreviousInstance(object message)
         {
-            IntPtr hWnd;
-            GCHandle pinData;
-
             // Find our window from any process
-            hWnd = NativeMethods.FindWindowA(null, _id);
+            IntPtr hWnd = NativeMethods.FindWindowA(null, _id);
 
             if (!hWnd.Equals(IntPtr.Zero))
             {
@@ -146,25 +141,17 @@ namespace InterProcess
                         byte[] buffer = Serialize(message);
 
                         // Pin the object
-                        pinData = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-                        handle = pinData;
-
+                        handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
 
                         cds.cbData = buffer.Length;
-                        IntPtr addr = handle.AddrOfPinnedObject();
-                        cds.lpData = addr;
+                        cds.lpData = handle.AddrOfPinnedObject();
                     }
                     
                     // Send Windows message
-                    IntPtr data = IntPtr.Zero;
-                    pinData = GCHandle.Alloc(cds, GCHandleType.Pinned);
-                    GCHandle handle2 = pinData;
-                    IntPtr lParam;
+                    GCHandle handle2 = GCHandle.Alloc(cds, GCHandleType.Pinned);
                     try
                     {
-                        lParam = handle2.AddrOfPinnedObject();
-
-                        IntPtr result = NativeMethods.SendMessage(hWnd, 74, data, lParam);
+                        NativeMethods.SendMessage(hWnd, 74, IntPtr.Zero, handle2.AddrOfPinnedObject());
                         return true;
                     }
                     finally
@@ -184,17 +171,14 @@ namespace InterProcess
             return false;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         private unsafe bool NotifyOtherProgram(object message, CopyData* ipcPacket)
         {
-            IntPtr hWnd;
-            GCHandle pinData;
             byte[] buffer = ipcPacket == null ? null : new byte[ipcPacket->Size];
             if (buffer != null)
                 Marshal.Copy((IntPtr)ipcPacket, buffer, 0, buffer.Length);
 
             // Find our window from any process
-            hWnd = NativeMethods.FindWindowA(_exchangeId, null); // DALDEVANMainWin
+            IntPtr hWnd = NativeMethods.FindWindowA(_exchangeId, null); // DALDEVANMainWin
 
             if (!hWnd.Equals(IntPtr.Zero))
             {
@@ -208,28 +192,18 @@ namespace InterProcess
                     if (buffer != null)
                     {
                         // Pin the object
-                        pinData = GCHandle.Alloc(buffer, GCHandleType.Pinned);
-                        handle = pinData;
-
+                        handle = GCHandle.Alloc(buffer, GCHandleType.Pinned);
 
                         cds.dwData = (IntPtr)3;
                         cds.cbData = buffer.Length;
-                        IntPtr addr = handle.AddrOfPinnedObject();
-
-                        cds.lpData = addr;
+                        cds.lpData = handle.AddrOfPinnedObject();
                     }
                     
                     // Send Windows message
-                    IntPtr data = IntPtr.Zero;
-                    pinData = GCHandle.Alloc(cds, GCHandleType.Pinned);
-                    GCHandle handle2 = pinData;
-                    IntPtr lParam;
-                    IntPtr result;
+                    GCHandle handle2 = GCHandle.Alloc(cds, GCHandleType.Pinned);
                     try
                     {
-                        lParam = handle2.AddrOfPinnedObject();
-
-                        result = NativeMethods.SendMessage(hWnd, 74, data, lParam);
+                        NativeMethods.SendMessage(hWnd, 74, IntPtr.Zero, handle2.AddrOfPinnedObject());
                         return true;
                     }
                     finally
@@ -285,7 +259,6 @@ namespace InterProcess
         // Gets the instance status
         public static bool AlreadyExists
         {
-            [return: MarshalAs(UnmanagedType.U1)]
             get { return !_theInstance._firstInstance; }
         }
 
@@ -294,7 +267,6 @@ namespace InterProcess
          */
 
         // Notification without message
-        [return: MarshalAs(UnmanagedType.U1)]
         public static bool NotifyExistingInstance()
         {
             if (_theInstance._firstInstance)
@@ -304,7 +276,6 @@ namespace InterProcess
         }
 
         // For sending more complex messages to the other process: serializable data
-        [return: MarshalAs(UnmanagedType.U1)]
         public static bool NotifyExistingInstance(object message)
         {
             if (_theInstance._firstInstance)
@@ -314,17 +285,16 @@ namespace InterProcess
         }
 
         // To sends the complex data in ExchangeMessage
-        [return: MarshalAs(UnmanagedType.U1)]
-        public static unsafe bool NotifyDALDEVANCore(ExchangeResponseStruct* pReponse) 
+        public static unsafe bool NotifyDALDEVANCore(ExchangeResponseStruct* pResponse) 
         { 
-            return NotifyDALDEVANCore((object)null, pReponse); 
+            return NotifyDALDEVANCore((object)null, pResponse); 
         }
 
         // To initialize the things in the main window
         public static void Initialize()
         {
             // Launch our SIA Window Message notification (Init method)
-            _theInstance._notifcationWindow = new SIANativeWindow();            
+            _theInstance._notificationWindow = new SIANativeWindow();            
         }
 
         // Called when we know the instance must be close (after Initialize)
@@ -336,20 +306,20 @@ namespace InterProcess
         // Event handler when a new file has to be opened, or show request
         public static event ExchangeMessageEventHandler ExchangeMessage;
 
-        protected static void raise_ExchangeMessage(object value0, object value1)
+        protected static void raise_ExchangeMessage(object sender, object message)
         {
             ExchangeMessageEventHandler ev = ExchangeMessage;
             if (ev != null)
-                ev(value0, value1);
+                ev(sender, message);
         }
 
         public static event CancelMessageEventHandler CancelMessage;
 
-        protected static void raise_CancelMessage(object value0, object value1)
+        protected static void raise_CancelMessage(object sender, object message)
         {
             CancelMessageEventHandler ev = CancelMessage;
             if (ev != null)
-                ev(value0, value1);
+                ev(sender, message);
         }
 
         /* SIA NATIVE WINDOW */
@@ -405,15 +375,15 @@ namespace InterProcess
 
         #region IDisposable Members
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected virtual void Dispose(bool disposing)
         {
             if (disposing)
             {
                 _instanceCounter.Close();
 
                 // the process ends right after: the window goes with it (Mono cannot destroy a window that is no control)
-                if (_notifcationWindow != null)
-                    _notifcationWindow.ReleaseHandle();
+                if (_notificationWindow != null)
+                    _notificationWindow.ReleaseHandle();
             }
         }
 

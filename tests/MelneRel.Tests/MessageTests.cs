@@ -29,7 +29,7 @@ namespace MelneRel.Tests
         static void Send(int type, byte[] data)
         {
             object instance = typeof(InterProcessMessaging).GetField("_theInstance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            NativeWindow window = (NativeWindow)instance.GetType().GetField("_notifcationWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
+            NativeWindow window = (NativeWindow)instance.GetType().GetField("_notificationWindow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(instance);
             IntPtr copyData = Marshal.AllocHGlobal(3 * IntPtr.Size);
             GCHandle pinned = GCHandle.Alloc(data, GCHandleType.Pinned);
             try
