@@ -26,15 +26,15 @@ namespace MelneRel
 
 		public DialogAbout()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -43,14 +43,9 @@ namespace MelneRel
 
 		private void DisposeComponents()
 		{
-			bool flag;
-			Container container;
-			Container container2 = this.components;
-			flag = container2 != null;
-			if (flag)
+			if (this.components != null)
 			{
-				container = container2;
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 

@@ -65,7 +65,7 @@ namespace MelneRel
 
 		public unsafe FormPlotOptions()
 		{
-			bool flag = false;
+			bool initialized = false;
 			try
 			{
 				this.InitializeComponent();
@@ -73,11 +73,11 @@ namespace MelneRel
 				this._3dViewMode = 0;
 				this.rm3DMode0.CheckedChanged += this.rm3DMode_CheckedChanged;
 				this.rm3DMode1.CheckedChanged += this.rm3DMode_CheckedChanged;
-				flag = true;
+				initialized = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!initialized)
 				{
 					base.Dispose(true);
 				}
@@ -86,14 +86,9 @@ namespace MelneRel
 
 		private void DisposeComponents()
 		{
-			bool flag;
-			Container container;
-			Container container2 = this.components;
-			flag = container2 != null;
-			if (flag)
+			if (this.components != null)
 			{
-				container = container2;
-				container.Dispose();
+				this.components.Dispose();
 			}
 		}
 
@@ -302,7 +297,7 @@ namespace MelneRel
 
 		private unsafe void SaveSettings()
 		{
-			StruAppPreferences* ptr = Module1.GetPreferences((AppControllerViewBase*)this.Controller);
+			StruAppPreferences* preferences = Module1.GetPreferences((AppControllerViewBase*)this.Controller);
 			Config.SetValue("View3D", "pProjection", this.cbProjection.Checked);
 			Config.SetValue("View3D", "Highlight3D", this.cb3DSelection.Checked);
 			Config.SetValue("View3D", "viewMode", this._3dViewMode);
@@ -310,13 +305,13 @@ namespace MelneRel
 			Config.SetValue("View2D", "Highlight2D", this.cb2DSelection.Checked);
 			Config.SetValue("View2D", "ShowGrid", this.cbGrid.Checked);
 			Config.SetValue("View2D", "grid", this._2dViewGrid);
-			*(bool*)((byte*)ptr + 76) = Config.GetValue("View3D", "pProjection", true);
-			*(bool*)((byte*)ptr + 77) = Config.GetValue("View3D", "Highlight3D", true);
-			*(bool*)((byte*)ptr + 78) = Config.GetValue("View3D", "Rotate3D", false);
-			*(int*)((byte*)ptr + 80) = Config.GetValue("View3D", "viewMode", 0);
-			*(bool*)((byte*)ptr + 84) = Config.GetValue("View2D", "Highlight2D", true);
-			*(bool*)((byte*)ptr + 85) = Config.GetValue("View2D", "ShowGrid", true);
-			*(int*)((byte*)ptr + 88) = Config.GetValue("View2D", "grid", 0);
+			preferences->Projection3D = Config.GetValue("View3D", "pProjection", true);
+			preferences->Highlight3D = Config.GetValue("View3D", "Highlight3D", true);
+			preferences->Rotate3D = Config.GetValue("View3D", "Rotate3D", false);
+			preferences->ViewMode3D = Config.GetValue("View3D", "viewMode", 0);
+			preferences->Highlight2D = Config.GetValue("View2D", "Highlight2D", true);
+			preferences->ShowGrid2D = Config.GetValue("View2D", "ShowGrid", true);
+			preferences->Grid2D = Config.GetValue("View2D", "grid", 0);
 			WorkSpace.EventsManager.RaisePlotOptionsChanged(this);
 		}
 
@@ -370,10 +365,8 @@ namespace MelneRel
 
 		private void cbGrid_CheckedChanged(object sender, EventArgs e)
 		{
-			bool flag;
 			this.pnlGrid.Enabled = this.cbGrid.Checked;
-			flag = this.cbGrid.Checked;
-			if (flag)
+			if (this.cbGrid.Checked)
 			{
 				this.rbGridDots.Checked = true;
 				this._2dViewGrid = 1;
@@ -394,8 +387,7 @@ namespace MelneRel
 
 		private void PlotDialog_HelpRequested(object sender, HelpEventArgs hlpevent)
 		{
-			bool flag = File.Exists(this.helpFile);
-			if (flag)
+			if (File.Exists(this.helpFile))
 			{
 				this.btnHelp_Click(this, null);
 			}

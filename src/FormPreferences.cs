@@ -36,31 +36,28 @@ namespace MelneRel
 		{
 			Cursor = Cursors.WaitCursor;
 
-			StruAppPreferences* p;
-			p = AppControllerInterop.GetPreferences((AppControllerViewBase*) WorkSpace.PreferencesController);
+			StruAppPreferences* p = AppControllerInterop.GetPreferences((AppControllerViewBase*) WorkSpace.PreferencesController);
 
-			byte a;
-			p->ExpertMode = a = (byte) (cbExpertMode.Checked ? 1 : 0);
-			Config.SetValue("Preferences", "ExpertMode", a != 0);
+			p->ExpertMode = (byte) (cbExpertMode.Checked ? 1 : 0);
+			Config.SetValue("Preferences", "ExpertMode", cbExpertMode.Checked);
 
-			p->OpenGlobal = a = (byte) (cbOpenGlobal.Checked ? 1 : 0);
-			Config.SetValue("Preferences", "OpenGlobal", a != 0);
+			p->OpenGlobal = (byte) (cbOpenGlobal.Checked ? 1 : 0);
+			Config.SetValue("Preferences", "OpenGlobal", cbOpenGlobal.Checked);
 
-			p->SelectConn = a = (byte) (rbShowCn.Checked ? 1 : 0);
-			Config.SetValue("Preferences", "SelectConn", a != 0);
+			p->SelectConn = (byte) (rbShowCn.Checked ? 1 : 0);
+			Config.SetValue("Preferences", "SelectConn", rbShowCn.Checked);
 
-			p->UseFractions = a = (byte) (chbFraction.Checked ? 1 : 0);
-			Config.SetValue("Preferences", "UseFractions", a != 0);
+			p->UseFractions = (byte) (chbFraction.Checked ? 1 : 0);
+			Config.SetValue("Preferences", "UseFractions", chbFraction.Checked);
 
-			Int32 i;
-			p->DecimalsInGrid = i = (Int32) cmbDecimal.Value;
-			Config.SetValue("Preferences", "DecimalsInGrid", i);
+			p->DecimalsInGrid = (Int32) cmbDecimal.Value;
+			Config.SetValue("Preferences", "DecimalsInGrid", p->DecimalsInGrid);
 
-			p->DecimalsInView = i = (Int32) cmbDecimalR.Value;
-			Config.SetValue("Preferences", "DecimalsInView", i);
+			p->DecimalsInView = (Int32) cmbDecimalR.Value;
+			Config.SetValue("Preferences", "DecimalsInView", p->DecimalsInView);
 
-			p->LogoType = i = _logoType;
-			Config.SetValue("Preferences", "LogoType", i);
+			p->LogoType = _logoType;
+			Config.SetValue("Preferences", "LogoType", p->LogoType);
 
 			if (_oldDataBaseDir != null && !(WorkSpace.AppProperties.DataBaseDir.Equals(_oldDataBaseDir)))
 			{

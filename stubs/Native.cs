@@ -179,7 +179,7 @@ public struct AppGroupHeader
     public std.IntVector _arrConnIndex;
 }
 
-/// A group of connections; its own calculation result stands at +120 (GroupTreeNode reads it there).
+/// A group of connections with its own calculation result.
 [StructLayout(LayoutKind.Explicit, Size = 168)]
 public struct AppConnControllerGroupBase
 {

@@ -48,10 +48,9 @@ public partial class ConnectionGrid : UserControl
 		remove => _tryUndo = (EventHandler)Delegate.Remove(_tryUndo, value);
 	}
 
-	[SpecialName]
-	protected void raise_TryUndo(object value0, EventArgs value1)
+	protected void raise_TryUndo(object sender, EventArgs e)
 	{
-		this._tryUndo?.Invoke(value0, value1);
+		this._tryUndo?.Invoke(sender, e);
 	}
 
 	public event EventHandler TryRedo
@@ -62,10 +61,9 @@ public partial class ConnectionGrid : UserControl
 		remove => _tryRedo = (EventHandler)Delegate.Remove(_tryRedo, value);
 	}
 
-	[SpecialName]
-	protected void raise_TryRedo(object value0, EventArgs value1)
+	protected void raise_TryRedo(object sender, EventArgs e)
 	{
-		this._tryRedo?.Invoke(value0, value1);
+		this._tryRedo?.Invoke(sender, e);
 	}
 
 	public unsafe ConnectionGrid()
@@ -79,39 +77,39 @@ public partial class ConnectionGrid : UserControl
 			_formatInfo = new NumberFormatInfo();
 			propertyGrid1 = new FormatedGrid();
 			GridTabs = new TabControl();
-			((Control)this).SuspendLayout();
-			((PropertyGrid)propertyGrid1).CommandsVisibleIfAvailable = true;
+			SuspendLayout();
+			propertyGrid1.CommandsVisibleIfAvailable = true;
 			propertyGrid1.Dock = DockStyle.Fill;
 			propertyGrid1.HelpBackColor = SystemColors.Window;
 			propertyGrid1.HelpForeColor = SystemColors.WindowText;
 			propertyGrid1.LargeButtons = false;
 			propertyGrid1.LineColor = SystemColors.ScrollBar;
 			propertyGrid1.Location = new Point(0, 0);
-			((Control)propertyGrid1).Name = "propertyGrid1";
-			((PropertyGrid)propertyGrid1).PropertySort = PropertySort.Categorized;
-			((Control)propertyGrid1).Size = new Size(336, 376);
-			((Control)propertyGrid1).TabIndex = 1;
-			((PropertyGrid)propertyGrid1).Text = "propertyGrid1";
+			propertyGrid1.Name = "propertyGrid1";
+			propertyGrid1.PropertySort = PropertySort.Categorized;
+			propertyGrid1.Size = new Size(336, 376);
+			propertyGrid1.TabIndex = 1;
+			propertyGrid1.Text = "propertyGrid1";
 			propertyGrid1.ToolbarVisible = false;
 			propertyGrid1.ViewBackColor = SystemColors.Window;
 			propertyGrid1.ViewForeColor = SystemColors.WindowText;
-			((PropertyGrid)propertyGrid1).SelectedGridItemChanged += new SelectedGridItemChangedEventHandler(propertyGrid1_SelectedGridItemChanged);
-			((PropertyGrid)propertyGrid1).PropertyValueChanged += new PropertyValueChangedEventHandler(propertyGrid1_PropertyValueChanged);
+			propertyGrid1.SelectedGridItemChanged += new SelectedGridItemChangedEventHandler(propertyGrid1_SelectedGridItemChanged);
+			propertyGrid1.PropertyValueChanged += new PropertyValueChangedEventHandler(propertyGrid1_PropertyValueChanged);
 			propertyGrid1.UndoItemPressed += new EventHandler(propertyGrid1_Undo);
 			propertyGrid1.RedoItemPressed += new EventHandler(propertyGrid1_Redo);
 			GridTabs.Dock = DockStyle.Top;
-			((Control)GridTabs).Visible = false;
-			((Control)GridTabs).Location = new Point(0, 0);
-			((Control)GridTabs).Name = "GridTabs";
-			((Control)GridTabs).Size = new Size(296, 22);
-			((Control)GridTabs).TabIndex = 0;
-			((Control)this).BackColor = SystemColors.Control;
-			((ContainerControl)this).Controls.Add((Control)(object)propertyGrid1);
-			((ContainerControl)this).Controls.Add((Control)(object)GridTabs);
-			((Control)this).Location = new Point(0, 23);
-			((Control)this).Name = "ConnectionGrid";
-			((Control)this).Size = new Size(336, 376);
-			((Control)this).ResumeLayout(false);
+			GridTabs.Visible = false;
+			GridTabs.Location = new Point(0, 0);
+			GridTabs.Name = "GridTabs";
+			GridTabs.Size = new Size(296, 22);
+			GridTabs.TabIndex = 0;
+			BackColor = SystemColors.Control;
+			Controls.Add(propertyGrid1);
+			Controls.Add(GridTabs);
+			Location = new Point(0, 23);
+			Name = "ConnectionGrid";
+			Size = new Size(336, 376);
+			ResumeLayout(false);
 			WorkSpace.EventsManager.SelectionChanged += SelectionChanged;
 			WorkSpace.EventsManager.ProjectDataChanged += SelectionChanged;
 			WorkSpace.EventsManager.PreferencesChanged += SelectionChanged;
@@ -132,10 +130,9 @@ public partial class ConnectionGrid : UserControl
 
 	private void ReleaseResources()
 	{
-		Container container = components;
-		if (container != null)
+		if (components != null)
 		{
-			((IDisposable)(object)container).Dispose();
+			components.Dispose();
 		}
 		WorkSpace.EventsManager.SelectionChanged -= SelectionChanged;
 		WorkSpace.EventsManager.ProjectDataChanged -= SelectionChanged;
@@ -174,7 +171,7 @@ public partial class ConnectionGrid : UserControl
 		{
 			if (gList != null)
 			{
-				((PropertyGrid)propertyGrid1).SelectedObject = gList;
+				propertyGrid1.SelectedObject = gList;
 				SetState();
 				SelectInGrid(gList.ChangedIndex);
 			}
@@ -183,7 +180,7 @@ public partial class ConnectionGrid : UserControl
 		{
 			gList?.RefreshTitle();
 		}
-		((Control)propertyGrid1).Refresh();
+		propertyGrid1.Refresh();
 	}
 
 	public void RefreshGrid(object sender, RcEventArgs re)
@@ -214,7 +211,7 @@ public partial class ConnectionGrid : UserControl
 		while (enumerator.MoveNext())
 		{
 			TabPage current = (TabPage)enumerator.Current;
-			if ((int)((Control)current).Tag == tabIndex)
+			if ((int)current.Tag == tabIndex)
 			{
 				GridTabs.SelectedTab = current;
 				break;
@@ -240,7 +237,7 @@ public partial class ConnectionGrid : UserControl
 			{
 				return;
 			}
-			IEnumerator enumerator = ((Control)propertyGrid1).Controls.GetEnumerator();
+			IEnumerator enumerator = propertyGrid1.Controls.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				Control gridView = (Control)enumerator.Current;
@@ -255,9 +252,9 @@ public partial class ConnectionGrid : UserControl
 					if (child.GetType().ToString().Equals("System.Windows.Forms.VScrollBar"))
 					{
 						VScrollBar scrollBar = (VScrollBar)child;
-						if (_gridState.ScrollPos <= ((ScrollBar)scrollBar).Maximum && _gridState.ScrollPos >= ((ScrollBar)scrollBar).Minimum)
+						if (_gridState.ScrollPos <= scrollBar.Maximum && _gridState.ScrollPos >= scrollBar.Minimum)
 						{
-							((ScrollBar)scrollBar).Value = _gridState.ScrollPos;
+							scrollBar.Value = _gridState.ScrollPos;
 							gridView.Refresh();
 							return;
 						}
@@ -281,7 +278,7 @@ public partial class ConnectionGrid : UserControl
 			int id = _controller->GetSelectedConnection()->ID();
 			_gridState = new GridState(id);
 			CheckGridItem(Root());
-			IEnumerator enumerator = ((Control)propertyGrid1).Controls.GetEnumerator();
+			IEnumerator enumerator = propertyGrid1.Controls.GetEnumerator();
 			while (enumerator.MoveNext())
 			{
 				Control gridView = (Control)enumerator.Current;
@@ -296,7 +293,7 @@ public partial class ConnectionGrid : UserControl
 					if (child.GetType().ToString().Equals("System.Windows.Forms.VScrollBar"))
 					{
 						VScrollBar scrollBar = (VScrollBar)child;
-						_gridState.ScrollPos = ((ScrollBar)scrollBar).Value;
+						_gridState.ScrollPos = scrollBar.Value;
 						return;
 					}
 				}
@@ -365,7 +362,7 @@ public partial class ConnectionGrid : UserControl
 		}
 		gList.WriteGridItem(dialog.ShapeTitle, ExProperty.Index);
 		ExProperty.Value = gList.ReadGridItem(ExProperty.Index);
-		((Control)propertyGrid1).Refresh();
+		propertyGrid1.Refresh();
 		propertyGrid1_PropertyValueChanged(this, null);
 	}
 
@@ -377,7 +374,7 @@ public partial class ConnectionGrid : UserControl
 			if (ExProperty.ValuesList[index].ToLower().Equals(sValue.ToLower()))
 			{
 				gList.WriteGridItem(Convert.ToString(ExProperty.ValuesList[index]), ExProperty.Index);
-				((Control)propertyGrid1).Refresh();
+				propertyGrid1.Refresh();
 				ExProperty.Value = gList.ReadGridItem(ExProperty.Index);
 				return;
 			}
@@ -487,7 +484,7 @@ public partial class ConnectionGrid : UserControl
 			string name = gList.PropertyName(Index);
 			int tabIndex = gList.TabIndex(Index);
 			SelectTab(tabIndex);
-			((Control)this.propertyGrid1).Focus();
+			propertyGrid1.Focus();
 			SelectItem(name, Root());
 		}
 	}
@@ -504,7 +501,7 @@ public partial class ConnectionGrid : UserControl
 			_raiseSelectionEvent = false;
 			if (Index != 0)
 			{
-				((Control)this).Focus();
+				Focus();
 			}
 			SelectItem(Index);
 			_raiseSelectionEvent = true;
@@ -521,7 +518,7 @@ public partial class ConnectionGrid : UserControl
 		}
 	}
 
-	private unsafe void ReloadGrid([MarshalAs(UnmanagedType.U1)] bool Reload)
+	private unsafe void ReloadGrid(bool Reload)
 	{
 		propertyGrid1.SelectedObject = null;
 		switch (_controller->SelectedInExplorer())
@@ -546,9 +543,7 @@ public partial class ConnectionGrid : UserControl
 	private unsafe void ShowProject()
 	{
 		gList = null;
-		AppProject* project = null;
-		AppControllerViewGrid* controller = _controller;
-		project = ((controller != null) ? controller->GetHostingProject() : null);
+		AppProject* project = _controller != null ? _controller->GetHostingProject() : null;
 		if (project != null)
 		{
 			_gridState = new GridState(-1);
@@ -563,7 +558,7 @@ public partial class ConnectionGrid : UserControl
 		}
 	}
 
-	private unsafe void ShowGroup([MarshalAs(UnmanagedType.U1)] bool Reload)
+	private unsafe void ShowGroup(bool Reload)
 	{
 		if (_controller != null)
 		{
@@ -575,7 +570,7 @@ public partial class ConnectionGrid : UserControl
 		}
 	}
 
-	private unsafe void ShowConnection([MarshalAs(UnmanagedType.U1)] bool Reload)
+	private unsafe void ShowConnection(bool Reload)
 	{
 		AppControllerViewGrid* controller = _controller;
 		if (controller != null)
@@ -708,7 +703,7 @@ public partial class ConnectionGrid : UserControl
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	protected override void Dispose(bool disposing)
 	{
 		if (disposing)
 		{

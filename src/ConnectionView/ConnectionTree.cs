@@ -26,7 +26,7 @@ namespace ConnectionView
 
         unsafe CalcConnResult* CurrentState { get { return Module1.GetCalcResult(Connection); } }
 
-        public unsafe bool Editable { [return: MarshalAs(UnmanagedType.U1)] get { return !Module1.IsCalculated(Connection); } }
+        public unsafe bool Editable { get { return !Module1.IsCalculated(Connection); } }
         public  override  unsafe string SubTitle
         {
             get
@@ -85,7 +85,7 @@ namespace ConnectionView
         #endregion
 
         #region Destructor
-        unsafe void Dispose_()
+        unsafe void ReleaseResources()
         {
             _connection = null;
         }
@@ -96,7 +96,7 @@ namespace ConnectionView
             if (disposing)
                 try
                 {
-                    Dispose_();
+                    ReleaseResources();
                 }
                 finally
                 {
@@ -121,7 +121,7 @@ namespace ConnectionView
 
         #region Properties
 
-        unsafe CalcConnResult* CurrentState { get { return (CalcConnResult*)((byte*)Group + 120); } }
+        unsafe CalcConnResult* CurrentState { get { return &Group->result; } }
         public override string SubTitle
         {
             get
@@ -161,7 +161,7 @@ namespace ConnectionView
         #endregion
 
         #region Destructor
-        void Dispose_()
+        void ReleaseResources()
         {
         }
 
@@ -171,7 +171,7 @@ namespace ConnectionView
             if (disposing)
                 try
                 {
-                    Dispose_();
+                    ReleaseResources();
                 }
                 finally
                 {
@@ -200,7 +200,7 @@ namespace ConnectionView
         #endregion
 
         #region Destructor
-        void Dispose_()
+        void ReleaseResources()
         {
         }
 
@@ -210,7 +210,7 @@ namespace ConnectionView
             if (disposing)
                 try
                 {
-                    Dispose_();
+                    ReleaseResources();
                 }
                 finally
                 {
@@ -276,9 +276,9 @@ namespace ConnectionView
             }
 		}
 
-        public bool ShowSubTitles { [return: MarshalAs(UnmanagedType.U1)] get { return _showSubTitles; } [param: MarshalAs(UnmanagedType.U1)] set { _showSubTitles = value; } }
+        public bool ShowSubTitles { get { return _showSubTitles; } set { _showSubTitles = value; } }
 
-		void Dispose_()
+		void ReleaseResources()
 		{
 			if( components != null )
 				components.Dispose();
@@ -301,7 +301,7 @@ namespace ConnectionView
             if (disposing)
                 try
                 {
-                    Dispose_();
+                    ReleaseResources();
                 }
                 finally
                 {

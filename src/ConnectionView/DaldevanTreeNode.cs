@@ -15,9 +15,9 @@ public class DaldevanTreeNode : TreeNode, IDisposable
 	{
 	}
 
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool b)
+	protected virtual void Dispose(bool disposing)
 	{
-		if (b)
+		if (disposing)
 		{
 			ReleaseResources();
 		}
@@ -25,7 +25,7 @@ public class DaldevanTreeNode : TreeNode, IDisposable
 
 	public void Dispose()
 	{
-		Dispose(b: true);
+		Dispose(true);
 		System.GC.SuppressFinalize(this);
 	}
 }

@@ -21,7 +21,6 @@ public class LabeledDaldevanTreeNode : DaldevanTreeNode
 		{
 			return _showSubTitle;
 		}
-		[param: MarshalAs(UnmanagedType.U1)]
 		set
 		{
 			_showSubTitle = value;

@@ -135,7 +135,7 @@ namespace ConnectionView
                         if (c == null)
                             return;
                         else
-                            cres = (CalcConnResult*)((byte*)c + 120); 
+                            cres = &c->result;
                         break;
                 }
                 if (cres != null)
@@ -189,7 +189,7 @@ namespace ConnectionView
                 return _txtRect.Height + _imgRect.Height;
             }
         }
-        public bool Selected { [return: MarshalAs(UnmanagedType.U1)] get { return _selected; } }
+        public bool Selected { get { return _selected; } }
         public string Name { get { return _name; } }
         #endregion
 
