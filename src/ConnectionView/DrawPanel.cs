@@ -64,7 +64,7 @@ namespace ConnectionView
                 Load3DLib();
                 LoadHTMLLib();
 
-                NativeMethods.SetTimer(AppWnd, (uint)1, (uint)25, 0);
+                NativeMethods.SetTimer(AppWnd, 1, 25, 0);
                 _selectedItem = 0;
                 _clickX = -1;
                 _clickY = -1;
@@ -109,7 +109,7 @@ namespace ConnectionView
         {
             if (sender == this)
                 return;
-            int item = (int)re.Item;
+            int item = re.Item;
             SelectItem(item);
         }
 

@@ -111,7 +111,7 @@ namespace ConnectionView
                         {
                             AppSelectedConn* appSelectedConn
                                 = WorkSpace.ViewController->GetSelectedConn();
-                            PrepareGroupContent((int)appSelectedConn->_connIndex);
+                            PrepareGroupContent(appSelectedConn->_connIndex);
                             break;
                         }
                 }
@@ -172,7 +172,7 @@ namespace ConnectionView
                 int cols = (Width - 7) / _collumns;
                 int x = 0;
                 int y = 0;
-                if ((y) < (_imagesCount))
+                if (y < _imagesCount)
                 {
                     int size = cols - 1;
                     int top = 0;
@@ -183,7 +183,7 @@ namespace ConnectionView
                         _rects[y].Resize(rectangle);
 
                         x++;
-                        if ((x) == (_collumns))
+                        if (x == _collumns)
                         {
                             x = 0;
                             top = (cols + 3) + top;
