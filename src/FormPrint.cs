@@ -78,7 +78,7 @@ namespace MelneRel
 
 
         // The closing form
-        private void cen()
+        private void ReleaseResources()
         {
             if (components != null)
             {
@@ -1046,7 +1046,7 @@ namespace MelneRel
             {
                 try
                 {
-                    cen();
+                    ReleaseResources();
                 }
                 finally
                 {

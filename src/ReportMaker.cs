@@ -364,7 +364,7 @@ namespace MelneRel
 
         #region Delegate Content Driver
 
-        private void cct()
+        private void ReleaseResources()
         {
             this.CleareReporter();
         }
@@ -376,7 +376,7 @@ namespace MelneRel
         {
             if (disposing)
             {
-                cct();
+                ReleaseResources();
             }
         }
 

@@ -33,7 +33,7 @@ namespace MelneRel.ReportPrinter
         #region IDisposable Members
 
 
-        private void cde()
+        private void ReleaseResources()
         {
         }
 
