@@ -4,14 +4,13 @@ using System.Runtime.InteropServices;
 
 namespace msclr.interop
 {
-    internal class nm : context_node_base, IDisposable
+    internal class context_node : context_node_base, IDisposable
     {
         private IntPtr _ip;
 
-        public unsafe nm(char** _to_object, string _from_object)
+        public unsafe context_node(char** _to_object, string _from_object)
         {
-            IntPtr _of = Marshal.StringToHGlobalUni(_from_object);
-            this._ip = _of;
+            this._ip = Marshal.StringToHGlobalUni(_from_object);
             *_to_object = (char*)this._ip.ToPointer();
         }
 
@@ -23,7 +22,6 @@ namespace msclr.interop
             }
         }
 
-        [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
             if (disposing)
@@ -39,7 +37,7 @@ namespace msclr.interop
             }
         }
 
-        ~nm()
+        ~context_node()
         {
             this.Dispose(false);
         }

@@ -70,7 +70,7 @@ namespace MelneRel.Common
         public static string Fraction(double Number)
         {
             StringBuilder Buffer = new StringBuilder();
-            int Inch, Foot, D = 16;
+            int Numerator, Whole, Denominator = 16;
 
             if (Number < 0)
             {
@@ -86,27 +86,27 @@ namespace MelneRel.Common
                 return Buffer.ToString();
             }
 
-            Foot = Total / 16;
-            Inch = Total % 16;
+            Whole = Total / 16;
+            Numerator = Total % 16;
 
-            if (Foot != 0)
+            if (Whole != 0)
             {
-                Buffer.Append((Foot).ToString());
+                Buffer.Append(Whole.ToString());
             }
 
-            if (Inch % 2 == 0)
+            if (Numerator % 2 == 0)
             {
                 do
                 {
-                    Inch = Inch / 2;
-                    D = D / 2;
-                } while (Inch % 2 == 0);
+                    Numerator = Numerator / 2;
+                    Denominator = Denominator / 2;
+                } while (Numerator % 2 == 0);
 
             }
             Buffer.Append(" ");
-            Buffer.Append((Inch).ToString());
+            Buffer.Append(Numerator.ToString());
             Buffer.Append("/");
-            Buffer.Append((D).ToString());
+            Buffer.Append(Denominator.ToString());
 
             return Buffer.ToString().Trim();
         }

@@ -54,8 +54,8 @@ namespace MelneRel.Common
             }
             finally
             {
-                if (Graph != null) ((IDisposable)Graph).Dispose();
-                if (Dummy != null) ((IDisposable)Dummy).Dispose();
+                if (Graph != null) Graph.Dispose();
+                if (Dummy != null) Dummy.Dispose();
             }
         }
 
@@ -66,9 +66,8 @@ namespace MelneRel.Common
             Graphics Graph = Graphics.FromImage(Dummy);
             int W, H;
             double R, Wd, Hd;
-            System.Drawing.Rectangle ST, SP;
-            System.Drawing.Color white = System.Drawing.Color.White;
-            using (SolidBrush Brush = new SolidBrush(white))
+            System.Drawing.Rectangle SP;
+            using (SolidBrush Brush = new SolidBrush(System.Drawing.Color.White))
                 Graph.FillRectangle(Brush, 0, 0, 200, 83);
 
             switch (Type)
@@ -89,8 +88,7 @@ namespace MelneRel.Common
                         W = (int)(R * Wd);
                         H = (int)(R * Hd);
                         SP = new System.Drawing.Rectangle((200 - W) / 2, (83 - H) / 2, W, H);
-                        ST = SP;
-                        Graph.DrawImage(Pic, ST);
+                        Graph.DrawImage(Pic, SP);
                         Pic.Dispose();
                         Graph.Dispose();
                         Dummy.Save(SavingPath, ImageFormat.Png);

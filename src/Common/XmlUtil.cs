@@ -24,7 +24,7 @@ namespace MelneRel.Common
 
         public static XmlNode FindNode(XmlDocument doc, int number)
         {
-            string X = "//*[@id = '" + (number).ToString() + "']";
+            string X = "//*[@id = '" + number.ToString() + "']";
             return doc.SelectSingleNode(X);
         }
 
