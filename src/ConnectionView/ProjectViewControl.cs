@@ -56,15 +56,15 @@ namespace ConnectionView
 
         protected unsafe override void OnPaint(PaintEventArgs e)
         {
-            int _offsetY;
-            int _limitY;
+            int offsetY;
+            int limitY;
             foreach (ConnectionDraw rc in _rects)
             {
-                _offsetY = this.Top;
-                _limitY = 0;
+                offsetY = this.Top;
+                limitY = 0;
                 if (this.Parent != null)
-                    _limitY = this.Parent.Height;
-                rc.Draw(e.Graphics, true, -_offsetY, _limitY - _offsetY);
+                    limitY = this.Parent.Height;
+                rc.Draw(e.Graphics, true, -offsetY, limitY - offsetY);
             }
         }
         protected override void Dispose(bool disposing)
@@ -73,9 +73,9 @@ namespace ConnectionView
             {
                 if (disposing==true)
                 {
-                    IDisposable dispose_z__a = _rects as IDisposable;
-                    if (dispose_z__a != null)
-                        dispose_z__a.Dispose();
+                    IDisposable disposableRects = _rects as IDisposable;
+                    if (disposableRects != null)
+                        disposableRects.Dispose();
                     WorkSpace.EventsManager.ValueChanged -= ValueChanged;
                     Click -= ProjectView_Click;
                     Resize -= ProjectView_Resize;
@@ -140,21 +140,19 @@ namespace ConnectionView
                     break;
                 case T_TypeSelectedInExplorer._TSIE_OneConn:
                     {
-                        int i = WorkSpace.ExplorerController->GetConnCount();
-
-                        count = i;
+                        count = WorkSpace.ExplorerController->GetConnCount();
                         if (WorkSpace.ViewController->GetActiveLoader() != null)
-                            count = i * 2 - 1;
+                            count = count * 2 - 1;
                         break;
                     }
                 case T_TypeSelectedInExplorer._TSIE_Package:
                     {
                         AppSelectedConn* selectedConn
                             = WorkSpace.ViewController->GetSelectedConn();
-                        std.IntVector* connGroupShare_nPackedIndex
+                        std.IntVector* connIndexes
                             = &selectedConn->_pGroupHeader->_arrConnIndex;
-                        count = (connGroupShare_nPackedIndex->_assign
-                            - connGroupShare_nPackedIndex->_data) >> 2;
+                        count = (connIndexes->_assign
+                            - connIndexes->_data) >> 2;
                         break;
 
                     }
@@ -169,16 +167,16 @@ namespace ConnectionView
             if (WorkSpace.ViewController != null)
             {
                 this._imagesCount = _rects.Count;
-                int cols = (Width - 7) / _collumns;
+                int cell = (Width - 7) / _collumns;
                 int x = 0;
                 int y = 0;
                 if (y < _imagesCount)
                 {
-                    int size = cols - 1;
+                    int size = cell - 1;
                     int top = 0;
                     do
                     {
-                        Rectangle rectangle = new Rectangle((cols + 3) * x, top, size, size);
+                        Rectangle rectangle = new Rectangle((cell + 3) * x, top, size, size);
 
                         _rects[y].Resize(rectangle);
 
@@ -186,10 +184,10 @@ namespace ConnectionView
                         if (x == _collumns)
                         {
                             x = 0;
-                            top = (cols + 3) + top;
+                            top = (cell + 3) + top;
                         }
                     }
-                    while ((++y) < (_imagesCount));
+                    while (++y < _imagesCount);
                 }
             }
             Invalidate();
@@ -292,9 +290,8 @@ namespace ConnectionView
 
         public unsafe void Show()
         {
-            AppControllerViewMultiView* linkToActiveView = WorkSpace.ViewController;
-            this._controller = linkToActiveView;
-            if (linkToActiveView!= null)
+            this._controller = WorkSpace.ViewController;
+            if (this._controller != null)
             {
                 Prepare();
                 projectDraw1.Show();
@@ -308,22 +305,22 @@ namespace ConnectionView
             if (this._controller!= null)
                 imagesCount = ImagesCount();
             projectDraw1.Width = ClientSize.Width;
-            int unit_HWperIMG = projectDraw1.Width / 3;
-            projectDraw1.Height = (imagesCount + 2) / 3 * unit_HWperIMG;
+            int tileSize = projectDraw1.Width / 3;
+            projectDraw1.Height = (imagesCount + 2) / 3 * tileSize;
             projectDraw1.Invalidate();
 
         }
         unsafe int ImagesCount()
         {
-            AppControllerViewMultiView* _linkToActiveView = this._controller;
-            if (_linkToActiveView == null)
+            AppControllerViewMultiView* view = this._controller;
+            if (view == null)
                 return 0;
-            AppControllerViewExplorer* _linkToActive3DExplorer
-                = _linkToActiveView->_explorer;
-            if (_linkToActive3DExplorer == null)
+            AppControllerViewExplorer* explorer
+                = view->_explorer;
+            if (explorer == null)
                 return 0;
             int count = 0;
-            switch (_linkToActive3DExplorer->GetTypeSelected())
+            switch (explorer->GetTypeSelected())
             {
                 case T_TypeSelectedInExplorer._TSIE_NONE:
                 case T_TypeSelectedInExplorer._TSIE_Prefix:
@@ -331,21 +328,21 @@ namespace ConnectionView
                     count = 0;
                     break;
                 case T_TypeSelectedInExplorer._TSIE_OneConn:
-                    count = _linkToActive3DExplorer->GetConnCount();
-                    AppConnControllerGroupBase* linkToActiveLoader
-                        = _linkToActiveView->GetActiveLoader();
-                    if (linkToActiveLoader != null)
-                        count = (((linkToActiveLoader->_imgPhotoArray._assign
-                            - linkToActiveLoader->_imgPhotoArray._data) >> 2)) + count - 1;
+                    count = explorer->GetConnCount();
+                    AppConnControllerGroupBase* loader
+                        = view->GetActiveLoader();
+                    if (loader != null)
+                        count = (((loader->_imgPhotoArray._assign
+                            - loader->_imgPhotoArray._data) >> 2)) + count - 1;
                     break;
                 case T_TypeSelectedInExplorer._TSIE_Package:
                     {
                         AppSelectedConn* selectedConn
-                            = _linkToActiveView->GetSelectedConn();
-                        std.IntVector* connGroupShare_nPackedIndex
+                            = view->GetSelectedConn();
+                        std.IntVector* connIndexes
                             = &selectedConn->_pGroupHeader->_arrConnIndex;
-                        count = ((connGroupShare_nPackedIndex->_assign
-                            - connGroupShare_nPackedIndex->_data) >> 2);
+                        count = ((connIndexes->_assign
+                            - connIndexes->_data) >> 2);
                     }
                     break;
                 default:
@@ -524,7 +521,7 @@ namespace ConnectionView
             _shape = new System.Drawing.Drawing2D.GraphicsPath();
             int w = Width - 2;
             int h = Height - 2;
-            int shape = (int)w / 3;
+            int shape = w / 3;
             _shape.AddLine(0, 0, w, 0);
             _shape.AddLine(w, 0, w, h);
             _shape.AddLine(w, h, shape, h);
@@ -661,11 +658,11 @@ namespace ConnectionView
             {
                 for (int i = 0; i < _tabs.Count; i++)
                 {
-                    VerticalTab _tab = _tabs[i];
-                    if (tab == _tab)
-                        _tab.Active = true;
+                    VerticalTab current = _tabs[i];
+                    if (tab == current)
+                        current.Active = true;
                     else
-                        _tab.Active = false;
+                        current.Active = false;
                 }
             }
         }
@@ -673,19 +670,19 @@ namespace ConnectionView
         {
             for (int i = 0; i < _tabs.Count; i++)
             {
-                VerticalTab _tab = _tabs[i];
-                if (_tab.Tag.Equals(tabTag))
-                    _tab.Active = true;
+                VerticalTab current = _tabs[i];
+                if (current.Tag.Equals(tabTag))
+                    current.Active = true;
                 else
-                    _tab.Active = false;
+                    current.Active = false;
             }
         }
         public void Clear()
         {
             while (_tabs.Count > 0)
             {
-                VerticalTab _tab = _tabs[0];
-                RemoveTab(_tab);
+                VerticalTab current = _tabs[0];
+                RemoveTab(current);
             }
         }
         #endregion
@@ -697,15 +694,15 @@ namespace ConnectionView
             {
                 for (int i = 0; i < _tabs.Count; i++)
                 {
-                    VerticalTab _tab = _tabs[i];
+                    VerticalTab current = _tabs[i];
                     if (i == value)
                     {
-                        _tab.Active = true;
+                        current.Active = true;
                         if (SelectedItemChanged != null)
-                            SelectedItemChanged(_tab, new EventArgs());
+                            SelectedItemChanged(current, new EventArgs());
                     }
                     else
-                        _tab.Active = false;
+                        current.Active = false;
                 }
             }
             get
