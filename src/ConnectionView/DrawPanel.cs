@@ -109,8 +109,7 @@ namespace ConnectionView
         {
             if (sender == this)
                 return;
-            int item = re.Item;
-            SelectItem(item);
+            SelectItem(re.Item);
         }
 
         /// <summary>
@@ -135,9 +134,8 @@ namespace ConnectionView
             if (sender == this)
                 return;
 
-            AppControllerViewMultiView* conn = _controller;
-            if (conn != null)
-                Show((AppControllerViewBase*)conn, _curLib, _curView);
+            if (_controller != null)
+                Show((AppControllerViewBase*)_controller, _curLib, _curView);
         }
 
         /// <summary>

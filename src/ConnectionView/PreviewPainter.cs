@@ -22,9 +22,7 @@ namespace ConnectionView
 
         public static unsafe Image FindConnDraw(string ConnInfoName)
         {
-            Image img;
-            img = MelneRel.Common.DrawUtil.ExtractImage(null, ConnInfoName + "_DRAW");
-            return img;
+            return MelneRel.Common.DrawUtil.ExtractImage(null, ConnInfoName + "_DRAW");
         }
         public static unsafe void SavePreview()
         {
@@ -89,8 +87,7 @@ namespace ConnectionView
             _name = Name;
             _font = new Font("Arial", 10);
 
-            int yy = DrRect.Y - 20;
-            _txtRect = new Rectangle(DrRect.X, DrRect.Height + yy, DrRect.Width, 20);
+            _txtRect = new Rectangle(DrRect.X, DrRect.Height + DrRect.Y - 20, DrRect.Width, 20);
             _imgRect = new Rectangle(DrRect.X + 2, DrRect.Y + 2, DrRect.Width - 3, DrRect.Height - 22);
 
             _logo = Logo;
@@ -111,8 +108,7 @@ namespace ConnectionView
             _path = new System.Drawing.Drawing2D.GraphicsPath();
             _path.AddRectangle(DrRect);
 
-            int yy = DrRect.Y - 20;
-            _txtRect = new Rectangle(DrRect.X, DrRect.Height + yy, DrRect.Width, 20);
+            _txtRect = new Rectangle(DrRect.X, DrRect.Height + DrRect.Y - 20, DrRect.Width, 20);
             _imgRect = new Rectangle(DrRect.X + 2, DrRect.Y + 2, DrRect.Width - 3, DrRect.Height - 22);
         }
         public unsafe void AddMark(Graphics Graphic)
@@ -124,18 +120,16 @@ namespace ConnectionView
                 switch (_drawType)
                 {
                     case ConnectionDrawType.drawConn:
-                        AppConnController* cc = _conn;
-                        if (cc == null)
+                        if (_conn == null)
                             return;
                         else
-                            cres = Module1.GetCalcResult(cc);
+                            cres = Module1.GetCalcResult(_conn);
                         break;
                     case ConnectionDrawType.drawGroup:
-                        AppConnControllerGroupBase* c = _group;
-                        if (c == null)
+                        if (_group == null)
                             return;
                         else
-                            cres = &c->result;
+                            cres = &_group->result;
                         break;
                 }
                 if (cres != null)
@@ -198,22 +192,22 @@ namespace ConnectionView
         {
             string str = Name;
 
-            SizeF _size = Graphic.MeasureString(Name, _font);
-            double _max = _txtRect.Width;
+            SizeF size = Graphic.MeasureString(Name, _font);
+            double max = _txtRect.Width;
 
-            if (_max < _size.Width)
+            if (max < size.Width)
             {
-                int hgh = Name.Length - 2;
-                if (hgh > 0)
+                int length = Name.Length - 2;
+                if (length > 0)
                 {
-                    while (hgh > 0)
+                    while (length > 0)
                     {
-                        str = Name.Substring(0, hgh) + "...";
-                        _size = Graphic.MeasureString(str, _font);
-                        _max = _txtRect.Width;
-                        if (_max > _size.Width)
+                        str = Name.Substring(0, length) + "...";
+                        size = Graphic.MeasureString(str, _font);
+                        max = _txtRect.Width;
+                        if (max > size.Width)
                             return str;
-                        hgh = hgh - 1;
+                        length = length - 1;
                     }
                     return str;
                 }
