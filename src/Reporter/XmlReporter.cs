@@ -153,8 +153,7 @@ namespace MelneRel.Reporter
 
             XmlNode wideColNode = XmlUtil.AddElement(colsNode, "TableColumn");
 
-            var tmpWidth = _pageWidth - summWidth;
-            XmlUtil.AddAttribute(wideColNode, "Width", tmpWidth.ToString());
+            XmlUtil.AddAttribute(wideColNode, "Width", (_pageWidth - summWidth).ToString());
 
             XmlNode rowGroup = XmlUtil.AddElement(parentTableNode, "TableRowGroup");
 
@@ -170,7 +169,7 @@ namespace MelneRel.Reporter
 
                 XmlUtil.AddAttribute(headerNode, "Padding", "0");
 
-                headerNode.InnerXml = "<Paragraph FontSize='" + 17.ToString() + "' FontWeight='Bold'>" + Header +
+                headerNode.InnerXml = "<Paragraph FontSize='17' FontWeight='Bold'>" + Header +
                                       "</Paragraph>";
             }
 
