@@ -1,4 +1,3 @@
-#nullable disable
 namespace ConnectionView;
 
 using MelneRel.Common;

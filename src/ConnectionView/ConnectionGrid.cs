@@ -1,4 +1,3 @@
-#nullable disable
 namespace ConnectionView;
 
 using MelneRel;
@@ -11,7 +10,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 public partial class ConnectionGrid : UserControl

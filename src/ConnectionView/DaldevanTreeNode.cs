@@ -1,8 +1,6 @@
-#nullable disable
 namespace ConnectionView;
 
 using System;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 public class DaldevanTreeNode : TreeNode, IDisposable

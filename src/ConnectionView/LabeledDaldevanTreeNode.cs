@@ -1,8 +1,6 @@
-#nullable disable
 namespace ConnectionView;
 
 using System.Drawing;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 public class LabeledDaldevanTreeNode : DaldevanTreeNode
