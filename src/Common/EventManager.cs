@@ -381,17 +381,9 @@ namespace MelneRel.Common
 
         public void SendCancelMessage(object sender, object message)
         {
-            InterProcess.InterProcessMessaging.NewInstanceMessage -= new InterProcess.NewInstanceMessageEventHandler(SendNewInstanceMessage);
-            InterProcess.InterProcessMessaging.ExchangeMessage -= new InterProcess.ExchangeMessageEventHandler(SendExchangeMessage);
-            InterProcess.InterProcessMessaging.CancelMessage -= new InterProcess.CancelMessageEventHandler(SendCancelMessage);
-
+            // the request is stopped; the listener goes on hearing the other processes
             global::ConnectionView.Progressor.StopProgressor();
             WorkSpace.StopRequestActions();
-
-            // the request is stopped: go on listening to the other processes
-            InterProcess.InterProcessMessaging.NewInstanceMessage += new InterProcess.NewInstanceMessageEventHandler(SendNewInstanceMessage);
-            InterProcess.InterProcessMessaging.ExchangeMessage += new InterProcess.ExchangeMessageEventHandler(SendExchangeMessage);
-            InterProcess.InterProcessMessaging.CancelMessage += new InterProcess.CancelMessageEventHandler(SendCancelMessage);
 
             RcEventHandler ev = CancelEvent;
             if (ev != null) { ev(null, null); }
