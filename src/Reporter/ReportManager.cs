@@ -87,11 +87,7 @@ namespace MelneRel.Reporter
             {
                 // the size chosen in the dialog, kept if the printer offers it
                 _pageSettings.SelectedPageName = PageSetting.pageNames[dialog.PrintTicket.PageMediaSize.PageMediaSizeName.Value];
-                if (ValidPage(dialog.PrintQueue))
-                {
-                    _pageSettings.SelectedPageName = PageSetting.pageNames[dialog.PrintTicket.PageMediaSize.PageMediaSizeName.Value];
-                }
-                else
+                if (!ValidPage(dialog.PrintQueue))
                 {
                     PageMediaSizeName lDefaultSize = dialog.PrintQueue.DefaultPrintTicket.PageMediaSize.PageMediaSizeName.GetValueOrDefault();
                     _pageSettings.SelectedPageName = PageSetting.pageNames.ContainsKey(lDefaultSize) ? PageSetting.pageNames[lDefaultSize] : "Letter";
